@@ -109,7 +109,7 @@ namespace RALVORA.ConfigUI
 
             m_LastIPAddressSuccessfullyUsed = string.Empty;
             m_LastSimulationMode = false;
-            m_LastSimulationConfiguration = RALVORA.Common.Schema.ConfigurationParameters.SimulationConfiguration.Simulation;
+            m_LastSimulationConfiguration = RALVORA.Common.Schema.ConfigurationParameters.SimulationConfiguration.SSLFID;
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace RALVORA.ConfigUI
             result.Add(new RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannel() { Enabled = false, Name = @"Oven_Temperature", Type = RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannelType.OvenTemperature });
 
             // If the FIC is present, then add corresponding channels
-            if (m_Configuration.Driver.Injector.EFCType == RALVORA.Common.Schema.ConfigurationParameters.InjectorEFCType.FIC)
+            if (m_Configuration.Driver.Injector.EFCType == RALVORA.Common.Schema.ConfigurationParameters.InjectorEFCType.Type21)
             {
                 result.Add(new RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannel() { Enabled = false, Name = @"Injector_Pressure", Type = RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannelType.InjectorPressure });
                 result.Add(new RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannel() { Enabled = false, Name = @"Injector_TotalFlow", Type = RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannelType.InjectorTotalFlow });
@@ -480,10 +480,10 @@ namespace RALVORA.ConfigUI
             MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.Name, injectorParameters.Name);
             MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.Type, injectorParameters.Type.GetDisplayName(RALVORA.Common.i18n.EnumResources.ResourceManager));
             MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.TemperatureLimit, injectorParameters.TemperatureLimit.ToString(System.Globalization.CultureInfo.CurrentCulture), RALVORA.Common.i18n.i18n.DegreesCelsius);
-            if (injectorParameters.Type != InjectorType.NoInjector)
+            if (injectorParameters.Type != InjectorType.None)
             {
                 MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.EFCType, injectorParameters.EFCType.GetDisplayName(RALVORA.Common.i18n.EnumResources.ResourceManager));
-                if (injectorParameters.EFCType != InjectorEFCType.NoEFC)
+                if (injectorParameters.EFCType != InjectorEFCType.None)
                 {
                     MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.OutletPressure, injectorParameters.OutletPressure.GetDisplayName(RALVORA.Common.i18n.EnumResources.ResourceManager));
                 }
@@ -508,12 +508,12 @@ namespace RALVORA.ConfigUI
 
             MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.Name, detectorParameters.Name);
             MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.Type, detectorParameters.Type.GetDisplayName(RALVORA.Common.i18n.EnumResources.ResourceManager));
-            if (detectorParameters.Type != DetectorType.NoDetector)
+            if (detectorParameters.Type != DetectorType.None)
             {
                 MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.TemperatureLimit, detectorParameters.TemperatureLimit.ToString(System.Globalization.CultureInfo.CurrentCulture), RALVORA.Common.i18n.i18n.DegreesCelsius);
                 MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.AnalogOutput, detectorParameters.AnalogOut.ToPresentNotPresent());
                 MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.EFCType, detectorParameters.EFCType.GetDisplayName(RALVORA.Common.i18n.EnumResources.ResourceManager));
-                if (detectorParameters.EFCType != DetectorEFCType.NoEFC)
+                if (detectorParameters.EFCType != DetectorEFCType.None)
                 {
                     MELVIDOR.GC.Print.ReportHelper.AppendField(report, RALVORA.Common.i18n.i18n.MakeupGas, detectorParameters.MakeupGas.GetDisplayName(RALVORA.Common.i18n.EnumResources.ResourceManager));
                 }

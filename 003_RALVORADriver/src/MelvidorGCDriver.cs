@@ -304,7 +304,7 @@ namespace RALVORA.Driver {
                 if (configuration.IsInstrumentSupported(out auditLevel, out message)) {
                     // CompareConfiguration may replace the level and message, so they are passed
                     // by reference.
-                    if (!RALVORA.Common.Schema.ConfigurationParameters.Configuration.CompareConfiguration(this.m_Configuration, configuration, ref auditLevel, ref message)) {
+                    if (!RALVORA.Common.Schema.ConfigurationParameters.Configuration.CompareConfiguration(this.m_Configuration, configuration, out auditLevel, out message)) {
                         throw new DriverException(auditLevel, message);
                     }
                 } else {

@@ -1,12 +1,5 @@
 using MELVIDOR.GC.Ramp;
-using MELVIDOR.GC.Diagnostics;
-using MELVIDOR.GC.Utils;
-using MELVIDOR.GC.Utils.Value;
-using RALVORA.Common.Constants;
-using RALVORA.Common.Constraints;
-using RALVORA.Shared.Hardware;
 using RALVORA.Common.i18n;
-using CmHelpers.Constants;
 using System.Diagnostics.CodeAnalysis;
 
 namespace RALVORA.Common.Hardware

@@ -1,9 +1,6 @@
-using MELVIDOR.GC.Diagnostics;
 using MELVIDOR.GC.Timetable;
 using RALVORA.Common.i18n;
-using RALVORA.Common.Constraints;
 using Dionex.Chromeleon.Symbols;
-using CmHelpers.Constants;
 
 namespace RALVORA.Common.Hardware
 {

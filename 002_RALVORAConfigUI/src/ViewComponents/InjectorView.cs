@@ -71,7 +71,7 @@ namespace RALVORA.ConfigUI.ViewComponents
         public void UpdateInjectorView(ConfigurationDriverInjector injector)
         {
             // Enabled is set first because ModuleNames and ValidateModule depend on it.
-            Enabled = injector.Type != InjectorType.notconfigured;
+            Enabled = injector.Type != InjectorType.None;
 
             m_InjectorNameTextBox.Text = injector.Name;
             m_InjectorTypeLabel.Text = injector.Type.GetDisplayName(EnumResources.ResourceManager);
@@ -79,7 +79,7 @@ namespace RALVORA.ConfigUI.ViewComponents
             m_InjectorEFCTypeLabel.Text = injector.EFCType.GetDisplayName(EnumResources.ResourceManager);
 
             // Outlet pressure is shown only with EFC
-            var outletPressure = injector.EFCType != InjectorEFCType.NotConfigured;
+            var outletPressure = injector.EFCType != InjectorEFCType.None;
             m_InjectorOutletPressureLabel.Visible = outletPressure;
             m_OutletPressureLabel.Visible = outletPressure;
             m_InjectorOutletPressureLabel.Text = injector.OutletPressure.GetDisplayName(EnumResources.ResourceManager);

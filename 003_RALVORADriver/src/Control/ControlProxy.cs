@@ -518,7 +518,7 @@ namespace RALVORA.Driver.Control
 
             // Compute limit of the inlet EFC max flow
 
-            HardwareParameterInformation informationParameter = m_HardwareLayer.GetParameterInformation(6);
+            Hardware.Socket.ParameterInfoResponse informationParameter = m_HardwareLayer.GetParameterInformation(6);
 
             // The inlet EFC flow limit is taken from the instrument's current upper limit of
             // parameter 6, not from the configuration.
@@ -557,7 +557,7 @@ namespace RALVORA.Driver.Control
                 // throws here and is reported through Dispatcher_OnException as a lost connection.
                 MonitoringBuffer.Push(device.DetectorSymbols.SignalLevelProperty.ChromeleonSymbol.Value.Value);
                 //We need to delay the termination of the device until the run has been completely stop by the GC
-                device.ChromeleonDevice.DelayTermination = device.GeneralSymbols.RunStateProperty.Value == RunState.RUNNING;
+                device.ChromeleonDevice.DelayTermination = device.GeneralSymbols.RunStateProperty.Value == RunState.Running;
                 NotifyInjectionDoneIfNeeded(device);
 
                 //Error management
@@ -581,7 +581,7 @@ namespace RALVORA.Driver.Control
         {
             // Entering RUNNING is taken as proof that the injection happened; the input port gets
             // this state on every poll, not only after Inject.
-            bool injectionDone = device.GeneralSymbols.RunStateProperty.Value == RunState.RUNNING;
+            bool injectionDone = device.GeneralSymbols.RunStateProperty.Value == RunState.Running;
 
             if (m_InputPortProvider != null)
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Dionex.Chromeleon.Symbols;
 using RALVORA.Common.Hardware;
+using Constants = RALVORA.Common.Hardware.Constants;
 using RALVORA.Common.i18n;
 using RALVORA.Common.Log;
 using RALVORA.Driver.Control;

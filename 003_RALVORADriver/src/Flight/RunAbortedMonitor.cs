@@ -24,7 +24,7 @@ namespace RALVORA.Driver.Flight
             m_Device.ChromeleonDevice.OnBroadcast += ChromeleonDevice_OnBroadcast;
             m_Device.ChromeleonDevice.OnTransferPreflightToRun += ChromeleonDevice_OnTransferPreflightToRun;
             m_InChromeleonRun = false;
-            m_LastRunState = RunState.IDLE_READY;
+            m_LastRunState = RunState.Ready;
             m_Lock = new Object();
         }
 
@@ -83,7 +83,7 @@ namespace RALVORA.Driver.Flight
         /// </summary>
         private static bool IsGCInRun(RunState runState)
         {
-            return runState == RunState.RUN_READY;
+            return runState == RunState.Running;
         }
 
         private void ChromeleonDevice_OnTransferPreflightToRun(PreflightEventArgs args)
@@ -106,7 +106,7 @@ namespace RALVORA.Driver.Flight
                 if (args.Broadcast == Broadcast.Start)
                 {
                     m_InChromeleonRun = true;
-                    m_LastRunState = RunState.IDLE_READY;
+                    m_LastRunState = RunState.Ready;
                 }
 
                 if (args.Broadcast == Broadcast.Stop)

@@ -211,7 +211,7 @@ namespace RALVORA.Driver.Symbols
             // Any type other than NotInstalled counts as configured. When nothing is configured,
             // no device or symbol is created and every property stays null, so all other public
             // methods must keep checking this flag before touching a symbol.
-            m_AutosamplerConfigured = autosamplerConfiguration.AutosamplerType != AutosamplerType.NotInstalled;
+            m_AutosamplerConfigured = autosamplerConfiguration.AutosamplerType != AutosamplerType.None;
             // CP8410 selects the tray-related symbols, the 1 to 21 position range and the CP8410
             // tray layout. Every other installed type is handled as the non-CP8410 variant.
             m_IsCP8410 = autosamplerConfiguration.AutosamplerType == AutosamplerType.CP8410;

@@ -8,6 +8,7 @@ using MELVIDOR.GC.TypeExtension;
 using RALVORA.Common.Hardware;
 using RALVORA.Common.Hardware.Constants;
 using RALVORA.Common.i18n;
+using i18n = RALVORA.Common.i18n;
 using RALVORA.Common.Log;
 using RALVORA.Common.Schema.ConfigurationParameters;
 using RALVORA.Driver.Hardware.Socket;
@@ -57,7 +58,7 @@ namespace RALVORA.Driver.Symbols
             //Store DDK object
             m_DDK = ddk;
             //EFC detection
-            m_InjectorEFCConfigured = injectorConfiguration.EFCType != InjectorEFCType.NONE;
+            m_InjectorEFCConfigured = injectorConfiguration.EFCType != InjectorEFCType.None;
             m_InjectorDevice = device;
             //Store pressure unit
             m_PressureUnit = pressureUnit;
@@ -69,7 +70,7 @@ namespace RALVORA.Driver.Symbols
             {
                 // This must be set before any Create call below, because those calls branch on it
                 // to decide which nominal, ramp, split, pulse and control mode symbols exist.
-                m_IsEFC21Or25 = injectorConfiguration.EFCType == InjectorEFCType.EFC21 || injectorConfiguration.EFCType == InjectorEFCType.EFC25;
+                m_IsEFC21Or25 = injectorConfiguration.EFCType == InjectorEFCType.Type21 || injectorConfiguration.EFCType == InjectorEFCType.Type25;
                 //Common
                 CreatePressureReadyProperty();
                 CreateFlowReadyProperty();
@@ -183,17 +184,17 @@ namespace RALVORA.Driver.Symbols
 
             switch(m_PressureUnit)
             {
-                case PressureUnit.BAR:
+                case PressureUnit.bar:
                 {
                     value = 0.689;
                     break;
                 }
-                case PressureUnit.KPA:
+                case PressureUnit.kPa:
                 {
                     value = 68.9;
                     break;
                 }
-                case PressureUnit.PSI:
+                case PressureUnit.psi:
                 default:
                 {
                     value = 10d;
@@ -220,7 +221,7 @@ namespace RALVORA.Driver.Symbols
                         //Diagnostic channel creation
                         switch (channel.Type)
                         {
-                            case DiagnosticChannelType.Pressure:
+                            case DiagnosticChannelType.InjectorPressure:
                             {
                                 // The signal range covers the full Int32 range with 3 decimals, so
                                 // the instrument value is never clipped by the channel.
@@ -234,7 +235,7 @@ namespace RALVORA.Driver.Symbols
 
                                 break;
                             }
-                            case DiagnosticChannelType.TotalFlow:
+                            case DiagnosticChannelType.InjectorTotalFlow:
                             {
                                 // Same full Int32 range as the pressure channel, with 1 decimal to
                                 // match the flow value symbol.
@@ -374,7 +375,7 @@ namespace RALVORA.Driver.Symbols
                 IsoTimeStep = 0.01f,
                 MaxRampNo = 7,
                 RateConversionFactor = null,
-                RateDigits = m_PressureUnit == PressureUnit.PSI ? (short?)4 : (short?)2,
+                RateDigits = m_PressureUnit == PressureUnit.psi ? (short?)4 : (short?)2,
                 RateEpsilon = null,
                 RateMaxEnforced = false,
                 RateMaximum = (float)maxRate[m_PressureUnit],
@@ -400,33 +401,33 @@ namespace RALVORA.Driver.Symbols
             // Minimal ramp rates for each pressure unit
             var minRate = new Dictionary<PressureUnit, double>
             {
-                {PressureUnit.BAR, 0.0007d},
-                {PressureUnit.PSI, 0.01d},
-                {PressureUnit.KPA, 0.07d}
+                {PressureUnit.bar, 0.0007d},
+                {PressureUnit.psi, 0.01d},
+                {PressureUnit.kPa, 0.07d}
             };
 
             // Maximal ramp rates for each pressure unit
             var maxRate = new Dictionary<PressureUnit, double>
             {
-                {PressureUnit.BAR, 9.9999d},
-                {PressureUnit.PSI, 400d},
-                {PressureUnit.KPA, 999.99d}
+                {PressureUnit.bar, 9.9999d},
+                {PressureUnit.psi, 400d},
+                {PressureUnit.kPa, 999.99d}
             };
 
             // Minimal values for each pressure unit
             var minPressureLimit = new Dictionary<PressureUnit, double>
             {
-                {PressureUnit.PSI, 0.1d},
-                {PressureUnit.BAR, 0.007d},
-                {PressureUnit.KPA, 0.7d},
+                {PressureUnit.psi, 0.1d},
+                {PressureUnit.bar, 0.007d},
+                {PressureUnit.kPa, 0.7d},
             };
 
             // Maximal values for each pressure unit
             var maxPressureLimit = new Dictionary<PressureUnit, double>
             {
-                {PressureUnit.PSI, 100d},
-                {PressureUnit.BAR, 6.894d},
-                {PressureUnit.KPA, 689.4d},
+                {PressureUnit.psi, 100d},
+                {PressureUnit.bar, 6.894d},
+                {PressureUnit.kPa, 689.4d},
             };
 
             // The struct must exist before its Current and Actual members are added to it.
@@ -499,17 +500,17 @@ namespace RALVORA.Driver.Symbols
                     // Minimal pulse pressure for each pressure unit 
                     var minPulsePressure = new Dictionary<PressureUnit, double>
                     {
-                        {PressureUnit.PSI, 0.1d},
-                        {PressureUnit.BAR, 0.007d},
-                        {PressureUnit.KPA, 0.7d},
+                        {PressureUnit.psi, 0.1d},
+                        {PressureUnit.bar, 0.007d},
+                        {PressureUnit.kPa, 0.7d},
                     };
 
                     // Maximal pulse pressure for each pressure unit
                     var maxPulsePressure = new Dictionary<PressureUnit, double>
                     {
-                        {PressureUnit.PSI, 100d},
-                        {PressureUnit.BAR, 6.894d},
-                        {PressureUnit.KPA, 689.4d},
+                        {PressureUnit.psi, 100d},
+                        {PressureUnit.bar, 6.894d},
+                        {PressureUnit.kPa, 689.4d},
                     };
 
                     CreatePressurePulseEnableProperty();

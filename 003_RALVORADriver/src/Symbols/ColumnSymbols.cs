@@ -61,10 +61,10 @@ namespace RALVORA.Driver.Symbols
             // Restricting the integer to named values means only the four gases listed below can
             // be chosen, even though the range reaches int.MaxValue.
             CarrierGasProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
-            CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("Helium", (int)CarrierGasType.Helium);
-            CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("Nitrogen", (int)CarrierGasType.Nitrogen);
-            CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("Argon", (int)CarrierGasType.Argon);
-            CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("Hydrogen", (int)CarrierGasType.Hydrogen);
+            CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("Helium", (int)CarrierGasType.He);
+            CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("Nitrogen", (int)CarrierGasType.N2);
+            CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("Argon", (int)CarrierGasType.Ar);
+            CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("Hydrogen", (int)CarrierGasType.H2);
 
             // The carrier gas comes from configuration and is not read from the instrument, so
             // BuildReadRequest and ReadResponse leave it out.

@@ -592,7 +592,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateDetectorStateProperty()
         {
             ITypeInt type = m_DDK.CreateInt(0, int.MaxValue);
-            DetectorStateProperty = new StateProperty(DetectorDevice.CreateProperty("DetectorState", i18n.i18n.DetectorStateHelp, type), (int)ParameterTag.DetectorOverallState, (int)ParameterTag.DetectorSubState);
+            DetectorStateProperty = new StateProperty(DetectorDevice.CreateProperty("DetectorState", i18n.i18n.DetectorStateHelp, type), StatusParametersId.Detector.OvenReady, StatusParametersId.Detector.Fault);
             DetectorStateProperty.InitializeNamedValues();
             // Only the named states returned by InitializeNamedValues are accepted.
             DetectorStateProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -643,12 +643,12 @@ namespace RALVORA.Driver.Symbols
             // the same detector share one identifier.
             int autoZeroCommand = m_FIDDetector ? 9 : 10;
             int autoZeroCommandDetectorOverallState = m_FIDDetector
-                ? (int)ParameterTag.FIDOverallState
-                : (int)ParameterTag.TCDOverallState;
+                ? MethodParametersId.DetectorStepTime
+                : MethodParametersId.TCDStepTime;
             int autoZeroCommandDetectorSignal = m_FIDDetector
-                ? (int)ParameterTag.FIDAutoZeroCommand
-                : (int)ParameterTag.TCDAutoZeroCommand;
-            int autoZeroDetectorSubState = m_FIDDetector ? (int)ParameterTag.FIDSubstate : (int)ParameterTag.TCDSubstate;
+                ? MethodParametersId.DetectorStepEvent
+                : MethodParametersId.TCDStepAutoZero;
+            int autoZeroDetectorSubState = m_FIDDetector ? MethodParametersId.DetectorInitialFIDAutoZero : MethodParametersId.InitialTCDAutoZero;
 
             AutozeroCommand = new SimpleCommand(DetectorDevice.CreateCommand("Autozero", i18n.i18n.AutozeroHelp), CommandId.AutozeroSignal);
             // The state tags and the signal tags are chosen by detector type, so a configuration
@@ -679,7 +679,7 @@ namespace RALVORA.Driver.Symbols
             // The type allows 0 to 2, but only the named values Off and On can be chosen. The
             // default is On.
             ITypeInt typeInt = m_DDK.CreateInt(0, 2);
-            TempCtrlProperty = new IntProperty(DetectorDevice.CreateProperty("TempCtrl", i18n.i18n.TempCtrlHelp, typeInt), (int)ParameterTag.DetectorTemperatureControl, (int)ParameterTag.DetectorTemperatureControlEqual, true);
+            TempCtrlProperty = new IntProperty(DetectorDevice.CreateProperty("TempCtrl", i18n.i18n.TempCtrlHelp, typeInt), StatusParametersId.Detector.OvenOnOff, MethodParametersId.DetectorHeater, true);
             TempCtrlProperty.ChromeleonSymbol.DataType.AddNamedValue("Off", 0);
             TempCtrlProperty.ChromeleonSymbol.DataType.AddNamedValue("On", 1);
             TempCtrlProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -699,7 +699,7 @@ namespace RALVORA.Driver.Symbols
             var typeTemperatureNominal = m_DDK.CreateDouble(TempDetectorMinimumValue, detectorConfiguration.TemperatureLimit, 0);
             // The nominal range runs from 50 up to the configured temperature limit. A limit below
             // 50 yields an inverted range.
-            TemperatureStructNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeTemperatureNominal), (int)ParameterTag.DetectorOvenCommandTemperature, (int)ParameterTag.DetectorOvenCommandActualTemperatureEqual, true);
+            TemperatureStructNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeTemperatureNominal), StatusParametersId.Detector.TemperatureSetPoint, MethodParametersId.DetectorTemperature, true);
             TemperatureStructNominalProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.DegreesCelsius;
             TemperatureStructNominalProperty.ChromeleonSymbol.Writeable = true;
             TemperatureStructNominalProperty.ChromeleonSymbol.HelpText = i18n.i18n.TemperatureNominalHelp;
@@ -708,7 +708,7 @@ namespace RALVORA.Driver.Symbols
 
             // Value symbol
             var typeTemperatureValue = m_DDK.CreateDouble(TempDetectorMinimumValue, detectorConfiguration.TemperatureLimit, 0);
-            TemperatureStructValuePropert = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeTemperatureValue), (int)ParameterTag.DetectorActualTemperature);
+            TemperatureStructValuePropert = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeTemperatureValue), StatusParametersId.Detector.TemperatureActual);
             TemperatureStructValuePropert.ChromeleonSymbol.DataType.Unit = i18n.i18n.DegreesCelsius;
             TemperatureStructValuePropert.ChromeleonSymbol.HelpText = i18n.i18n.TemperatureValueHelp;
             TemperatureStructValuePropert.ChromeleonSymbol.Update(0);
@@ -731,7 +731,7 @@ namespace RALVORA.Driver.Symbols
         {
             // The default is Off. Only 0 and 1 are named.
             ITypeInt typeInt = m_DDK.CreateInt(0, 2);
-            ElectronicsProperty = new IntProperty(DetectorDevice.CreateProperty("Electronics", i18n.i18n.ElectronicsHelp, typeInt), (int)ParameterTag.DetectorElectronics, (int)ParameterTag.DetectorElectronicsEqual, true);
+            ElectronicsProperty = new IntProperty(DetectorDevice.CreateProperty("Electronics", i18n.i18n.ElectronicsHelp, typeInt), StatusParametersId.Detector.Electronics, MethodParametersId.DetectorElectronics, true);
             ElectronicsProperty.ChromeleonSymbol.DataType.AddNamedValue("Off", 0);
             ElectronicsProperty.ChromeleonSymbol.DataType.AddNamedValue("On", 1);
             ElectronicsProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -750,7 +750,7 @@ namespace RALVORA.Driver.Symbols
             ITypeInt typeInt = m_DDK.CreateInt(int.MinValue, int.MaxValue);
 
             // Don't care about the mapping here, will create one in the signal name
-            SignalLevelProperty = new SignalLevelProperty(DetectorDevice.CreateProperty("SignalLevel", i18n.i18n.SignalLevelHelp, typeInt), (int)ParameterTag.DetectorSignal, factor, offset);
+            SignalLevelProperty = new SignalLevelProperty(DetectorDevice.CreateProperty("SignalLevel", i18n.i18n.SignalLevelHelp, typeInt), StatusParametersId.Detector.Signal, factor, offset);
             SignalLevelProperty.ChromeleonSymbol.DataType.Unit = unit;
         }
 
@@ -760,7 +760,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateTimeConstantProperty()
         {
             ITypeInt typeInt = m_DDK.CreateInt(0, int.MaxValue);
-            TimeConstantProperty = new EnumProperty<TimeConstant>(DetectorDevice.CreateProperty("TimeConstant", i18n.i18n.TimeConstantHelp, typeInt), (int)ParameterTag.DetectorSignalResponse, (int)ParameterTag.DetectorSignalResponseEqual, true);
+            TimeConstantProperty = new EnumProperty<TimeConstant>(DetectorDevice.CreateProperty("TimeConstant", i18n.i18n.TimeConstantHelp, typeInt), StatusParametersId.Detector.TimeConstantStatus, MethodParametersId.DetectorTimeConstant, true);
             TimeConstantProperty.ChromeleonSymbol.DataType.AddNamedValue("Slow", 0);
             TimeConstantProperty.ChromeleonSymbol.DataType.AddNamedValue("Fast", 1);
             TimeConstantProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -775,7 +775,7 @@ namespace RALVORA.Driver.Symbols
         {
             // Range
             ITypeInt typeInt = m_DDK.CreateInt(0, int.MaxValue);
-            FIDRangeProperty = new EnumProperty<FIDRange>(DetectorDevice.CreateProperty("DetectorRange", i18n.i18n.DetectorRangeHelp, typeInt), (int)ParameterTag.FIDRange, (int)ParameterTag.DetectorSignalScaleEqual, true);
+            FIDRangeProperty = new EnumProperty<FIDRange>(DetectorDevice.CreateProperty("DetectorRange", i18n.i18n.DetectorRangeHelp, typeInt), StatusParametersId.Detector.FIDRangeStatus, MethodParametersId.DetectorInitialFIDRange, true);
             // Only the named values 9 to 12 can be chosen. The converter maps them to the
             // instrument's encoding.
             FIDRangeProperty.ChromeleonSymbol.DataType.AddNamedValue("9", 9);
@@ -788,11 +788,11 @@ namespace RALVORA.Driver.Symbols
             FIDRangeProperty.ChromeleonSymbol.Update(9);
 
             // Timetable description
-            FIDRangeProperty.TimetableParametersId = new TimetableParameterIdentifiers(9, (int)ParameterTag.FIDOverallState, (int)ParameterTag.DetectorSignalScaleEqual, (int)ParameterTag.FIDCommandScale);
+            FIDRangeProperty.TimetableParametersId = new TimetableParameterIdentifiers(9, MethodParametersId.DetectorStepTime, MethodParametersId.DetectorInitialFIDRange, MethodParametersId.DetectorStepRange);
             FIDRangeProperty.TimetableDescription = timetableDescription;
             // The FID range is mandatory in the shared timetable for the same reason as the
             // attenuation's mandatory range.
-            timetableDescription.AddMandatorySymbol(FIDRangeProperty.ChromeleonSymbol.GetSymbolPath());
+            timetableDescription.AddMandatorySymbol(SymbolHelper.GetSymbolPath(FIDRangeProperty.ChromeleonSymbol));
         }
 
         /// <summary>
@@ -801,7 +801,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateEFCStateProperty()
         {
             ITypeInt typeInt = m_DDK.CreateInt(0, int.MaxValue);
-            EFCReadyProperty = new StateProperty(DetectorDevice.CreateProperty("EFCState", i18n.i18n.EFCStateHelp, typeInt), (int)ParameterTag.EFCOvenOverallState, (int)ParameterTag.EFCOvenSubState);
+            EFCReadyProperty = new StateProperty(DetectorDevice.CreateProperty("EFCState", i18n.i18n.EFCStateHelp, typeInt), StatusParametersId.Detector.EFCReady, StatusParametersId.Detector.EFCFault);
             EFCReadyProperty.InitializeNamedValues();
             EFCReadyProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
             EFCReadyProperty.ChromeleonSymbol.Update(0);
@@ -815,7 +815,7 @@ namespace RALVORA.Driver.Symbols
         {
             ITypeInt typeInt = m_DDK.CreateInt(0, int.MaxValue);
             // The gas type is read-only here, and the configured value is shown.
-            MakeupGasTypeProperty = new EnumProperty<MakeupGasType>(DetectorDevice.CreateProperty("MakeupGasType", i18n.i18n.MakeupGasTypeHelp, typeInt), (int)ParameterTag.DetectorMakeupGasType, false);
+            MakeupGasTypeProperty = new EnumProperty<MakeupGasType>(DetectorDevice.CreateProperty("MakeupGasType", i18n.i18n.MakeupGasTypeHelp, typeInt), ConfigurationParametersId.DetectorMakeupGas, false);
             MakeupGasTypeProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
             MakeupGasTypeProperty.ChromeleonSymbol.DataType.AddNamedValue("Helium", 0);
             MakeupGasTypeProperty.ChromeleonSymbol.DataType.AddNamedValue("Nitrogen", 1);
@@ -832,7 +832,7 @@ namespace RALVORA.Driver.Symbols
 
             // Create nominal symbol
             var typeMakeupNominal = m_DDK.CreateDouble(FlowMakeUpMinimum, FlowMakeUpMaximum, 0);
-            MakeupFlowNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeMakeupNominal), (int)ParameterTag.DetectorMakeupGasCommand, (int)ParameterTag.DetectorMakeupGasCommandEqual, true);
+            MakeupFlowNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeMakeupNominal), StatusParametersId.Detector.EFCChannel1SetPoint, MethodParametersId.DetectorEFCChannel1Flow, true);
             MakeupFlowNominalProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.mLPerMin;
             MakeupFlowNominalProperty.ChromeleonSymbol.Writeable = true;
             MakeupFlowNominalProperty.ChromeleonSymbol.HelpText = i18n.i18n.MakeupGasFlowNominalHelp;
@@ -840,7 +840,7 @@ namespace RALVORA.Driver.Symbols
 
             // Create value symbol
             var typeMakeupValue = m_DDK.CreateDouble(FlowMakeUpMinimum, FlowMakeUpMaximum, 0);
-            MakeupFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeMakeupValue), (int)ParameterTag.DetectorMakeupGasActual);
+            MakeupFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeMakeupValue), StatusParametersId.Detector.EFCChannel1Actual);
             MakeupFlowValueProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.mLPerMin;
             MakeupFlowValueProperty.ChromeleonSymbol.HelpText = i18n.i18n.MakeupGasFlowValueHelp;
             MakeupFlowValueProperty.ChromeleonSymbol.Update(0);
@@ -855,7 +855,7 @@ namespace RALVORA.Driver.Symbols
 
             // Create nominal symbol
             var typeMakeupNominal = m_DDK.CreateDouble(FlowMakeUpMinimum, FlowMakeUpMaximum, 0);
-            ReferenceFlowNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeMakeupNominal), (int)ParameterTag.TCDReferenceGasCommand, (int)ParameterTag.TCDReferenceGasEqual, true);
+            ReferenceFlowNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeMakeupNominal), StatusParametersId.Detector.EFCChannel2SetPoint, MethodParametersId.DetectorEFCChannel2Flow, true);
             ReferenceFlowNominalProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.mLPerMin;
             ReferenceFlowNominalProperty.ChromeleonSymbol.Writeable = true;
             ReferenceFlowNominalProperty.ChromeleonSymbol.HelpText = i18n.i18n.ReferenceGasFlowNominalHelp;
@@ -863,7 +863,7 @@ namespace RALVORA.Driver.Symbols
 
             // Create value symbol
             var typeMakeupValue = m_DDK.CreateDouble(FlowMakeUpMinimum, FlowMakeUpMaximum, 0);
-            ReferenceFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeMakeupValue), (int)ParameterTag.TCDReferenceGasActual);
+            ReferenceFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeMakeupValue), StatusParametersId.Detector.EFCChannel2Actual);
             ReferenceFlowValueProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.mLPerMin;
             ReferenceFlowValueProperty.ChromeleonSymbol.HelpText = i18n.i18n.ReferenceGasFlowValueHelp;
             ReferenceFlowValueProperty.ChromeleonSymbol.Update(0);
@@ -878,7 +878,7 @@ namespace RALVORA.Driver.Symbols
 
             // Create nominal symbol
             var typeHydrogenNominal = m_DDK.CreateDouble(FlowMakeUpMinimum, FlowMakeUpMaximum, 0);
-            HydrogenFlowNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeHydrogenNominal), (int)ParameterTag.FIDHydrogenGasCommand, (int)ParameterTag.FIDHydrogenGasEqual, true);
+            HydrogenFlowNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeHydrogenNominal), StatusParametersId.Detector.EFCChannel2SetPoint, MethodParametersId.DetectorEFCChannel2Flow, true);
             HydrogenFlowNominalProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.mLPerMin;
             HydrogenFlowNominalProperty.ChromeleonSymbol.Writeable = true;
             HydrogenFlowNominalProperty.ChromeleonSymbol.HelpText = i18n.i18n.HydrogenFlowNominalHelp;
@@ -886,7 +886,7 @@ namespace RALVORA.Driver.Symbols
 
             // Create value symbol
             var typeAirValue = m_DDK.CreateDouble(FlowMakeUpMinimum, FlowMakeUpMaximum, 0);
-            HydrogenFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeAirValue), (int)ParameterTag.FIDHydrogenGasActual);
+            HydrogenFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeAirValue), StatusParametersId.Detector.EFCChannel2Actual);
             HydrogenFlowValueProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.mLPerMin;
             HydrogenFlowValueProperty.ChromeleonSymbol.HelpText = i18n.i18n.HydrogenFlowValueHelp;
             HydrogenFlowValueProperty.ChromeleonSymbol.Update(0);
@@ -901,7 +901,7 @@ namespace RALVORA.Driver.Symbols
 
             // Create nominal symbol
             var typeAirNominal = m_DDK.CreateDouble(0, FlowAirMaximum, 0);
-            AirFlowNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeAirNominal), (int)ParameterTag.FIDAirGasCommand, (int)ParameterTag.FIDAirGasEqual, true);
+            AirFlowNominalProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Nominal, typeAirNominal), StatusParametersId.Detector.EFCChannel3SetPoint, MethodParametersId.DetectorEFCChannel3Flow, true);
             AirFlowNominalProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.mLPerMin;
             AirFlowNominalProperty.ChromeleonSymbol.Writeable = true;
             AirFlowNominalProperty.ChromeleonSymbol.HelpText = i18n.i18n.AirFlowNominalHelp;
@@ -909,7 +909,7 @@ namespace RALVORA.Driver.Symbols
 
             // Create value symbol
             var typeAirValue = m_DDK.CreateDouble(0, FlowAirMaximum, 0);
-            AirFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeAirValue), (int)ParameterTag.FIDAirGasActual);
+            AirFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeAirValue), StatusParametersId.Detector.EFCChannel3Actual);
             AirFlowValueProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.mLPerMin;
             AirFlowValueProperty.ChromeleonSymbol.HelpText = i18n.i18n.AirFlowValueHelp;
             AirFlowValueProperty.ChromeleonSymbol.Update(0);
@@ -938,7 +938,7 @@ namespace RALVORA.Driver.Symbols
             double[] rateLegalValues = legalValues.Keys.ToArray();
             ITypeDouble typeInt = m_DDK.CreateDouble(rateLegalValues.First(), rateLegalValues.Last(), 2);
             // The same tag is used for both reading and confirming the rate.
-            DataCollectionRateProperty = new EnumDoubleLegalValueProperty(DetectorDevice.CreateProperty("DataCollectionRate", i18n.i18n.DataCollectionRateHelp, typeInt), (int)ParameterTag.DetectorDataCollectionRate, (int)ParameterTag.DetectorDataCollectionRate, true, legalValues);
+            DataCollectionRateProperty = new EnumDoubleLegalValueProperty(DetectorDevice.CreateProperty("DataCollectionRate", i18n.i18n.DataCollectionRateHelp, typeInt), MethodParametersId.AcquisitionFrequency, MethodParametersId.AcquisitionFrequency, true, legalValues);
             DataCollectionRateProperty.ChromeleonSymbol.DataType.Unit = "Hz";
             DataCollectionRateProperty.ChromeleonSymbol.Writeable = true;
             // The default of 20 Hz must be one of the legal keys.
@@ -968,7 +968,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateAttenuationProperty()
         {
             ITypeInt typeInt = m_DDK.CreateInt(0, int.MaxValue);
-            AttenuationProperty = new EnumProperty<Attenuation>(DetectorDevice.CreateProperty("Attenuation", i18n.i18n.AttenuationHelp, typeInt), (int)ParameterTag.AttenuationEqual, (int)ParameterTag.AttenuationEqual, true);
+            AttenuationProperty = new EnumProperty<Attenuation>(DetectorDevice.CreateProperty("Attenuation", i18n.i18n.AttenuationHelp, typeInt), MethodParametersId.DetectorInitialAttenuation, MethodParametersId.DetectorInitialAttenuation, true);
             AttenuationProperty.ChromeleonSymbol.DataType.AddNamedValue("1", 1);
             AttenuationProperty.ChromeleonSymbol.DataType.AddNamedValue("2", 2);
             AttenuationProperty.ChromeleonSymbol.DataType.AddNamedValue("4", 4);
@@ -986,11 +986,11 @@ namespace RALVORA.Driver.Symbols
             AttenuationProperty.ChromeleonSymbol.Update(1);
 
             // Timetable description
-            AttenuationProperty.TimetableParametersId = new TimetableParameterIdentifiers(6, (int)ParameterTag.Attenuation, (int)ParameterTag.AttenuationEqual, (int)ParameterTag.CommandAttenuation);
+            AttenuationProperty.TimetableParametersId = new TimetableParameterIdentifiers(6, MethodParametersId.DetectorStepAttenuationTime, MethodParametersId.DetectorInitialAttenuation, MethodParametersId.DetectorStepAttenuation);
             // Attenuation gets its own timetable description, not the shared one passed to the
             // constructor's helpers. Its mandatory symbols therefore apply only to attenuation
             // steps.
-            AttenuationProperty.TimetableDescription = new GCTimetableDescription(AttenuationProperty.ChromeleonSymbol.GetSymbolPath());
+            AttenuationProperty.TimetableDescription = new GCTimetableDescription(SymbolHelper.GetSymbolPath(AttenuationProperty.ChromeleonSymbol));
             // AttenuationProperty reads TCDRangeProperty and PolarityProperty here, so
             // CreateTCDSymbols must create those two before it calls CreateAttenuationProperty.
             // Otherwise this path dereferences null.
@@ -998,8 +998,8 @@ namespace RALVORA.Driver.Symbols
             {
                 // For TCD detector we should force range and polarity to be set, since otherwise these will be 0 
                 // and a bad combination will be provided to Melvidor
-                AttenuationProperty.TimetableDescription.AddMandatorySymbol(TCDRangeProperty.ChromeleonSymbol.GetSymbolPath());
-                AttenuationProperty.TimetableDescription.AddMandatorySymbol(PolarityProperty.ChromeleonSymbol.GetSymbolPath());
+                AttenuationProperty.TimetableDescription.AddMandatorySymbol(SymbolHelper.GetSymbolPath(TCDRangeProperty.ChromeleonSymbol));
+                AttenuationProperty.TimetableDescription.AddMandatorySymbol(SymbolHelper.GetSymbolPath(PolarityProperty.ChromeleonSymbol));
             }
 
             // On the FID path FIDRangeProperty must already exist, which is why CreateFIDSymbols
@@ -1008,7 +1008,7 @@ namespace RALVORA.Driver.Symbols
             {
                 // For FID detector we should force range to be set, since otherwise it will be 0 
                 // and a bad combination will be provided to Melvidor
-                AttenuationProperty.TimetableDescription.AddMandatorySymbol(FIDRangeProperty.ChromeleonSymbol.GetSymbolPath());
+                AttenuationProperty.TimetableDescription.AddMandatorySymbol(SymbolHelper.GetSymbolPath(FIDRangeProperty.ChromeleonSymbol));
             }
         }
 
@@ -1019,7 +1019,7 @@ namespace RALVORA.Driver.Symbols
         {
             // The range is unbounded in both directions because the value is only read back.
             ITypeDouble typeInt = m_DDK.CreateDouble(double.MinValue, double.MaxValue, 0);
-            BridgeSignalProperty = new DoubleProperty(DetectorDevice.CreateProperty("BridgeSignal", i18n.i18n.BridgeSignalHelp, typeInt), (int)ParameterTag.TCDBridgeSignal);
+            BridgeSignalProperty = new DoubleProperty(DetectorDevice.CreateProperty("BridgeSignal", i18n.i18n.BridgeSignalHelp, typeInt), StatusParametersId.Detector.TCDBridgeSignal);
             // The audit level is set to the bitwise complement of the flags value 31.
             BridgeSignalProperty.ChromeleonSymbol.AuditLevel = ~(AuditLevel)31;
         }
@@ -1033,7 +1033,7 @@ namespace RALVORA.Driver.Symbols
             // min : -2147483648
             // max : 2147483647
             ITypeInt typeInt = m_DDK.CreateInt(int.MinValue, int.MaxValue);
-            BridgeBalanceProperty = new IntProperty(DetectorDevice.CreateProperty("BridgeBalance", i18n.i18n.BridgeBalanceHelp, typeInt), (int)ParameterTag.TCDBridgeBalance);
+            BridgeBalanceProperty = new IntProperty(DetectorDevice.CreateProperty("BridgeBalance", i18n.i18n.BridgeBalanceHelp, typeInt), StatusParametersId.Detector.TCDBalance);
             BridgeBalanceProperty.ChromeleonSymbol.AuditLevel = ~(AuditLevel)31;
             BridgeBalanceProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.Percent;
         }
@@ -1045,7 +1045,7 @@ namespace RALVORA.Driver.Symbols
         {
             ITypeInt typeInt = m_DDK.CreateInt(0, int.MaxValue);
             // Only He_H2 (0) and N2_Ar (1) can be selected.
-            CarrierGasProperty = new EnumProperty<TCDCarrierGas>(DetectorDevice.CreateProperty("CarrierGas", i18n.i18n.CarrierGasHelp, typeInt), (int)ParameterTag.TCDGasType, true);
+            CarrierGasProperty = new EnumProperty<TCDCarrierGas>(DetectorDevice.CreateProperty("CarrierGas", i18n.i18n.CarrierGasHelp, typeInt), MethodParametersId.TCDCarrierGas, true);
             CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("He_H2", 0);
             CarrierGasProperty.ChromeleonSymbol.DataType.AddNamedValue("N2_Ar", 1);
             CarrierGasProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -1060,7 +1060,7 @@ namespace RALVORA.Driver.Symbols
         {
             // The current is read-only and has no bounds.
             ITypeDouble typeFloat = m_DDK.CreateDouble(double.MinValue, double.MaxValue, 0);
-            FilamentCurrentProperty = new DoubleProperty(DetectorDevice.CreateProperty("FilamentCurrent", i18n.i18n.FilamentCurrentHelp, typeFloat), (int)ParameterTag.TCDTotalCurrent);
+            FilamentCurrentProperty = new DoubleProperty(DetectorDevice.CreateProperty("FilamentCurrent", i18n.i18n.FilamentCurrentHelp, typeFloat), StatusParametersId.Detector.TCDFilamentCurrent);
             FilamentCurrentProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.MilliAmpere;
         }
 
@@ -1071,7 +1071,7 @@ namespace RALVORA.Driver.Symbols
         {
             // The current temperature can read from 0 up to 490 °C. The default setpoint is 50.
             ITypeDouble typeFloat = m_DDK.CreateDouble(0, TCDFilamentTemperatureMaximum, 0);
-            FilamentTemperatureProperty = new DoubleProperty(DetectorDevice.CreateProperty("FilamentTemperature", i18n.i18n.FilamentTemperatureHelp, typeFloat), (int)ParameterTag.TCDFilamentTemperature, (int)ParameterTag.TCDSetpoint, true);
+            FilamentTemperatureProperty = new DoubleProperty(DetectorDevice.CreateProperty("FilamentTemperature", i18n.i18n.FilamentTemperatureHelp, typeFloat), StatusParametersId.Detector.TCDFilamentTemperature, MethodParametersId.TCDFilamentTemperature, true);
             FilamentTemperatureProperty.ChromeleonSymbol.Writeable = true;
             FilamentTemperatureProperty.ChromeleonSymbol.Update(TCDFilamentTemperatureDefault);
             FilamentTemperatureProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.DegreesCelsius;
@@ -1090,7 +1090,7 @@ namespace RALVORA.Driver.Symbols
             };
 
             ITypeDouble typeDouble = m_DDK.CreateDouble(TCDFilamentTemperatureLowerLimit, TCDFilamentTemperatureUpperLimit, 0);
-            FilamentTemperatureLimitProperty = new EnumDoubleLegalValueProperty(DetectorDevice.CreateProperty("FilamentTemperatureLimit", i18n.i18n.FilamentTemperatureLimitHelp, typeDouble), (int)ParameterTag.TCDTemperatureLimit, (int)ParameterTag.TCDTemperatureLimit, true, legalValues);
+            FilamentTemperatureLimitProperty = new EnumDoubleLegalValueProperty(DetectorDevice.CreateProperty("FilamentTemperatureLimit", i18n.i18n.FilamentTemperatureLimitHelp, typeDouble), MethodParametersId.TCDFilamentTemperatureLimit, MethodParametersId.TCDFilamentTemperatureLimit, true, legalValues);
             FilamentTemperatureLimitProperty.ChromeleonSymbol.Writeable = true;
             FilamentTemperatureLimitProperty.ChromeleonSymbol.Update(TCDFilamentTemperatureLowerLimit);
             FilamentTemperatureLimitProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.DegreesCelsius;
@@ -1111,16 +1111,16 @@ namespace RALVORA.Driver.Symbols
             };
 
             ITypeDouble typeFloat = m_DDK.CreateDouble(TCDRange0, TCDRange2, 2);
-            TCDRangeProperty = new EnumDoubleLegalValueProperty(DetectorDevice.CreateProperty("DetectorRange", i18n.i18n.DetectorRangeHelp, typeFloat), (int)ParameterTag.TCDRange, (int)ParameterTag.TCDRangeEqual, true, legalValues);
+            TCDRangeProperty = new EnumDoubleLegalValueProperty(DetectorDevice.CreateProperty("DetectorRange", i18n.i18n.DetectorRangeHelp, typeFloat), StatusParametersId.Detector.TCDRangeStatus, MethodParametersId.InitialTCDRange, true, legalValues);
             TCDRangeProperty.ChromeleonSymbol.Writeable = true;
             TCDRangeProperty.ChromeleonSymbol.Update(TCDRange0);
 
             // Timetable description
-            TCDRangeProperty.TimetableParametersId = new TimetableParameterIdentifiers(10, (int)ParameterTag.TCDOverallState, (int)ParameterTag.TCDRangeEqual, (int)ParameterTag.TCDCommandRange);
+            TCDRangeProperty.TimetableParametersId = new TimetableParameterIdentifiers(10, MethodParametersId.TCDStepTime, MethodParametersId.InitialTCDRange, MethodParametersId.TCDStepRange);
             TCDRangeProperty.TimetableDescription = timetableDescription;
             // Range and polarity are marked as mandatory in the shared timetable, so a step always
             // carries a defined range rather than 0.
-            timetableDescription.AddMandatorySymbol(TCDRangeProperty.ChromeleonSymbol.GetSymbolPath());
+            timetableDescription.AddMandatorySymbol(SymbolHelper.GetSymbolPath(TCDRangeProperty.ChromeleonSymbol));
         }
 
         /// <summary>
@@ -1129,7 +1129,7 @@ namespace RALVORA.Driver.Symbols
         private void CreatePolarityProperty(GCTimetableDescription timetableDescription)
         {
             ITypeInt typeInt = m_DDK.CreateInt(0, int.MaxValue);
-            PolarityProperty = new EnumProperty<TCDPolarity>(DetectorDevice.CreateProperty("Polarity", i18n.i18n.PolarityHelp, typeInt), (int)ParameterTag.TCDPolarity, (int)ParameterTag.TCDPolarityEqual, true);
+            PolarityProperty = new EnumProperty<TCDPolarity>(DetectorDevice.CreateProperty("Polarity", i18n.i18n.PolarityHelp, typeInt), StatusParametersId.Detector.TCDPolarity, MethodParametersId.InitialTCDPolarity, true);
             PolarityProperty.ChromeleonSymbol.DataType.AddNamedValue("Negative", 0);
             PolarityProperty.ChromeleonSymbol.DataType.AddNamedValue("Positive", 1);
             PolarityProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -1138,9 +1138,9 @@ namespace RALVORA.Driver.Symbols
             PolarityProperty.ChromeleonSymbol.Update(1);
 
             // Timetable description
-            PolarityProperty.TimetableParametersId = new TimetableParameterIdentifiers(10, (int)ParameterTag.TCDOverallState, (int)ParameterTag.TCDPolarityEqual, (int)ParameterTag.TCDCommandPolarity);
+            PolarityProperty.TimetableParametersId = new TimetableParameterIdentifiers(10, MethodParametersId.TCDStepTime, MethodParametersId.InitialTCDPolarity, MethodParametersId.TCDStepPolarity);
             PolarityProperty.TimetableDescription = timetableDescription;
-            timetableDescription.AddMandatorySymbol(PolarityProperty.ChromeleonSymbol.GetSymbolPath());
+            timetableDescription.AddMandatorySymbol(SymbolHelper.GetSymbolPath(PolarityProperty.ChromeleonSymbol));
         }
 
         #endregion

@@ -3,7 +3,6 @@ using RALVORA.Common.Hardware;
 using RALVORA.Common.Hardware.Constants;
 using RALVORA.Common.i18n;
 using RALVORA.Common.Schema.ConfigurationParameters;
-using RALVORA.Common.Schema.PersistentStates.Driver;
 using RALVORA.Driver.Hardware.Constants;
 using RALVORA.Driver.Hardware.Socket;
 using RALVORA.Driver.Symbols.Wrapper;
@@ -197,13 +196,13 @@ namespace RALVORA.Driver.Symbols
             {
                 // Only the first enabled temperature entry is used. Further temperature entries
                 // and disabled entries are ignored.
-                var temperatureDiagnosticChannel = configuration.Driver.DiagnosticChannels.FirstOrDefault(x => x.Type == DiagnosticChannelType.Temperature && x.Enabled);
+                var temperatureDiagnosticChannel = configuration.Driver.DiagnosticChannels.FirstOrDefault(x => x.Type == DiagnosticChannelType.OvenTemperature && x.Enabled);
 
                 if (temperatureDiagnosticChannel != null)
                 {
                     switch (temperatureDiagnosticChannel.Type)
                     {
-                        case DiagnosticChannelType.Temperature:
+                        case DiagnosticChannelType.OvenTemperature:
 
                             // The signal accepts any value in the int range, with one decimal
                             // digit.
@@ -246,17 +245,17 @@ namespace RALVORA.Driver.Symbols
         {
             var externalEvent1TypeInt = m_DDK.CreateInt(0, 1);
 
-            ExternalEvent1Property = new IntProperty(m_Device.CreateProperty("ExternalEvent1", i18n.i18n.ExternalEvent1Help, externalEvent1TypeInt), (int)TimetableOffsets.ExternalEvent1, (short)SignalRegisters.TransmitExternalEvent1, hardwareConnection: true);
+            ExternalEvent1Property = new IntProperty(m_Device.CreateProperty("ExternalEvent1", i18n.i18n.ExternalEvent1Help, externalEvent1TypeInt), StatusParametersId.ExternalEvents.Event1Status, MethodParametersId.ExternalEvents.InitialExternalEventOneState, isMethodParameter: true);
             ExternalEvent1Property.ChromeleonSymbol.DataType.AddNamedValue("Off", 0);
             ExternalEvent1Property.ChromeleonSymbol.DataType.AddNamedValue("On", 1);
             ExternalEvent1Property.ChromeleonSymbol.DataType.NamedValuesOnly = true;
             ExternalEvent1Property.ChromeleonSymbol.Writeable = true;
             ExternalEvent1Property.ChromeleonSymbol.Update(0);
-            ExternalEvent1Property.TimetableDescription = new GCTimetableDescription(new string[] { ExternalEvent1Property.ChromeleonSymbol.GetSymbolPath() });
-            ExternalEvent1Property.TimetableParametersId = new TimetableParameterIdentifiers((int)RequestParameterCodes.ExternalEvent1,
-                                                                                             (short)SignalRegisters.TimetableExternalEvent1,
-                                                                                             (short)SignalRegisters.TransmitExternalEvent1,
-                                                                                             (short)SignalRegisters.MessageExternalEvent1);
+            ExternalEvent1Property.TimetableDescription = new GCTimetableDescription(new string[] { SymbolHelper.GetSymbolPath(ExternalEvent1Property.ChromeleonSymbol) });
+            ExternalEvent1Property.TimetableParametersId = new TimetableParameterIdentifiers(MethodParametersId.ExternalEvents.ExternalEventOneProgram,
+                                                                                             MethodParametersId.ExternalEvents.ExternalEventOneTime,
+                                                                                             MethodParametersId.ExternalEvents.InitialExternalEventOneState,
+                                                                                             MethodParametersId.ExternalEvents.ExternalEventOneState);
         }
 
         /// <summary>
@@ -266,17 +265,17 @@ namespace RALVORA.Driver.Symbols
         {
             var externalEvent2TypeInt = m_DDK.CreateInt(0, 1);
 
-            ExternalEvent2Property = new IntProperty(m_Device.CreateProperty("ExternalEvent2", i18n.i18n.ExternalEvent2Help, externalEvent2TypeInt), (int)TimetableOffsets.ExternalEvent2, (short)SignalRegisters.TransmitExternalEvent2, hardwareConnection: true);
+            ExternalEvent2Property = new IntProperty(m_Device.CreateProperty("ExternalEvent2", i18n.i18n.ExternalEvent2Help, externalEvent2TypeInt), StatusParametersId.ExternalEvents.Event2Status, MethodParametersId.ExternalEvents.InitialExternalEventTwoState, isMethodParameter: true);
             ExternalEvent2Property.ChromeleonSymbol.DataType.AddNamedValue("Off", 0);
             ExternalEvent2Property.ChromeleonSymbol.DataType.AddNamedValue("On", 1);
             ExternalEvent2Property.ChromeleonSymbol.DataType.NamedValuesOnly = true;
             ExternalEvent2Property.ChromeleonSymbol.Writeable = true;
             ExternalEvent2Property.ChromeleonSymbol.Update(0);
-            ExternalEvent2Property.TimetableDescription = new GCTimetableDescription(new string[] { ExternalEvent2Property.ChromeleonSymbol.GetSymbolPath() });
-            ExternalEvent2Property.TimetableParametersId = new TimetableParameterIdentifiers((int)RequestParameterCodes.ExternalEvent2,
-                                                                                             (short)SignalRegisters.TimetableExternalEvent2,
-                                                                                             (short)SignalRegisters.TransmitExternalEvent2,
-                                                                                             (short)SignalRegisters.MessageExternalEvent2);
+            ExternalEvent2Property.TimetableDescription = new GCTimetableDescription(new string[] { SymbolHelper.GetSymbolPath(ExternalEvent2Property.ChromeleonSymbol) });
+            ExternalEvent2Property.TimetableParametersId = new TimetableParameterIdentifiers(MethodParametersId.ExternalEvents.ExternalEventTwoProgram,
+                                                                                             MethodParametersId.ExternalEvents.ExternalEventTwoTime,
+                                                                                             MethodParametersId.ExternalEvents.InitialExternalEventTwoState,
+                                                                                             MethodParametersId.ExternalEvents.ExternalEventTwoState);
         }
 
         /// <summary>
@@ -285,7 +284,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateElapsedRuntimeProperty()
         {
             var elapsedRuntimeTypeDouble = m_DDK.CreateDouble(0d, 999.99, 2);
-            ElapsedRuntimeProperty = new DoubleProperty(m_Device.CreateProperty("ElapsedRunTime", i18n.i18n.ElapsedRunTimeHelp, elapsedRuntimeTypeDouble), (int)SignalRegisters.MessageElapsedRunTime);
+            ElapsedRuntimeProperty = new DoubleProperty(m_Device.CreateProperty("ElapsedRunTime", i18n.i18n.ElapsedRunTimeHelp, elapsedRuntimeTypeDouble), StatusParametersId.GCCurrentRuntime);
             ElapsedRuntimeProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.Min;
             ElapsedRuntimeProperty.ChromeleonSymbol.Update(0);
         }
@@ -305,7 +304,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateFaultStateProperty()
         {
             var faultStateTypeInt = m_DDK.CreateInt(0, 1);
-            FaultStateProperty = new IntProperty(m_Device.CreateProperty("FaultState", i18n.i18n.FaultStateHelp, faultStateTypeInt), (int)SignalRegisters.MessageFaultState);
+            FaultStateProperty = new IntProperty(m_Device.CreateProperty("FaultState", i18n.i18n.FaultStateHelp, faultStateTypeInt), StatusParametersId.FaultStatus);
             FaultStateProperty.ChromeleonSymbol.DataType.AddNamedValue("NoFault", 0);
             FaultStateProperty.ChromeleonSymbol.DataType.AddNamedValue("Fault", 1);
             FaultStateProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -359,7 +358,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateOvenReadyProperty()
         {
             var ovenStateTypeInt = m_DDK.CreateInt(0, int.MaxValue);
-            OvenStateProperty = new StateProperty(m_Device.CreateProperty("OvenState", i18n.i18n.OvenStateHelp, ovenStateTypeInt), (int)SignalRegisters.MessageSystemStatusWord, (int)SignalRegisters.MessageStatusWords);
+            OvenStateProperty = new StateProperty(m_Device.CreateProperty("OvenState", i18n.i18n.OvenStateHelp, ovenStateTypeInt), StatusParametersId.Oven.ReadyStatus, StatusParametersId.Oven.FaultStatus);
             OvenStateProperty.InitializeNamedValues();
             OvenStateProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
         }
@@ -383,7 +382,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateReadyProperty()
         {
             var readyTypeInt = m_DDK.CreateInt(0, 1);
-            ReadyProperty = new EnumProperty<ReadyState>(m_Device.CreateStandardProperty(StandardPropertyID.DeviceStatus, readyTypeInt), (int)SignalRegisters.MessageReady, false);
+            ReadyProperty = new EnumProperty<ReadyState>(m_Device.CreateStandardProperty(StandardPropertyID.DeviceStatus, readyTypeInt), StatusParametersId.ReadyStatus, false);
             ReadyProperty.InitializeNamedValues();
             ReadyProperty.Value = ReadyState.NotReady;
         }
@@ -394,7 +393,7 @@ namespace RALVORA.Driver.Symbols
         /// </summary>
         private void CreateReadyInClosedContactProperty()
         {
-            ReadyInClosedContactProperty = new IntProperty(m_Device.CreateBooleanProperty("ReadyInClosedContact", i18n.i18n.ReadyInClosedContactHelp, "No", "Yes"), (int)SignalRegisters.TransmitReadyInClosedContact, true);
+            ReadyInClosedContactProperty = new IntProperty(m_Device.CreateBooleanProperty("ReadyInClosedContact", i18n.i18n.ReadyInClosedContactHelp, "No", "Yes"), ConfigurationParametersId.IsReadyForContactClosed, true);
             ReadyInClosedContactProperty.ChromeleonSymbol.AuditLevel = ParameterAuditLevel;
             ReadyInClosedContactProperty.ChromeleonSymbol.Writeable = true;
             ReadyInClosedContactProperty.ChromeleonSymbol.Update(1);
@@ -404,7 +403,7 @@ namespace RALVORA.Driver.Symbols
         {
             // The range 0 to 6 has to cover every RunState value that InitializeNamedValues adds.
             var runStateTypeInt = m_DDK.CreateInt(0, 6);
-            RunStateProperty = new EnumProperty<RunState>(m_Device.CreateProperty("RunState", i18n.i18n.RunStateHelp, runStateTypeInt), (int)SignalRegisters.MessageRunState, false);
+            RunStateProperty = new EnumProperty<RunState>(m_Device.CreateProperty("RunState", i18n.i18n.RunStateHelp, runStateTypeInt), StatusParametersId.AnalysisPhase, false);
             RunStateProperty.InitializeNamedValues();
         }
 
@@ -427,14 +426,14 @@ namespace RALVORA.Driver.Symbols
             var stabilizationTimeStruct = m_Device.CreateStruct("StabilizationTime", i18n.i18n.StabilizationTimeHelp);
 
             var stabilizationTimeMinTypeDouble = m_DDK.CreateDouble(0d, 10d, 2);
-            StabilizationTimeStructNominalProperty = new DoubleProperty(stabilizationTimeStruct.CreateStandardProperty(StandardPropertyID.NominalValueDouble, stabilizationTimeMinTypeDouble), (int)SignalRegisters.TransmitStabilizationTimeMinutes, hardwareConnection: true);
+            StabilizationTimeStructNominalProperty = new DoubleProperty(stabilizationTimeStruct.CreateStandardProperty(StandardPropertyID.NominalValueDouble, stabilizationTimeMinTypeDouble), MethodParametersId.StabilizationTime, isMethodParameter: true);
             StabilizationTimeStructNominalProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.Min;
             StabilizationTimeStructNominalProperty.ChromeleonSymbol.HelpText = i18n.i18n.StabilizationTimeHelp;
             StabilizationTimeStructNominalProperty.ChromeleonSymbol.Writeable = true;
             StabilizationTimeStructNominalProperty.ChromeleonSymbol.Update(2d);
 
             var remainingMimTypeDouble = m_DDK.CreateDouble(0d, 10d, 2);
-            StabilizationTimeStructRemainingProperty = new DoubleProperty(stabilizationTimeStruct.CreateProperty("Remaining", i18n.i18n.RemainingStabilizationTimeHelp, remainingMimTypeDouble), (int)SignalRegisters.MessageStabilizationTimeMinutesLeft, false);
+            StabilizationTimeStructRemainingProperty = new DoubleProperty(stabilizationTimeStruct.CreateProperty("Remaining", i18n.i18n.RemainingStabilizationTimeHelp, remainingMimTypeDouble), StatusParametersId.Oven.StabilizationTime, false);
             StabilizationTimeStructRemainingProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.Min;
             StabilizationTimeStructRemainingProperty.ChromeleonSymbol.Update(0d);
         }
@@ -445,7 +444,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateStandbyTemperatureProperty()
         {
             var standbyTemperatureTypeDouble = m_DDK.CreateDouble(30, 250, 0);
-            StandbyTemperatureProperty = new DoubleProperty(m_Device.CreateProperty("StandbyTemperature", i18n.i18n.StandbyTemperatureHelp, standbyTemperatureTypeDouble), (int)SignalRegisters.TransmitStandbyTemperature, true);
+            StandbyTemperatureProperty = new DoubleProperty(m_Device.CreateProperty("StandbyTemperature", i18n.i18n.StandbyTemperatureHelp, standbyTemperatureTypeDouble), ConfigurationParametersId.OvenStandbyTemperature, true);
             StandbyTemperatureProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.DegreesCelsius;
             StandbyTemperatureProperty.ChromeleonSymbol.AuditLevel = ParameterAuditLevel;
             StandbyTemperatureProperty.ChromeleonSymbol.Writeable = true;
@@ -458,7 +457,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateStandbyTimeoutProperty()
         {
             var standbyTimeoutTypeDouble = m_DDK.CreateDouble(0d, 999.99, 2);
-            StandbyTimeoutProperty = new DoubleProperty(m_Device.CreateProperty("StandbyTimeout", i18n.i18n.StandbyTimeoutHelp, standbyTimeoutTypeDouble), (int)SignalRegisters.TransmitStandbyTime, true);
+            StandbyTimeoutProperty = new DoubleProperty(m_Device.CreateProperty("StandbyTimeout", i18n.i18n.StandbyTimeoutHelp, standbyTimeoutTypeDouble), ConfigurationParametersId.OvenStandbyTime, true);
             StandbyTimeoutProperty.ChromeleonSymbol.Writeable = true;
             StandbyTimeoutProperty.ChromeleonSymbol.AuditLevel = ParameterAuditLevel;
             StandbyTimeoutProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.Min;
@@ -472,7 +471,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateTempCtrlProperty()
         {
             var tempCtrlTypeInt = m_DDK.CreateInt(0, 1);
-            TempCtrlProperty = new TemperatureControlProperty(m_Device.CreateProperty("TempCtrl", i18n.i18n.OvenTempCtrlHelp, tempCtrlTypeInt), (int)SignalRegisters.MessageColumnTemperatureControl, false);
+            TempCtrlProperty = new TemperatureControlProperty(m_Device.CreateProperty("TempCtrl", i18n.i18n.OvenTempCtrlHelp, tempCtrlTypeInt), StatusParametersId.Oven.PowerStatus, false);
             TempCtrlProperty.ChromeleonSymbol.DataType.AddNamedValue("Off", 0);
             TempCtrlProperty.ChromeleonSymbol.DataType.AddNamedValue("On", 1);
             TempCtrlProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -498,13 +497,13 @@ namespace RALVORA.Driver.Symbols
             // The nominal temperature is both a direct transmit value and a timetable ramp
             // program. The ramp identifiers tie it to the column program, the total program time
             // and the program segment offsets.
-            TemperatureStructNominalProperty = new DoubleProperty(temperatureStruct.CreateStandardProperty(StandardPropertyID.NominalValueDouble, nominalTypeDouble), (int)SignalRegisters.TransmitColumnTemperatureProgram, (int)TimetableOffsets.TemperatureProgram, true);
-            TemperatureStructNominalProperty.RampParametersId = new RampParameterIdentifiers((int)RequestParameterCodes.TemperatureProgram, 
-                                                                                              (int)SignalRegisters.MessageColumnTemperatureProgram,
-                                                                                              (int)TimetableOffsets.TemperatureProgram,
-                                                                                              (int)ColumnOffset.ColumnTemperatureProgram, 
-                                                                                              (int)ColumnOffset.ColumnTemperatureTotalProgramTime, 
-                                                                                              (int)ColumnOffset.ColumnTemperatureProgramSegments);
+            TemperatureStructNominalProperty = new DoubleProperty(temperatureStruct.CreateStandardProperty(StandardPropertyID.NominalValueDouble, nominalTypeDouble), StatusParametersId.Oven.SetPointTemperature, MethodParametersId.InitialTemperature, true);
+            TemperatureStructNominalProperty.RampParametersId = new RampParameterIdentifiers(MethodParametersId.OvenProgram, 
+                                                                                              MethodParametersId.InitialHoldTime,
+                                                                                              MethodParametersId.InitialTemperature,
+                                                                                              MethodParametersId.StepHoldTime, 
+                                                                                              MethodParametersId.StepRampRate, 
+                                                                                              MethodParametersId.StepTemperature);
 
             TemperatureStructNominalProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.DegreesCelsius;
             TemperatureStructNominalProperty.ChromeleonSymbol.Writeable = true;
@@ -517,7 +516,7 @@ namespace RALVORA.Driver.Symbols
             TemperatureStructNominalProperty.ChromeleonSymbol.Update(50d);
 
             var valueTypeDouble = m_DDK.CreateDouble(minimumTemperature, temperatureLimit, 0);
-            TemperatureStructValueProperty = new DoubleProperty(temperatureStruct.CreateStandardProperty(StandardPropertyID.ActualValueDouble, valueTypeDouble), (int)SignalRegisters.MessageColumnTemperature);
+            TemperatureStructValueProperty = new DoubleProperty(temperatureStruct.CreateStandardProperty(StandardPropertyID.ActualValueDouble, valueTypeDouble), StatusParametersId.Oven.ActualTemperature);
             TemperatureStructValueProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.DegreesCelsius;
             TemperatureStructValueProperty.ChromeleonSymbol.HelpText = i18n.i18n.TemperatureValueHelp;
             TemperatureStructValueProperty.ChromeleonSymbol.Update(0d);
@@ -534,7 +533,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateTotalRuntimeProperty()
         {
             var totalRuntimeTypeDouble = m_DDK.CreateDouble(0d, 999.99, 2);
-            TotalRuntimeProperty = new DoubleProperty(m_Device.CreateProperty("TotalRuntime", i18n.i18n.TotalRunTimeHelp, totalRuntimeTypeDouble), (int)SignalRegisters.MessageTotalRunTime);
+            TotalRuntimeProperty = new DoubleProperty(m_Device.CreateProperty("TotalRuntime", i18n.i18n.TotalRunTimeHelp, totalRuntimeTypeDouble), StatusParametersId.GCSetRuntime);
             TotalRuntimeProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.Min;
             TotalRuntimeProperty.ChromeleonSymbol.Update(0d);
         }
@@ -546,7 +545,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateCoolantProperty()
         {
             var coolantEnableTypeInt = m_DDK.CreateInt(0, 1);
-            CoolantEnableProperty = new IntProperty(m_Device.CreateProperty("CoolantEnable", i18n.i18n.CoolantEnableHelp, coolantEnableTypeInt), (int)SignalRegisters.TransmitCoolantEnable, true);
+            CoolantEnableProperty = new IntProperty(m_Device.CreateProperty("CoolantEnable", i18n.i18n.CoolantEnableHelp, coolantEnableTypeInt), MethodParametersId.CoolantEnable, true);
             CoolantEnableProperty.ChromeleonSymbol.DataType.AddNamedValue("Off", 0);
             CoolantEnableProperty.ChromeleonSymbol.DataType.AddNamedValue("On", 1);
             CoolantEnableProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -554,13 +553,13 @@ namespace RALVORA.Driver.Symbols
             CoolantEnableProperty.ChromeleonSymbol.Update(0);
 
             var startCoolantAtTypeDouble = m_DDK.CreateDouble(50, 250, 0);
-            StartCoolantAtProperty = new DoubleProperty(m_Device.CreateProperty("StartCoolantAt", i18n.i18n.StartCoolantAtHelp, startCoolantAtTypeDouble), (int)SignalRegisters.TransmitCoolantOvenTemperature, true);
+            StartCoolantAtProperty = new DoubleProperty(m_Device.CreateProperty("StartCoolantAt", i18n.i18n.StartCoolantAtHelp, startCoolantAtTypeDouble), MethodParametersId.CoolantEnableAtTemperature, true);
             StartCoolantAtProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.DegreesCelsius;
             StartCoolantAtProperty.ChromeleonSymbol.Writeable = true;
             StartCoolantAtProperty.ChromeleonSymbol.Update(50d);
 
             var coolantTimeoutTypeDouble = m_DDK.CreateDouble(0, 999, 0);
-            CoolantTimeoutProperty = new DoubleProperty(m_Device.CreateProperty("CoolantTimeout", i18n.i18n.CoolantTimeoutHelp, coolantTimeoutTypeDouble), (int)SignalRegisters.TransmitCoolantTimeout, true);
+            CoolantTimeoutProperty = new DoubleProperty(m_Device.CreateProperty("CoolantTimeout", i18n.i18n.CoolantTimeoutHelp, coolantTimeoutTypeDouble), MethodParametersId.CoolantTimeoutPeriod, true);
             CoolantTimeoutProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.Min;
             CoolantTimeoutProperty.ChromeleonSymbol.Writeable = true;
             CoolantTimeoutProperty.ChromeleonSymbol.Update(120d);

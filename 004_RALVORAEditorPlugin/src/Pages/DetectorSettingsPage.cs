@@ -182,7 +182,7 @@ namespace RALVORA.EditorPlugin.Pages
 
             columnInfos.Add(EditorPluginHelper.GeneratePropertyTimeColumnInfo(m_Page, String.Empty, i18n.Range, new string[] { "DetectorRange" }));
             columnInfos.Add(EditorPluginHelper.GenerateCommandTimeColumnInfo(m_Page, String.Empty, "Autozero", new string[] { "Autozero" }));
-            if (m_DetectorType == DetectorType.ECD_Signal_1)
+            if (m_DetectorType == DetectorType.TCD)
             {
                 columnInfos.Add(EditorPluginHelper.GeneratePropertyTimeColumnInfo(m_Page, String.Empty, "Polarity", new string[] { "Polarity" }));
             }
@@ -273,7 +273,7 @@ namespace RALVORA.EditorPlugin.Pages
         {
             switch (m_DetectorType)
             {
-                case DetectorType.FID_Signal_1:
+                case DetectorType.FID:
                     {
                         m_ReferencePanel.Visible = false;
                         m_FilamentTemperaturePanel.Visible = false;
@@ -281,7 +281,7 @@ namespace RALVORA.EditorPlugin.Pages
                         m_CarrierGasPanel.Visible = false;
                         break;
                     }
-                case DetectorType.ECD_Signal_1:
+                case DetectorType.TCD:
                     {
                         m_AirPanel.Visible = false;
                         m_HydrogenPanel.Visible = false;

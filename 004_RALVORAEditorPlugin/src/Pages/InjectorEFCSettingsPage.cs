@@ -14,8 +14,6 @@ using MELVIDOR.GC.TypeExtension;
 using RALVORA.Common;
 using RALVORA.Common.i18n;
 using RALVORA.Common.Schema.ConfigurationParameters;
-using RALVORA.Common.Schema.DataAcquisitionParameters;
-using RALVORA.Common.Schema.PeripheralParameters;
 using RALVORA.EditorPlugin.Components.Grid;
 using RALVORA.EditorPlugin.Components.Helpers;
 
@@ -46,8 +44,8 @@ namespace RALVORA.EditorPlugin.Pages
             InitializeComponent();
 
             m_EFCTypeLabel.Text = typeEFC.GetDisplayName(RALVORA.Common.i18n.EnumResources.ResourceManager);
-            m_IsEFC21Or25 = typeEFC == InjectorEFCType.EFC21 || typeEFC == InjectorEFCType.EFC25;
-            m_IsEFC24 = typeEFC == InjectorEFCType.EFC24;
+            m_IsEFC21Or25 = typeEFC == InjectorEFCType.Type21 || typeEFC == InjectorEFCType.Type25;
+            m_IsEFC24 = typeEFC == InjectorEFCType.Type24;
 
             m_EFC21_25FlowLayoutPanel.Visible = m_IsEFC21Or25;
             m_EFC24FlowLayoutPanel.Visible = m_IsEFC24;

@@ -40,7 +40,7 @@ namespace MELVIDOR.GC.Threading
         public void OnCompleted(object result)
         {
             // The value is written before the event is signaled, so waiters see it.
-            Thread.VolatileWrite(ref m_Result, result);
+            Volatile.Write(ref m_Result, result);
             TriggerCompleted();
         }
 
@@ -51,7 +51,7 @@ namespace MELVIDOR.GC.Threading
         public void OnException(System.Exception exception)
         {
             // A failed request signals completion too; check Exception after waiting.
-            Thread.VolatileWrite(ref m_Exception, exception);
+            Volatile.Write(ref m_Exception, exception);
             TriggerCompleted();
         }
 
@@ -62,7 +62,7 @@ namespace MELVIDOR.GC.Threading
         {
             get
             {
-                return Thread.VolatileRead(ref m_Result);
+                return Volatile.Read(ref m_Result);
             }
         }
 
@@ -73,7 +73,7 @@ namespace MELVIDOR.GC.Threading
         {
             get
             {
-                return Thread.VolatileRead(ref m_Exception) as System.Exception;
+                return Volatile.Read(ref m_Exception) as System.Exception;
             }
         }
 

@@ -16,6 +16,11 @@ namespace RALVORA.Driver.Control.Errors {
         /// <summary>
         /// The run must be stopped
         /// </summary>
-        Fatal = 2
+        Fatal = 2,
+
+        /// <summary>
+        /// A code with no known severity
+        /// </summary>
+        Unknown = 3
     }
 }

@@ -66,11 +66,11 @@ namespace RALVORA.Driver.Hardware.Helper
 		{
             var convertedValues = new Dictionary<int, AutosamplerType>
             {
-                {0, AutosamplerType.HeadspaceStandardSampler},
-                {1, AutosamplerType.HeadspaceColdSpotSampler}
+                {0, AutosamplerType.CP8400},
+                {1, AutosamplerType.CP8410}
             };
 
-            var convertedValue = AutosamplerType.NotAvailable;
+            var convertedValue = AutosamplerType.None;
 
             // An unknown code or an absent component both give NotAvailable, so a present
             // autosampler reporting code 7 is indistinguishable from no autosampler.
@@ -90,11 +90,11 @@ namespace RALVORA.Driver.Hardware.Helper
 		{
 		    var convertedValues = new Dictionary<int, InjectorType>
 		    {
-		        {1, InjectorType.SplitSplitLessCff},
-		        {2, InjectorType.SplitSplitLess}
+		        {1, InjectorType.SSL},
+		        {2, InjectorType.OnColumn}
 		    };
 
-		    var convertedValue = InjectorType.NotAvailable;
+		    var convertedValue = InjectorType.None;
 
 		    // Code 0 is not in the table, so a present injector reporting 0 comes back as
 		    // NotAvailable.
@@ -114,14 +114,14 @@ namespace RALVORA.Driver.Hardware.Helper
 		{
 		    var convertedValues = new Dictionary<int, InjectorEFCType>
 		    {
-		        {0, InjectorEFCType.SsMelvidorCff},
-		        {1, InjectorEFCType.SsMelvidor},
-		        {2, InjectorEFCType.PttscionCff},
-		        {3, InjectorEFCType.PttscionEg},
-		        {4, InjectorEFCType.UnknownCff}
+		        {0, InjectorEFCType.Type21},
+		        {1, InjectorEFCType.Type22},
+		        {2, InjectorEFCType.Type23},
+		        {3, InjectorEFCType.Type24},
+		        {4, InjectorEFCType.Type25}
 		    };
 
-		    var convertedValue = InjectorEFCType.NotAvailable;
+		    var convertedValue = InjectorEFCType.None;
 
 		    // Code 4 is a valid entry here; anything above 4, or an absent injector, yields
 		    // NotAvailable.
@@ -141,12 +141,12 @@ namespace RALVORA.Driver.Hardware.Helper
 		{
 		    var convertedValues = new Dictionary<int, OutletPressure>
 		    {
-		        {0, OutletPressure.NotKnown},
-		        {1, OutletPressure.Zero}
+		        {0, OutletPressure.Atm},
+		        {1, OutletPressure.Vacuum}
 		    };
 
 		    // Unknown codes fall back to NotKnown, the same result as code 0.
-		    var convertedValue = OutletPressure.NotKnown;
+		    var convertedValue = OutletPressure.Atm;
 
 		    if (convertedValues.ContainsKey(value))
 		    {
@@ -167,14 +167,14 @@ namespace RALVORA.Driver.Hardware.Helper
 			// mean.
 			var convertedValues = new Dictionary<int, CarrierGasType>
 			{
-				{(int)CarrierGasType.Helium, CarrierGasType.Helium},
-				{(int)CarrierGasType.Argon, CarrierGasType.Argon},
-				{(int)CarrierGasType.Nitrogen, CarrierGasType.Nitrogen},
-				{(int)CarrierGasType.Hydrogen, CarrierGasType.Hydrogen}
+				{(int)CarrierGasType.He, CarrierGasType.He},
+				{(int)CarrierGasType.Ar, CarrierGasType.Ar},
+				{(int)CarrierGasType.N2, CarrierGasType.N2},
+				{(int)CarrierGasType.H2, CarrierGasType.H2}
 			};
 
 			// An unrecognised code silently becomes Helium rather than raising an error.
-			var convertedValue = CarrierGasType.Helium;
+			var convertedValue = CarrierGasType.He;
 			if (convertedValues.ContainsKey(value))
 			{
 				convertedValue = convertedValues[value];
@@ -191,12 +191,12 @@ namespace RALVORA.Driver.Hardware.Helper
 		{
             var convertedValues = new Dictionary<int, ColumnModeType>
             {
-                {(int)ColumnModeType.ConstantPressure, ColumnModeType.ConstantPressure},
-                {(int)ColumnModeType.ConstantFlow, ColumnModeType.ConstantFlow}
+                {(int)ColumnModeType.Standard, ColumnModeType.Standard},
+                {(int)ColumnModeType.RapidMS, ColumnModeType.RapidMS}
             };
 
 		    // Any code other than the two enum values is treated as ConstantPressure.
-		    var convertedValue = ColumnModeType.ConstantPressure;
+		    var convertedValue = ColumnModeType.Standard;
 
             if (convertedValues.ContainsKey(value))
             {
@@ -214,11 +214,11 @@ namespace RALVORA.Driver.Hardware.Helper
 		{
 		    var convertedValues = new Dictionary<int, DetectorType>
 		    {
-		        {0, DetectorType.FlameIonizationDetector},
-		        {1, DetectorType.ElectronCaptureDetector}
+		        {0, DetectorType.FID},
+		        {1, DetectorType.TCD}
 		    };
 
-		    var convertedValue = DetectorType.NotAvailable;
+		    var convertedValue = DetectorType.None;
 		    // Both the presence flag and a known code are required; otherwise NotAvailable is
 		    // returned.
 		    if (convertedValues.ContainsKey(value) && present)
@@ -237,15 +237,15 @@ namespace RALVORA.Driver.Hardware.Helper
 		{
 		    var convertedValues = new Dictionary<int, DetectorEFCType>
 		    {
-		        {0, DetectorEFCType.FidMelvidorCff},
-		        {1, DetectorEFCType.FidMelvidor},
-		        {2, DetectorEFCType.EcdscionCff},
-		        {3, DetectorEFCType.EcdscionEg},
-		        {4, DetectorEFCType.RsdscionCff},
-		        {5, DetectorEFCType.RsdscionEg}
+		        {0, DetectorEFCType.Type11},
+		        {1, DetectorEFCType.Type12},
+		        {2, DetectorEFCType.Type13},
+		        {3, DetectorEFCType.Type14},
+		        {4, DetectorEFCType.Type15},
+		        {5, DetectorEFCType.Type16}
 		    };
 
-		    var convertedValue = DetectorEFCType.NotAvailable;
+		    var convertedValue = DetectorEFCType.None;
 
 		    // Codes 0 to 5 are recognised; anything else, or an absent detector, yields
 		    // NotAvailable.
@@ -267,13 +267,13 @@ namespace RALVORA.Driver.Hardware.Helper
 		    // numbering.
 		    var convertedValues = new Dictionary<int, MakeupGasType>
 		    {
-		        {(int)MakeupGasType.Nitrogen, MakeupGasType.Nitrogen},
-		        {(int)MakeupGasType.HeliumHelium, MakeupGasType.HeliumHelium},
-		        {(int)MakeupGasType.HeliumNitrogen, MakeupGasType.HeliumNitrogen}
+		        {(int)MakeupGasType.N2, MakeupGasType.N2},
+		        {(int)MakeupGasType.He, MakeupGasType.He},
+		        {(int)MakeupGasType.Ar, MakeupGasType.Ar}
 		    };
 
             // Unknown makeup gas codes default to Nitrogen.
-            var convertedValue = MakeupGasType.Nitrogen;
+            var convertedValue = MakeupGasType.N2;
             if (convertedValues.ContainsKey(value))
             {
                 convertedValue = convertedValues[value];
@@ -290,13 +290,13 @@ namespace RALVORA.Driver.Hardware.Helper
 	    {
 	        var convertedValues = new Dictionary<int, PressureUnit>
 	        {
-	            {0, PressureUnit.Psi},
-	            {1, PressureUnit.Kpa},
-	            {2, PressureUnit.Mpa}
+	            {0, PressureUnit.psi},
+	            {1, PressureUnit.kPa},
+	            {2, PressureUnit.bar}
 	        };
 
             // Unknown codes default to Psi, code 0.
-            var convertedValue = PressureUnit.Psi;
+            var convertedValue = PressureUnit.psi;
 
             if (convertedValues.ContainsKey(value))
             {
@@ -316,9 +316,9 @@ namespace RALVORA.Driver.Hardware.Helper
 	        // and written back is unchanged.
 	        var convertedValues = new Dictionary<PressureUnit, int>
 	        {
-	            {PressureUnit.Psi, 0},
-	            {PressureUnit.Kpa, 1},
-	            {PressureUnit.Mpa, 2}
+	            {PressureUnit.psi, 0},
+	            {PressureUnit.kPa, 1},
+	            {PressureUnit.bar, 2}
 	        };
 
 	        // A PressureUnit outside the table is sent as 0, which the instrument reads as Psi.

@@ -52,7 +52,7 @@ namespace RALVORA.Driver.Hardware.Simulation
             {
                 // Data is produced only while state parameter 0 is Preparing; StopRun changes it,
                 // which silences later ticks.
-                if (m_SimulatedParameters.ReadInteger(0) == (int)InstrumentState.Preparing)
+                if (m_SimulatedParameters.ReadInteger(0) == (int)RunState.Running)
                 {
                     DateTime now = DateTime.Now;
                     TimeSpan difference = now - m_StartRunTime;
@@ -318,7 +318,7 @@ namespace RALVORA.Driver.Hardware.Simulation
             {
                 m_StartRunTime = DateTime.Now;
                 m_NumberOfPointsGenerated = 0;
-                m_SimulatedParameters.WriteInteger(0, (int)InstrumentState.Preparing);
+                m_SimulatedParameters.WriteInteger(0, (int)RunState.Running);
                 // First tick comes one second after the start, then once every second.
                 m_Timer.Change(1000, 1000);
             }
@@ -330,7 +330,7 @@ namespace RALVORA.Driver.Hardware.Simulation
             {
                 // The timer keeps ticking after the stop, but the state check makes those ticks do
                 // nothing.
-                m_SimulatedParameters.WriteInteger(0, (int)InstrumentState.UnPrepared);
+                m_SimulatedParameters.WriteInteger(0, (int)RunState.Ready);
                 m_SimulatedParameters.WriteDouble(1, 0.0);
             }
         }
@@ -378,7 +378,7 @@ namespace RALVORA.Driver.Hardware.Simulation
                 {
                     NaturalValue = ReadInteger((int)parameter.ParameterID),
                     RealValue = ReadDouble((int)parameter.ParameterID),
-                    ServiceStatus = (uint)ServiceStatusCode.Success
+                    ServiceStatus = (uint)Constants.ServiceStatus.SUCCESS
                 });
             }
         }

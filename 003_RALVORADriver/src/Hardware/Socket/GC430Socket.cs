@@ -379,8 +379,8 @@ namespace RALVORA.Driver.Hardware.Socket
             // negative length.
             Header header = new Header()
             {
-                MagicNumber = (uint)Constants.IPConstants.UniqueMagicIdentifier,
-                ClientID = (uint)Constants.IPConstants.GC430ClientIdentifier,
+                MagicNumber = Constants.GC430Constants.MagicNumber,
+                ClientID = Constants.GC430Constants.ClientId,
                 ServiceID = serviceID,
                 SequenceNumber = m_SequenceNumber++,
                 Size = Convert.ToUInt32(length)

@@ -44,10 +44,10 @@ namespace RALVORA.Driver.Symbols.Wrapper
         {
             // The instrument reports in PSI; both actual and setpoint are converted into the
             // configured unit before being published or compared.
-            double convertedActualValue = Common.Pressure.PressureConverter.ConvertPressure(Common.Schema.ConfigurationParameters.PressureUnit.PSI, m_PressureUnit, actualParameter.RealValue);
+            double convertedActualValue = Common.Pressure.PressureConverter.ConvertPressure(Common.Schema.ConfigurationParameters.PressureUnit.psi, m_PressureUnit, actualParameter.RealValue);
             this.ChromeleonSymbol.Update(convertedActualValue);
 
-            double convertedSetpointValue = Common.Pressure.PressureConverter.ConvertPressure(Common.Schema.ConfigurationParameters.PressureUnit.PSI, m_PressureUnit, setpointParameter.RealValue);
+            double convertedSetpointValue = Common.Pressure.PressureConverter.ConvertPressure(Common.Schema.ConfigurationParameters.PressureUnit.psi, m_PressureUnit, setpointParameter.RealValue);
             // The setpoint goes to the change monitor in the display unit, matching what
             // InternalToHardware records after a write.
             m_ChangeMonitor.AfterValueReceivedFromHardware(convertedSetpointValue);
@@ -60,7 +60,7 @@ namespace RALVORA.Driver.Symbols.Wrapper
             {
                 // Converted back to PSI for the instrument, but the monitor records the
                 // unconverted display-unit value.
-                double convertedValue = Common.Pressure.PressureConverter.ConvertPressure(m_PressureUnit, Common.Schema.ConfigurationParameters.PressureUnit.PSI, value.Value);
+                double convertedValue = Common.Pressure.PressureConverter.ConvertPressure(m_PressureUnit, Common.Schema.ConfigurationParameters.PressureUnit.psi, value.Value);
                 hardwareLayer.WriteDouble(this.WriteParameterID, convertedValue, this.IsMethodParameter);
                 m_ChangeMonitor.AfterValueSentToHardware(value.Value);
             }

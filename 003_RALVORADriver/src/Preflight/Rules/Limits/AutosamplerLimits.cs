@@ -1,4 +1,3 @@
-using Chromeleon.DynamicPreflight;
 using MELVIDOR.GC.Math;
 using RALVORA.Common.Hardware.Constants;
 using RALVORA.Driver.Symbols;
@@ -113,10 +112,10 @@ namespace RALVORA.Driver.Preflight.Rules.Limits
         private static readonly Dictionary<AutosamplerTrayOrientation, VialRange> m_VialRangeDictionary =
             new Dictionary<AutosamplerTrayOrientation, VialRange>()
             {
-                { AutosamplerTrayOrientation.SmallCameraRight, new VialRange(1, 10) },
-                { AutosamplerTrayOrientation.BigCameraLeft, new VialRange(11, 16) },
-                { AutosamplerTrayOrientation.BigCameraRight, new VialRange(17, 21) },
-                { AutosamplerTrayOrientation.ManualConfig, new VialRange(0, 99) },
+                { AutosamplerTrayOrientation.TrayVialForOperation, new VialRange(1, 10) },
+                { AutosamplerTrayOrientation.TrayVialForStandOnSyringeRack, new VialRange(11, 16) },
+                { AutosamplerTrayOrientation.TrayVialForPreScanOfSampleRack, new VialRange(17, 21) },
+                { AutosamplerTrayOrientation.Tray99VialForOperation, new VialRange(0, 99) },
                 { AutosamplerTrayOrientation.Unknown, new VialRange(int.MinValue, int.MaxValue) }
             };
 
@@ -263,7 +262,7 @@ namespace RALVORA.Driver.Preflight.Rules.Limits
 
             // Clean defined solvent adds its own air plug, solvent plug and gaps; every other mode
             // adds the fixed default air plug instead.
-            if (injectionMode == InjectionMode.CleanDefinedSolvent)
+            if (injectionMode == InjectionMode.DirectInjectionIntStd)
             {
                 totalVolume += airPlugAfterSample;
                 totalVolume += sampleAirGapVolume;
@@ -327,7 +326,7 @@ namespace RALVORA.Driver.Preflight.Rules.Limits
         /// </returns>
         private static bool IsInternalStandardCompatibleMode(InjectionMode mode)
         {
-            return mode == InjectionMode.SolventBus || mode == InjectionMode.Standard || mode == InjectionMode.CleanDefinedSolvent;
+            return mode == InjectionMode.SingleDrawIntStd || mode == InjectionMode.SandwichIntStd || mode == InjectionMode.DirectInjectionIntStd;
         }
     }
 }

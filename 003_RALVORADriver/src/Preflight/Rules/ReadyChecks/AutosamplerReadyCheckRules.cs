@@ -99,7 +99,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
             if (preflightArgs.Device.AutosamplerSymbols.AutosamplerDevice != null &&
                RulesHelper.GetLastOccurrenceOfCommandStep("Inject",
                preflightArgs.RunContext.ProgramSteps.OfType<ICommandStep>()) != null &&
-               preflightArgs.Device.AutosamplerSymbols.SamplerFaultProperty.Value != AutosamplerFaultState.NoFaultPresent)
+               preflightArgs.Device.AutosamplerSymbols.SamplerFaultProperty.Value != AutosamplerFaultState.NoFault)
                 preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Warning, AuditMessageResources.SamplerIsInFaultState,
                                                                preflightArgs.Device.AutosamplerSymbols.SamplerFaultProperty.Value);
         }
@@ -192,7 +192,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
             // The starting values below remain in force if a setting is found in neither the
             // script nor the instrument. For example, a missing volume counts as 0 and a missing
             // air gap as false.
-            var injectMode = InjectionMode.Automatic;
+            var injectMode = InjectionMode.Fast;
             RulesHelper.GetValueFromScriptOrCurrentSymbolValue(
                 preflightArgs.Device.AutosamplerSymbols.InjectionModeProperty,
                 steps,

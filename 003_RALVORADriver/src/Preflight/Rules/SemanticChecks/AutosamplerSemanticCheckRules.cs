@@ -140,7 +140,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             Func<InjectionMode, bool> userDefinedModeTester =
                 (mode) =>
                 {
-                    return mode == InjectionMode.UserDefinedInjection;
+                    return mode == InjectionMode.DirectInjectionIntStd;
                 };
 
             RulesHelper.CheckActivablePropertyAssignmentsByDevice(
@@ -213,7 +213,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             if (injectCommand != null && hasSyringeVolumeBeenAssigned)
             {
                 // Prepare whole story
-                InjectionMode mode = InjectionMode.UserDefinedInjection;
+                InjectionMode mode = InjectionMode.DirectInjectionIntStd;
                 // The return value is ignored, so the default of UserDefinedInjection assumed here
                 // only holds if the helper leaves the out value untouched when nothing is found.
                 // The same applies to the lookups below, whose missing values are expected to
@@ -299,9 +299,9 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
 
         private static bool IsInternalStandardCompatibleMode(InjectionMode mode)
         {
-            return mode == InjectionMode.HeadspaceInjection
-                || mode == InjectionMode.SplitlessLiner
-                || mode == InjectionMode.UserDefinedInjection;
+            return mode == InjectionMode.SingleDrawIntStd
+                || mode == InjectionMode.SandwichIntStd
+                || mode == InjectionMode.DirectInjectionIntStd;
         }
     }
 }

@@ -3,7 +3,7 @@ using RALVORA.Common.i18n;
 using RALVORA.Common.Schema.ConfigurationParameters;
 using Dionex.Chromeleon.Symbols;
 using System.Linq;
-using RALVORA.Common.Schema.Faults;
+using RALVORA.Driver.Hardware.Constants;
 
 namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
 {
@@ -59,9 +59,9 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             // The || stops at the first event type over the limit, so only one error is published
             // even when several timetables exceed five steps.
             if (
-                RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, DeviceSupportedEvent.FidRange_DCLK_DZro, 5) ||
-                RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, DeviceSupportedEvent.TcdRange, 5) ||
-                RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, DeviceSupportedEvent.Attenuation_1, 5))
+                RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, MethodParametersId.FIDDetectorProgram, 5) ||
+                RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, MethodParametersId.TCDDetectorProgram, 5) ||
+                RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, MethodParametersId.DetectorAnalogOutAttenuationProgram, 5))
             {
                 preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Error, AuditMessageResources.DetectorEventsExceedAllowedNumberOfSteps);
             }
@@ -71,7 +71,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         {
             // With no detector type chosen there is no range symbol to require, so the timetable
             // check is skipped.
-            if (preflightArgs.Device.DetectorSymbols.DetectorTypeProperty.Value != DetectorType.NotSet)
+            if (preflightArgs.Device.DetectorSymbols.DetectorTypeProperty.Value != DetectorType.None)
             {
                 string detectorRangeSymbol;
                 // Any detector type other than FID, once set, is checked against the TCD range
@@ -88,7 +88,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
                 var attnSymbol = SymbolHelper.GetSymbolPath(preflightArgs.Device.DetectorSymbols.AttenuationProperty.ChromeleonSymbol);
                 // All three event types are checked as one merged timetable against the chosen
                 // range symbol and the attenuation symbol.
-                RulesHelper.CheckMergedTimetableHaveAllPropertiesAssigned(preflightArgs, new[] { DeviceSupportedEvent.FidRange_DCLK_DZro, DeviceSupportedEvent.TcdRange, DeviceSupportedEvent.Attenuation_1 }, new[] { detectorRangeSymbol, attnSymbol });
+                RulesHelper.CheckMergedTimetableHaveAllPropertiesAssigned(preflightArgs, new[] { MethodParametersId.FIDDetectorProgram, MethodParametersId.TCDDetectorProgram, MethodParametersId.DetectorAnalogOutAttenuationProgram }, new[] { detectorRangeSymbol, attnSymbol });
             }
         }
 

@@ -7,6 +7,7 @@ using Dionex.Chromeleon.Symbols;
 using MELVIDOR.GC.Math;
 using RALVORA.Common;
 using RALVORA.Common.i18n;
+using RALVORA.Driver.Hardware.Constants;
 
 namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
 {
@@ -374,7 +375,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         {
             // Each external events table may have at most 25 steps. If either table is over the
             // limit, one shared error is published.
-            if (RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, (int)TimetableProgramId.ExternalEvents1Timetable, 25) || RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, (int)TimetableProgramId.ExternalEvents2Timetable, 25))
+            if (RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, MethodParametersId.ExternalEvents.ExternalEventOneProgram, 25) || RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, MethodParametersId.ExternalEvents.ExternalEventTwoProgram, 25))
             {
                 preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Error, AuditMessageResources.EventsExceedsAllowedNumberOfSteps);
             }
@@ -393,7 +394,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             {
                 var externalEvent1PropertyPath = SymbolHelper.GetSymbolPath(preflightArgs.Device.GeneralSymbols.ExternalEvent1Property.ChromeleonSymbol);
                 var externalEvent2PropertyPath = SymbolHelper.GetSymbolPath(preflightArgs.Device.GeneralSymbols.ExternalEvent2Property.ChromeleonSymbol);
-                RulesHelper.CheckMergedTimetableHaveAllPropertiesAssigned(preflightArgs, new int[] { (int)TimetableProgramId.ExternalEvents1Timetable, (int)TimetableProgramId.ExternalEvents2Timetable }, new[] { externalEvent1PropertyPath, externalEvent2PropertyPath });
+                RulesHelper.CheckMergedTimetableHaveAllPropertiesAssigned(preflightArgs, new int[] { MethodParametersId.ExternalEvents.ExternalEventOneProgram, MethodParametersId.ExternalEvents.ExternalEventTwoProgram }, new[] { externalEvent1PropertyPath, externalEvent2PropertyPath });
             }
         }
 
@@ -412,9 +413,9 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             // GetTimetablesThatDoesNotAllowZeroTime.
             var commonTimeZeroTableNamePerTimeetableId = new Dictionary<int, string>()
             {
-                { (int)TimetableProgramId.DetectorTimedEventsTimetable, AuditMessageResources.DetectorTimedEvents },
-                { (int)TimetableProgramId.CompositeDetectorTimedEventsTimetable, AuditMessageResources.DetectorTimedEvents },
-                { (int)TimetableProgramId.TotalFlowTimedEventsTimetable, AuditMessageResources.TotalFlowTimedEvents }
+                { MethodParametersId.FIDDetectorProgram, AuditMessageResources.DetectorTimedEvents },
+                { MethodParametersId.TCDDetectorProgram, AuditMessageResources.DetectorTimedEvents },
+                { MethodParametersId.ColumnPneumatics.FlowProgram, AuditMessageResources.TotalFlowTimedEvents }
             };
 
             foreach (var timetable in timetablesThatDoesNotAllowZeroTime)
@@ -455,9 +456,9 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         /// <returns>Returns the list of timetables lines.</returns>
         private static IEnumerable<RALVORA.Common.Hardware.GCTimetable> GetTimetablesThatDoesNotAllowZeroTime(PreflightArgument preflightArgs)
         {
-            return preflightArgs.TimetableManager.Timetables.Where((x) => x.TimetableProgramId == (int)TimetableProgramId.DetectorTimedEventsTimetable ||
-                                                                         x.TimetableProgramId == (int)TimetableProgramId.CompositeDetectorTimedEventsTimetable ||
-                                                                         x.TimetableProgramId == (int)TimetableProgramId.TotalFlowTimedEventsTimetable);
+            return preflightArgs.TimetableManager.Timetables.Where((x) => x.TimetableProgramId == MethodParametersId.FIDDetectorProgram ||
+                                                                         x.TimetableProgramId == MethodParametersId.TCDDetectorProgram ||
+                                                                         x.TimetableProgramId == MethodParametersId.ColumnPneumatics.FlowProgram);
         }
 
         /// <summary>
@@ -467,8 +468,8 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         /// <returns>Returns the list of external events time table lines.</returns>
         private static IEnumerable<RALVORA.Common.Hardware.GCTimetable> GetExternalEventsTimetables(PreflightArgument preflightArgs)
         {
-            return preflightArgs.TimetableManager.Timetables.Where((x) => x.TimetableProgramId == (int)TimetableProgramId.ExternalEvents1Timetable ||
-                                                                              x.TimetableProgramId == (int)TimetableProgramId.ExternalEvents2Timetable);
+            return preflightArgs.TimetableManager.Timetables.Where((x) => x.TimetableProgramId == MethodParametersId.ExternalEvents.ExternalEventOneProgram ||
+                                                                              x.TimetableProgramId == MethodParametersId.ExternalEvents.ExternalEventTwoProgram);
         }
 
         /// <summary>

@@ -1,7 +1,8 @@
 using Dionex.Chromeleon.Symbols;
 using RALVORA.Common;
 using RALVORA.Common.i18n;
-using RALVORA.Common.Schema;
+using RALVORA.Common.Hardware.Constants;
+using RALVORA.Driver.Hardware.Constants;
 using RALVORA.Driver.Symbols;
 using System;
 using System.Linq;
@@ -47,12 +48,12 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         public static void CheckPressureIsAssignedWhenControlModeIsIsobaric(PreflightArgument preflightArgs)
         {
             // If injector is not a Liner Purge
-            if ((preflightArgs.Device.InjectorSymbols.ColumnPneumaticSymbols != null) && (preflightArgs.Device.InjectorSymbols.ColumnPneumaticSymbols.EFCTypeProperty.Value != RALVORA.Common.Schema.ConfigurationParameters.InjectorEFCType.LinerPurge))
+            if ((preflightArgs.Device.InjectorSymbols.ColumnPneumaticSymbols != null) && (preflightArgs.Device.InjectorSymbols.ColumnPneumaticSymbols.EFCTypeProperty.Value != RALVORA.Common.Schema.ConfigurationParameters.InjectorEFCType.Type22))
             {
                 RulesHelper.CheckActivablePropertyAssignmentsByDevice<int>(
                     preflightArgs,
                     "ControlMode",
-                    (v) => { return v == (int)InjectorControlMode.ConstantPressure; },
+                    (v) => { return v == (int)EFCControlMode.ConstantPressure; },
                     SymbolHelper.Path("Pressure", "Nominal"));
             }
         }
@@ -62,7 +63,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             RulesHelper.CheckActivablePropertyAssignmentsByDevice<int>(
                 preflightArgs,
                 "ControlMode",
-                (v) => { return v == (int)InjectorControlMode.ConstantFlow; },
+                (v) => { return v == (int)EFCControlMode.ConstantFlow; },
                 SymbolHelper.Path("ColumnFlow", "Nominal"));
         }
 
@@ -75,7 +76,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             RulesHelper.CheckActivablePropertyAssignmentsByDevice<int>(
                 preflightArgs,
                 "ControlMode",
-                (v) => { return v != (int)InjectorControlMode.ConstantPressure; },
+                (v) => { return v != (int)EFCControlMode.ConstantPressure; },
                 "PulseDuration",
                 "PulsePressureEnable",
                 "PulsePressure");
@@ -94,7 +95,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
                 // The exclusivity rule applies only to devices whose last ControlMode assignment
                 // is NotSet. With a real mode chosen, the mode-specific rules above decide
                 // instead.
-                if (!RulesHelper.IsControllerOn<int>(RulesHelper.GetLastOccurrenceOfPropertyAssignment("ControlMode", propertyAssignmentOfOneDevice.OfType<IPropertyAssignmentStep>()), (x) => { return x == (int)InjectorControlMode.NotSet; }))
+                if (!RulesHelper.IsControllerOn<int>(RulesHelper.GetLastOccurrenceOfPropertyAssignment("ControlMode", propertyAssignmentOfOneDevice.OfType<IPropertyAssignmentStep>()), (x) => { return x == (int)EFCControlMode.NotSet; }))
                 {
                     RulesHelper.CheckOnlyOnePropertyIsAssigned(preflightArgs,
                         propertyAssignmentOfOneDevice,
@@ -130,7 +131,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         {
             // The limits of 6 split steps and 8 total flow steps are fixed in these rules, and the
             // message names no count.
-            if (RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, (int)TimeTableChannel.Split, 6))
+            if (RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, MethodParametersId.InjectorProgram, 6))
             {
                 preflightArgs.Device.PublishDeviceAuditMessage(
                     AuditLevel.Error,
@@ -140,7 +141,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
 
         public static void CheckTotalFlowTableDoesntContainsMoreThan8Steps(PreflightArgument preflightArgs)
         {
-            if (RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, (int)TimeTableChannel.TotalFlow, 8))
+            if (RulesHelper.DoesTimetableContainsTooManySteps(preflightArgs, MethodParametersId.ColumnPneumatics.FlowProgram, 8))
             {
                 preflightArgs.Device.PublishDeviceAuditMessage(
                     AuditLevel.Error,

@@ -2,6 +2,7 @@ using Dionex.Chromeleon.Symbols;
 using MELVIDOR.GC.Ramp;
 using RALVORA.Common.Hardware;
 using RALVORA.Common.i18n;
+using RALVORA.Driver.Hardware.Constants;
 using RALVORA.Driver.Symbols;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,7 +50,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             // never assigned, no low-temperature check is made.
             if (IsCoolantOff(preflightArgs))
             {
-                var mainOvenRamp = preflightArgs.RampManager.GCRamps.FirstOrDefault(x => x.RampParametersId.ProgramId == (int)OvenPrograms.Mainoven);
+                var mainOvenRamp = preflightArgs.RampManager.GCRamps.FirstOrDefault(x => x.RampParametersId.ProgramId == MethodParametersId.OvenProgram);
                 if (mainOvenRamp != null)
                 {
                     List<GCRampStep> steps = mainOvenRamp.Steps.ToList();
