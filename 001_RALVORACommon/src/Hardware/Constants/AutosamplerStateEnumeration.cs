@@ -5,6 +5,6 @@ namespace RALVORA.Common.Hardware.Constants
     /// </summary>
     public enum AutosamplerStateEnumeration
     {
-        IdleReady
+        IdleReady = 8
     }
 }

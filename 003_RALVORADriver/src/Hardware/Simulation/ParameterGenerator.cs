@@ -186,13 +186,13 @@ namespace RALVORA.Driver.Hardware.Simulation
             simulatedParameters.IntegerParameterDictionary.Add(107, 90);
             simulatedParameters.IntegerParameterDictionary.Add(121, 0);
             simulatedParameters.IntegerParameterDictionary.Add(122, 0);
-            simulatedParameters.IntegerParameterDictionary.Add(129, 0);
-            simulatedParameters.IntegerParameterDictionary.Add(132, 0);
-            simulatedParameters.IntegerParameterDictionary.Add(133, 0);
+            simulatedParameters.DoubleParameterDictionary.Add(129, 0);
+            simulatedParameters.DoubleParameterDictionary.Add(132, 0);
+            simulatedParameters.DoubleParameterDictionary.Add(133, 0);
             simulatedParameters.IntegerParameterDictionary.Add(143, 1);
             simulatedParameters.IntegerParameterDictionary.Add(142, is8410 ? 2 : 1);
-            simulatedParameters.IntegerParameterDictionary.Add(120, 1);
-            simulatedParameters.IntegerParameterDictionary.Add(123, 5);
+            simulatedParameters.DoubleParameterDictionary.Add(120, 1);
+            simulatedParameters.DoubleParameterDictionary.Add(123, 5);
             simulatedParameters.DoubleParameterDictionary.Add(130, 5);
             simulatedParameters.DoubleParameterDictionary.Add(131, 5);
             simulatedParameters.DoubleParameterDictionary.Add(163, 2);

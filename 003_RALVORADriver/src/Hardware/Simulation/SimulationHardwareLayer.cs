@@ -184,6 +184,9 @@ namespace RALVORA.Driver.Hardware.Simulation
                     case CommandId.TurnColumnOvenOn:
                         m_SimulatedParameters.WriteInteger(19, 1);
                         break;
+                    case CommandId.ResetPlungerCount:
+                        m_SimulatedParameters.WriteInteger(140, 0);
+                        break;
                 }
             }
         }

@@ -1,0 +1,133 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using HostApi;
+using MELVIDOR.GC.Exception;
+using MELVIDOR.GC.Serialization;
+using RALVORA.Common.Schema.ConfigurationParameters;
+using RALVORA.Driver;
+using Xunit;
+
+namespace RALVORA.Tests
+{
+    /// <summary>
+    /// The driver joined as the host program joins it: HostDDK, the configuration of the simulated
+    /// instrument read through OnSendReceive, InitPorts, Init, Connect.
+    /// </summary>
+    public class DriverTests
+    {
+        [Theory]
+        [InlineData("SSLFID", "FID")]
+        [InlineData("OnColumnTCD", "TCD")]
+        public void ConnectsInSimulationAndPollsValues(string simulation, string detector)
+        {
+            Run(simulation, null, ddk =>
+            {
+                Assert.Equal(detector, Text(ddk, "430GC.Detector.DetectorType"));
+                Assert.True(WaitFor(() => Text(ddk, "430GC.RunState") == "Ready"));
+                Assert.Equal("200", Text(ddk, "430GC.StandbyTemperature"));
+            });
+        }
+
+        [Fact]
+        public void PropertyWritesReachTheSimulatedInstrument()
+        {
+            Run("SSLFID", null, ddk =>
+            {
+                Assert.False(Property(ddk, "430GC.Temperature.Nominal").SetFromUser("120").HasErrors);
+                // Stored as a real number by the instrument, as the symbol reads it.
+                Assert.False(Property(ddk, "430GC.Sampler.ViscosityDelay").SetFromUser("1.5").HasErrors);
+                Assert.True(WaitFor(() => Text(ddk, "430GC.Temperature.Value") == "120"
+                    && Text(ddk, "430GC.Sampler.ViscosityDelay") == "1.5"));
+            });
+        }
+
+        [Fact]
+        public void CommandsReachTheSimulatedInstrument()
+        {
+            Run("SSLFID", null, ddk =>
+            {
+                Assert.True(WaitFor(() => Text(ddk, "430GC.Sampler.PlungerStrokesValue") == "1256"));
+                var command = (HostCommand)ddk.FindSymbol("430GC.Sampler.ResetPlungerCount");
+                Assert.False(command.ExecuteFromUser(null).HasErrors);
+                Assert.True(WaitFor(() => Text(ddk, "430GC.Sampler.PlungerStrokesValue") == "0"));
+            });
+        }
+
+        [Fact]
+        public void ValuesOutsideTheDeclaredLegalValuesAreRefused()
+        {
+            Run("SSLFID", null, ddk =>
+            {
+                Assert.Throws<ArgumentException>(() => Property(ddk, "430GC.Sampler.SyringeVolume").SetFromUser("7"));
+                Assert.Throws<ArgumentException>(() => Property(ddk, "430GC.Detector.DataCollectionRate").SetFromUser("3"));
+            });
+        }
+
+        [Fact]
+        public void ConnectThrowsWhenTheStoredConfigurationDiffersFromTheInstrument()
+        {
+            Run("SSLFID", configuration => configuration.Driver.Injector.TemperatureLimit = 400, ddk => { });
+        }
+
+        /// <summary>
+        /// Connects a driver to a simulated instrument, runs the check and exits the driver. With
+        /// a change to the instrument's configuration, Connect must throw instead.
+        /// </summary>
+        private static void Run(string simulation, Action<Configuration> change, Action<HostDDK> check)
+        {
+            var ddk = new HostDDK();
+            var driver = new MelvidorGCDriver();
+            string text;
+            driver.OnSendReceive(ddk, SendReceiveTools.BuildRequest("RetrieveConfiguration", string.Empty, "3900", "True", simulation), out text);
+            var configuration = new Configuration();
+            configuration.DeserializeFromChromeleonConfiguration(text);
+            if (change != null)
+            {
+                change(configuration);
+            }
+            driver.Configuration = configuration.SerializeToChromeleonConfiguration();
+            driver.InitPorts(ddk);
+            driver.Init(ddk);
+            try
+            {
+                if (change != null)
+                {
+                    Assert.Throws<DriverException>(() => driver.Connect());
+                    return;
+                }
+                driver.Connect();
+                check(ddk);
+                driver.Disconnect();
+            }
+            finally
+            {
+                driver.Exit();
+            }
+        }
+
+        private static HostProperty Property(HostDDK ddk, string path)
+        {
+            return (HostProperty)ddk.FindSymbol(path);
+        }
+
+        private static string Text(HostDDK ddk, string path)
+        {
+            return Property(ddk, path).ValueText;
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(5))
+                {
+                    return false;
+                }
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+    }
+}
