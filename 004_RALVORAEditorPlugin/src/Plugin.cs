@@ -2,7 +2,7 @@ using Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor;
 using Dionex.Chromeleon.DDK.V2.Symbols.Client;
 using Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor.Components;
 using Dionex.Chromeleon.DDK.V2.Driver;
-using RALVORA.Common.Schema;
+using ConfigurationParameters = RALVORA.Common.Schema.ConfigurationParameters;
 using RALVORA.EditorPlugin.Pages;
 using System;
 using System.Collections.Generic;
@@ -263,10 +263,10 @@ namespace RALVORA.EditorPlugin
             // it runs.
             if (this.m_AutosamplerDeviceModel.Component != null)
             {
-                if (this.m_AutosamplerDeviceModel.Component.EditMethod.Mode == EditMode.Visual)
+                if (this.m_AutosamplerDeviceModel.Component.EditMethod.Mode == EditMode.Normal)
                 {
-                    // Page visibility is changed only in visual edit mode. Enabled state below is
-                    // set in every mode, so the page is disabled but stays visible in script mode.
+                    // Page visibility is changed only in normal edit mode. Enabled state below is
+                    // set in every mode, so the page is disabled but stays visible in compact mode.
                     this.m_SamplerPage.Visible = this.m_InjectorComponent.InjectorDevice.Selected;
                 }
 

@@ -341,8 +341,8 @@ namespace HostApi
         /// handed over (OnTransferPreflightToRun), then each step is executed (ExecuteStep) at its
         /// time in minutes from the start, in real time; steps before time 0 are executed at once.
         /// After an Inject command the clock holds until the driver reports the injection done.
-        /// The run ends at ProgramTime. Abort (or a missing vial, or a device's AbortSample) stops
-        /// it: RunAbort is broadcast and false returned.
+        /// The run ends at ProgramTime, once no device delays its termination. Abort (or a missing
+        /// vial, or a device's AbortSample) stops it: RunAbort is broadcast and false returned.
         /// </summary>
         public bool RunSteps(IRunContext runContext)
         {
@@ -384,6 +384,14 @@ namespace HostApi
                 if (!WaitUntil(origin.AddMinutes(runContext.ProgramTime.Minutes)))
                 {
                     return Aborted();
+                }
+                // The end of the run waits while a device delays its termination.
+                while (Devices.Any(x => x.DelayTermination))
+                {
+                    if (m_AbortEvent.WaitOne(100))
+                    {
+                        return Aborted();
+                    }
                 }
                 return true;
             }

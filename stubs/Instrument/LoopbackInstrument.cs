@@ -22,6 +22,8 @@ namespace Instrument
         private const int DefaultDataPort = 3901;
         // Mirrors GC430Constants.MagicNumber.
         private const uint MagicNumber = 821571832;
+        // Mirror ServiceStatus (SUCCESS, FAILURE).
+        private const uint Success = 0, Failure = 1;
 
         // Mirror ServiceId.
         private const uint EstablishConnection = 1, BreakConnection = 10, CheckComponentPresent = 110, DetermineComponentType = 115;
@@ -45,7 +47,7 @@ namespace Instrument
         // simulation's idle value.
         private const int PhaseIdle = 2, PhaseRunning = 4;
 
-        // Mirror the driver's DataPacketHeaderId (Header, RawData; not defined yet). The trailer id
+        // Mirror the driver's DataPacketHeaderId (Header, RawData). The trailer id
         // is neither, so the driver skips the 16-byte LastDataPacket.
         private const uint PacketIdHeader = 0, PacketIdRawData = 1, PacketIdTrailer = 2;
 
@@ -90,8 +92,6 @@ namespace Instrument
         private readonly DateTime m_PowerOn = DateTime.Now;
         private readonly int m_ControlPort;
         private readonly int m_DefaultDataPort;
-        private readonly uint m_Success;
-        private readonly uint m_Failure;
         private TcpListener m_Listener;
         private TcpClient m_Control;
         private TcpClient m_Data;
@@ -102,12 +102,10 @@ namespace Instrument
         private int m_LogCount;
         private uint m_NextHandle = 1;
 
-        private LoopbackInstrument(string configuration, int controlPort, int dataPort, uint success)
+        private LoopbackInstrument(string configuration, int controlPort, int dataPort)
         {
             m_ControlPort = controlPort;
             m_DefaultDataPort = dataPort;
-            m_Success = success;
-            m_Failure = success == 0 ? 1u : 0u;
             bool tcd = configuration == "OnColumnTCD";
             Load(CommonTable);
             Load(tcd ? OnColumnTcdTable : SslFidTable);
@@ -123,17 +121,15 @@ namespace Instrument
             string configuration = "SSLFID";
             int controlPort = DefaultControlPort;
             int dataPort = DefaultDataPort;
-            uint success = 0;
             for (int i = 0; i < args.Length; i += 2)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : string.Empty;
                 bool valid = args[i] == "--config" && (value == "SSLFID" || value == "OnColumnTCD")
                     || args[i] == "--port" && int.TryParse(value, out controlPort)
-                    || args[i] == "--data-port" && int.TryParse(value, out dataPort)
-                    || args[i] == "--success" && uint.TryParse(value, out success);
+                    || args[i] == "--data-port" && int.TryParse(value, out dataPort);
                 if (!valid)
                 {
-                    Console.Error.WriteLine("usage: mono Instrument.exe [--config SSLFID|OnColumnTCD] [--port 3900] [--data-port 3901] [--success 0]");
+                    Console.Error.WriteLine("usage: mono Instrument.exe [--config SSLFID|OnColumnTCD] [--port 3900] [--data-port 3901]");
                     return 2;
                 }
                 if (args[i] == "--config")
@@ -142,7 +138,7 @@ namespace Instrument
                 }
             }
 
-            var instrument = new LoopbackInstrument(configuration, controlPort, dataPort, success);
+            var instrument = new LoopbackInstrument(configuration, controlPort, dataPort);
             instrument.Run();
             return 0;
         }
@@ -306,7 +302,7 @@ namespace Instrument
                         Say("log on, service '{0}', handle {1}", GetString(data, 9, 80), handle);
                         // LogOnResponse: status, handle, ethernet address (20 characters).
                         byte[] reply = new byte[28];
-                        PutU(reply, 0, m_Success);
+                        PutU(reply, 0, Success);
                         PutU(reply, 4, handle);
                         Encoding.ASCII.GetBytes("00:00:00:00:00:00", 0, 17, reply, 8);
                         return reply;
@@ -314,15 +310,15 @@ namespace Instrument
                 case BreakConnection:
                     Say("break connection");
                     m_StreamOn = false;
-                    return Words(m_Success);
+                    return Words(Success);
                 case CheckComponentPresent:
                     // CheckComponentPresentRequest: handle, channel, component category.
-                    return Words(m_Success, m_Components.ContainsKey((int)GetU(data, 8)) ? 1u : 0u);
+                    return Words(Success, m_Components.ContainsKey((int)GetU(data, 8)) ? 1u : 0u);
                 case DetermineComponentType:
                     {
                         int type;
                         m_Components.TryGetValue((int)GetU(data, 8), out type);
-                        return Words(m_Success, (uint)type);
+                        return Words(Success, (uint)type);
                     }
                 case ReadParameter:
                     {
@@ -330,7 +326,7 @@ namespace Instrument
                         // ReadParameterResponse: status, real, natural.
                         double value = Read((int)GetU(data, 16), GetU(data, 12));
                         byte[] reply = new byte[16];
-                        PutU(reply, 0, m_Success);
+                        PutU(reply, 0, Success);
                         PutD(reply, 4, value);
                         PutU(reply, 12, (uint)ToNatural(value));
                         return reply;
@@ -338,13 +334,13 @@ namespace Instrument
                 case WriteParameter:
                     // WriteParameterRequest: handle, method, channel, step, id, real, natural.
                     Write((int)GetU(data, 16), GetU(data, 12), Pick(GetD(data, 20), (int)GetU(data, 28)));
-                    return Words(m_Success);
+                    return Words(Success);
                 case ReadParameterInformation:
                     return Information((int)GetU(data, 16));
                 case PresetProgram:
                     // PresetProgramRequest: handle, method, channel, program.
                     m_ProgramSteps[(int)GetU(data, 12)] = 1;
-                    return Words(m_Success);
+                    return Words(Success);
                 case InsertStep:
                 case RemoveStep:
                     {
@@ -355,10 +351,10 @@ namespace Instrument
                         steps = service == InsertStep ? steps + 1 : Math.Max(0, steps - 1);
                         if (steps > MaximumSteps)
                         {
-                            return Words(m_Failure);
+                            return Words(Failure);
                         }
                         m_ProgramSteps[program] = steps;
-                        return Words(m_Success);
+                        return Words(Success);
                     }
                 case ReadProgramInformation:
                     {
@@ -367,26 +363,26 @@ namespace Instrument
                         int program = (int)GetU(data, 12);
                         int steps;
                         m_ProgramSteps.TryGetValue(program, out steps);
-                        return Words(m_Success, (uint)(program == LogFaultProgram ? m_LogCount : steps), MaximumSteps);
+                        return Words(Success, (uint)(program == LogFaultProgram ? m_LogCount : steps), MaximumSteps);
                     }
                 case ExecuteCommand:
                     // ExecuteCommandRequest: handle, channel, command.
                     Execute((int)GetU(data, 8));
-                    return Words(m_Success);
+                    return Words(Success);
                 case ReadParameters:
                     {
                         // ParametersRequest (handle, count), then per item: method, channel, step, id.
                         // ParametersResponse (status, count), then per item: real, natural, status.
                         int count = (int)Math.Min(GetU(data, 4), (uint)(data.Length - 8) / 16);
                         byte[] reply = new byte[8 + count * 16];
-                        PutU(reply, 0, m_Success);
+                        PutU(reply, 0, Success);
                         PutU(reply, 4, (uint)count);
                         for (int i = 0; i < count; i++)
                         {
                             double value = Read((int)GetU(data, 8 + i * 16 + 12), GetU(data, 8 + i * 16 + 8));
                             PutD(reply, 8 + i * 16, value);
                             PutU(reply, 8 + i * 16 + 8, (uint)ToNatural(value));
-                            PutU(reply, 8 + i * 16 + 12, m_Success);
+                            PutU(reply, 8 + i * 16 + 12, Success);
                         }
                         return reply;
                     }
@@ -396,20 +392,20 @@ namespace Instrument
                         // real, natural. The answer is ParametersResponse and one status per item.
                         int count = (int)Math.Min(GetU(data, 4), (uint)(data.Length - 8) / 28);
                         byte[] reply = new byte[8 + count * 4];
-                        PutU(reply, 0, m_Success);
+                        PutU(reply, 0, Success);
                         PutU(reply, 4, (uint)count);
                         for (int i = 0; i < count; i++)
                         {
                             int offset = 8 + i * 28;
                             Write((int)GetU(data, offset + 12), GetU(data, offset + 8), Pick(GetD(data, offset + 16), (int)GetU(data, offset + 24)));
-                            PutU(reply, 8 + i * 4, m_Success);
+                            PutU(reply, 8 + i * 4, Success);
                         }
                         Say("wrote {0} parameter(s)", count);
                         return reply;
                     }
                 default:
                     Say("unknown service {0}", service);
-                    return Words(m_Failure);
+                    return Words(Failure);
             }
         }
 
@@ -419,7 +415,7 @@ namespace Instrument
             // used, static upper, static lower, current upper, current lower, default, static
             // precision, current precision, units. The simulation gives parameter 6 an upper limit of 100.
             byte[] reply = new byte[76];
-            PutU(reply, 0, m_Success);
+            PutU(reply, 0, Success);
             PutU(reply, 8, m_RealIds.Contains(id) ? 1u : 0u);
             PutD(reply, 32, id == 6 ? 100 : 0);
             PutD(reply, 48, Read(id, 0));

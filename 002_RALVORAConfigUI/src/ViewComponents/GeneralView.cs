@@ -19,8 +19,8 @@ namespace RALVORA.ConfigUI.ViewComponents
         public GeneralView()
         {
             InitializeComponent();
-            m_PressureUnitComboBox.InitializeFromEnum<PressureUnit>(EnumResources.ResourceManager);
-            m_ConfigurationComboBox.InitializeFromEnum<SimulationConfiguration>(EnumResources.ResourceManager);
+            ComboBoxHelper.InitializeFromEnum<PressureUnit>(m_PressureUnitComboBox, EnumResources.ResourceManager);
+            ComboBoxHelper.InitializeFromEnum<SimulationConfiguration>(m_ConfigurationComboBox, EnumResources.ResourceManager);
             // Runs the handler once so the enabled states match the checkbox and SimulationChanged
             // fires before any user input.
             SimulationCheckBox_CheckedChanged(this, new EventArgs());
@@ -35,8 +35,8 @@ namespace RALVORA.ConfigUI.ViewComponents
             // A firmware version of zero or below is shown as "-".
             m_FirmwareVersionLabel.Text = general.FirmwareVersion > 0 ? general.FirmwareVersion.ToString("F2", CultureInfo.InvariantCulture) : "-";
 
-            m_PressureUnitComboBox.EnumToComboBox(general.PressureUnit);
-            m_ConfigurationComboBox.EnumToComboBox(general.SimulationConfiguration);
+            ComboBoxHelper.EnumToComboBox(m_PressureUnitComboBox, general.PressureUnit);
+            ComboBoxHelper.EnumToComboBox(m_ConfigurationComboBox, general.SimulationConfiguration);
         }
 
         public void UpdateGeneralParameter(ConfigurationDriverGeneral general)
@@ -47,8 +47,8 @@ namespace RALVORA.ConfigUI.ViewComponents
             // port is parsed even in simulation.
             general.DataTCPPort = int.Parse(m_DataTCPPortTextBox.Text, CultureInfo.CurrentCulture);
             general.Simulation = m_SimulationCheckBox.Checked;
-            general.PressureUnit = m_PressureUnitComboBox.ComboBoxToEnum<PressureUnit>();
-            general.SimulationConfiguration = m_ConfigurationComboBox.ComboBoxToEnum<SimulationConfiguration>();
+            general.PressureUnit = ComboBoxHelper.ComboBoxToEnum<PressureUnit>(m_PressureUnitComboBox);
+            general.SimulationConfiguration = ComboBoxHelper.ComboBoxToEnum<SimulationConfiguration>(m_ConfigurationComboBox);
         }
 
         public override IEnumerable<string> ModuleNames
@@ -138,7 +138,7 @@ namespace RALVORA.ConfigUI.ViewComponents
                 // The port goes out as raw text, not parsed, so handlers must cope with
                 // unvalidated input.
                 handlers(this, new GetConfigurationEventArgs(m_IPAddressTextBox.Text, m_DataTCPPortTextBox.Text, m_SimulationCheckBox.Checked,
-                                                                m_ConfigurationComboBox.ComboBoxToEnum<SimulationConfiguration>()));
+                                                                ComboBoxHelper.ComboBoxToEnum<SimulationConfiguration>(m_ConfigurationComboBox)));
             }
         }
 

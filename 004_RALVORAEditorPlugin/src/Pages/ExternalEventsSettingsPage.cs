@@ -47,8 +47,8 @@ namespace RALVORA.EditorPlugin.Pages
 
             IList<TimeGridColumnInfo> columns = new List<TimeGridColumnInfo>
             {
-                EditorPluginHelper.GeneratePropertyTimeColumnInfo(page: m_Page, component: string.Empty, header: Common.i18n.i18n.ExternalEvent1, propertyName: new string[] { "ExternalEvent1" }),
-                EditorPluginHelper.GeneratePropertyTimeColumnInfo(page: m_Page, component: string.Empty, header: Common.i18n.i18n.ExternalEvent2, propertyName: new string[] { "ExternalEvent2" }),
+                EditorPluginHelper.GeneratePropertyTimeColumnInfo(page: m_Page, unit: string.Empty, columnName: Common.i18n.i18n.ExternalEvent1, propertyPath: new string[] { "ExternalEvent1" }),
+                EditorPluginHelper.GeneratePropertyTimeColumnInfo(page: m_Page, unit: string.Empty, columnName: Common.i18n.i18n.ExternalEvent2, propertyPath: new string[] { "ExternalEvent2" }),
             };
 
             // Must run before the selection handler below reads CanInsertRowAtSelection and

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor;
 using Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor.Components;
-using Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor.Components.Grid;
-using Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor.Components.Grid.PulseValveGrid;
 using Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor.InternalComponents.Grid.GcRampGrid;
 using Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor.InternalComponents.GcComponents;
 using Dionex.Chromeleon.DDK.V2.Symbols;
@@ -14,7 +12,6 @@ using MELVIDOR.GC.TypeExtension;
 using RALVORA.Common;
 using RALVORA.Common.i18n;
 using RALVORA.Common.Schema.ConfigurationParameters;
-using RALVORA.EditorPlugin.Components.Grid;
 using RALVORA.EditorPlugin.Components.Helpers;
 
 namespace RALVORA.EditorPlugin.Pages

@@ -92,10 +92,10 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
 
             foreach (var propertyAssignmentOfOneDevice in propertyAssignmentGroupedByDevice)
             {
-                // The exclusivity rule applies only to devices whose last ControlMode assignment
-                // is NotSet. With a real mode chosen, the mode-specific rules above decide
+                // The exclusivity rule applies to devices whose last ControlMode assignment is
+                // NotSet or missing. With a real mode chosen, the mode-specific rules above decide
                 // instead.
-                if (!RulesHelper.IsControllerOn<int>(RulesHelper.GetLastOccurrenceOfPropertyAssignment("ControlMode", propertyAssignmentOfOneDevice.OfType<IPropertyAssignmentStep>()), (x) => { return x == (int)EFCControlMode.NotSet; }))
+                if (!RulesHelper.IsControllerOn<int>(RulesHelper.GetLastOccurrenceOfPropertyAssignment("ControlMode", propertyAssignmentOfOneDevice.OfType<IPropertyAssignmentStep>()), (x) => { return x != (int)EFCControlMode.NotSet; }))
                 {
                     RulesHelper.CheckOnlyOnePropertyIsAssigned(preflightArgs,
                         propertyAssignmentOfOneDevice,
