@@ -30,16 +30,18 @@ namespace HostProgram
         static partial void RegisterRunCommands()
         {
             // Data points arrive in runs and in manual acquisitions alike: once connected, they are
-            // counted per channel and each channel's end of data is printed.
+            // counted per channel and each channel's end of data is printed (connect is registered
+            // before this).
             Action<string[]> connect;
             if (m_Commands.TryGetValue("connect", out connect))
             {
+                bool hooked = false;
                 m_Commands["connect"] = words =>
                 {
-                    bool first = m_DDK == null || m_DDK.Devices.Count == 0;
                     connect(words);
-                    if (first)
+                    if (!hooked)
                     {
+                        hooked = true;
                         m_DDK.DataReceived += DDK_DataReceived;
                         m_DDK.DataComplete += DDK_DataComplete;
                         m_DDK.SampleAbortRequested += (device, reason) => Console.WriteLine("{0} aborts the sample: {1}", device.Path, reason);
@@ -122,6 +124,14 @@ namespace HostProgram
                     foreach (KeyValuePair<HostChannel, int> channel in m_PointsPerChannel)
                     {
                         Console.WriteLine("{0}: {1} data points", channel.Key.Path, channel.Value);
+                    }
+                }
+                if (!completed)
+                {
+                    // The host closes the data of an aborted sample itself.
+                    foreach (HostChannel channel in m_DDK.Devices.OfType<HostChannel>())
+                    {
+                        channel.ClearData();
                     }
                 }
                 Console.WriteLine(completed ? "run ended" : "run aborted");

@@ -43,6 +43,9 @@ namespace Instrument
         private const int LogTime = 166, LogFault = 167, LogFaultProgram = 5, DataAddress = 184, DataPort = 185, DataRate = 186;
         private const int Signal = 215;
 
+        // Mirror MethodParametersId: the oven program and its parameters.
+        private const int OvenProgram = 0, InitialHoldTime = 16, InitialTemperature = 17, StepTemperature = 23, StepHoldTime = 24, StepRampRate = 25;
+
         // HardwareLayer.IsInstrumentAllowedToControl takes phase 3 or 4 as "in run"; 2 is the
         // simulation's idle value.
         private const int PhaseIdle = 2, PhaseRunning = 4;
@@ -543,6 +546,20 @@ namespace Instrument
             if (!Frequencies.TryGetValue(ToNatural(Read(DataRate, 0)), out rate))
             {
                 rate = 10;
+            }
+            // The run lasts the oven program when the driver has sent one, else parameter 85.
+            int steps;
+            if (m_ProgramSteps.TryGetValue(OvenProgram, out steps))
+            {
+                double minutes = Read(InitialHoldTime, 0);
+                double temperature = Read(InitialTemperature, 0);
+                for (uint step = 0; step < steps; step++)
+                {
+                    double ramp = Read(StepRampRate, step);
+                    minutes += (ramp > 0 ? Math.Abs(Read(StepTemperature, step) - temperature) / ramp : 0) + Read(StepHoldTime, step);
+                    temperature = Read(StepTemperature, step);
+                }
+                Write(SetRuntime, 0, minutes);
             }
             double seconds = Read(SetRuntime, 0) * 60;
             Say("run started: {0} s at {1} points/s", seconds.ToString(CultureInfo.InvariantCulture), rate.ToString(CultureInfo.InvariantCulture));

@@ -100,6 +100,8 @@ namespace RALVORA.Tests
             m_DDK.RaiseBroadcast(Broadcast.Start);
             m_DDK.InjectResponded += h => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " INJECT RESPONDED\n");
             m_DDK.InputPortUpdated += h => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " PORT " + h.State + "\n");
+            m_DDK.SampleAbortRequested += (d, r) => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " ABORT " + r + Environment.StackTrace + "\n");
+            m_DDK.MissingVial += (d, r) => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " VIAL " + r + "\n");
             var dbg = new Timer(x => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " " + Value("430GC.RunState") + " " + Value("430GC.ElapsedRunTime") + " " + Value("430GC.Temperature.Value") + "\n"), null, 0, 500);
             using (new Timer(x => m_DDK.Abort(), null, 15000, Timeout.Infinite))
             {

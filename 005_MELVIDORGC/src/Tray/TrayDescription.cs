@@ -6,15 +6,15 @@ namespace MELVIDOR.GC.Tray
     public static class TrayDescription
     {
         /// <summary>
-        /// CP8400: one rack of 21 sample vials.
+        /// CP8400: one rack of 99 sample vials.
         /// </summary>
         public const string CP8400_TrayDescription =
-            "<Layout><Rack Name=\"Tray\" FirstPosition=\"1\" LastPosition=\"21\" /></Layout>";
+            "<Layout><Rack Name=\"Tray\" FirstPosition=\"1\" LastPosition=\"99\" /></Layout>";
 
         /// <summary>
-        /// CP8410: one rack of 99 sample vials.
+        /// CP8410: one rack of 21 sample vials.
         /// </summary>
         public const string CP8410_TrayDescription =
-            "<Layout><Rack Name=\"Tray\" FirstPosition=\"1\" LastPosition=\"99\" /></Layout>";
+            "<Layout><Rack Name=\"Tray\" FirstPosition=\"1\" LastPosition=\"21\" /></Layout>";
     }
 }
