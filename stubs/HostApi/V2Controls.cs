@@ -1,7 +1,6 @@
 // Stand-in for the host's method editor controls (Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor.Components): the WinForms controls bound by SymbolPath, the time table grid, the data acquisition and injector components.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;

@@ -85,27 +85,25 @@ namespace RALVORA.Tests
             m_DDK.DataReceived += (channel, data) => Interlocked.Add(ref points, data.Length);
             m_DDK.DataComplete += channel => complete = true;
 
+            // A short run: the instrument's run lasts its oven program (3 s here), inside the acquisition.
+            var oven = (HostProperty)m_DDK.FindSymbol("430GC.Temperature.Nominal");
             var steps = new List<IProgramStep>
             {
                 m_DDK.CreatePropertyStep(0, "430GC.Detector.DataCollectionRate", "10"),
                 m_DDK.CreateCommandStep(0, "430GC.Detector.AcqOn", new Dictionary<string, string>()),
                 m_DDK.CreateCommandStep(0, "430GC.Sampler.Inject", new Dictionary<string, string> { { "Volume", "1" }, { "Position", "1" } }),
                 new HostBroadcastStep(0, Broadcast.RunStart),
-                m_DDK.CreateCommandStep(0.05, "430GC.Detector.AcqOff", new Dictionary<string, string>()),
+                new HostRampStep(0, oven.CreateValue("50"), oven.CreateValue("54"), 0.05),
+                m_DDK.CreateCommandStep(0.06, "430GC.Detector.AcqOff", new Dictionary<string, string>()),
             };
             // As the host: the check just before the run, then the run.
             var run = new HostRunContext(steps) { IsSample = true, IsPreExecCheck = true };
             Assert.False(m_DDK.Preflight(run).HasErrors);
             run.IsPreExecCheck = false;
             m_DDK.RaiseBroadcast(Broadcast.Start);
-            m_DDK.InjectResponded += h => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " INJECT RESPONDED\n");
-            m_DDK.InputPortUpdated += h => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " PORT " + h.State + "\n");
-            m_DDK.SampleAbortRequested += (d, r) => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " ABORT " + r + Environment.StackTrace + "\n");
-            m_DDK.MissingVial += (d, r) => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " VIAL " + r + "\n");
-            var dbg = new Timer(x => File.AppendAllText("/tmp/link/dbg.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " " + Value("430GC.RunState") + " " + Value("430GC.ElapsedRunTime") + " " + Value("430GC.Temperature.Value") + "\n"), null, 0, 500);
-            using (new Timer(x => m_DDK.Abort(), null, 15000, Timeout.Infinite))
+            using (new Timer(x => m_DDK.Abort(), null, 20000, Timeout.Infinite))
             {
-                Assert.True(m_DDK.RunSteps(run), "DBG " + string.Join(" | ", m_InstrumentOutput) + "; audit: " + string.Join(" | ", m_DDK.AuditMessages.Select(x => x.Text)));
+                Assert.True(m_DDK.RunSteps(run));
             }
             m_DDK.RaiseBroadcast(Broadcast.Stop);
             WaitFor(() => complete);
