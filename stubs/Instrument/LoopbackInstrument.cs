@@ -685,9 +685,7 @@ namespace Instrument
         }
 
         /// <summary>
-        /// Sends a DataPacketHeader (magic, packet id, bytes to follow), then the packet. The driver
-        /// tells packets apart by the length of each read, so the two go out as separate writes with a
-        /// pause in between.
+        /// Sends a DataPacketHeader (magic, packet id, bytes to follow), then the packet, in one write.
         /// </summary>
         private void SendPacket(uint packetId, byte[] packet)
         {
@@ -700,14 +698,12 @@ namespace Instrument
                 try
                 {
                     NetworkStream stream = m_Data.GetStream();
-                    byte[] header = new byte[12];
-                    PutU(header, 0, MagicNumber);
-                    PutU(header, 4, packetId);
-                    PutU(header, 8, (uint)packet.Length);
-                    stream.Write(header, 0, header.Length);
-                    Thread.Sleep(20);
-                    stream.Write(packet, 0, packet.Length);
-                    Thread.Sleep(20);
+                    byte[] frame = new byte[12 + packet.Length];
+                    PutU(frame, 0, MagicNumber);
+                    PutU(frame, 4, packetId);
+                    PutU(frame, 8, (uint)packet.Length);
+                    Array.Copy(packet, 0, frame, 12, packet.Length);
+                    stream.Write(frame, 0, frame.Length);
                 }
                 catch (Exception ex) when (ex is IOException || ex is SocketException || ex is ObjectDisposedException || ex is InvalidOperationException)
                 {

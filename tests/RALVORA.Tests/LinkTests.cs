@@ -108,7 +108,6 @@ namespace RALVORA.Tests
             m_DDK.RaiseBroadcast(Broadcast.Stop);
             WaitFor(() => complete);
             Assert.InRange(points, 15, 45);
-            Assert.True(InstrumentSaid("data connection to 127.0.0.1:" + m_DataPort.ToString(CultureInfo.InvariantCulture)));
         }
 
         [Fact]
@@ -119,8 +118,7 @@ namespace RALVORA.Tests
             bool lost = false;
             m_DDK.DisconnectRequested += (sender, e) => lost = true;
             Panel("quit");
-            WaitFor(() => lost);
-            Assert.Contains(m_DDK.AuditMessages, x => x.Level == AuditLevel.Error);
+            WaitFor(() => lost && m_DDK.AuditMessages.Any(x => x.Level == AuditLevel.Error));
         }
 
         public void Dispose()

@@ -17,6 +17,11 @@ namespace RALVORA.Driver.Hardware.Socket
         private DataPacketHeader m_LastDataPacketHeader = new DataPacketHeader();
 
         /// <summary>
+        /// Bytes received and not yet handed on as a whole header or packet.
+        /// </summary>
+        private readonly List<byte> m_ReceivedBytes = new List<byte>();
+
+        /// <summary>
         /// The scale applied to each raw reading. It stays 1 until a Header-type packet supplies
         /// the instrument's value.
         /// </summary>
@@ -82,7 +87,17 @@ namespace RALVORA.Driver.Hardware.Socket
         /// <param name="e">данные события</param>
         private void DataSocket_OnData(object sender, SocketDataEventArgs e)
         {
-            ProcessReceivedPacket(e.Data);
+            // TCP keeps no packet boundaries: the stream is cut into a header, then the packet of
+            // the length the header gives.
+            m_ReceivedBytes.AddRange(e.Data);
+            int length = m_IsHeaderPacketArrived ? (int)m_LastDataPacketHeader.BytesToFollow : Marshal.SizeOf(typeof(DataPacketHeader));
+            while (m_ReceivedBytes.Count >= length)
+            {
+                byte[] packet = m_ReceivedBytes.GetRange(0, length).ToArray();
+                m_ReceivedBytes.RemoveRange(0, length);
+                ProcessReceivedPacket(packet);
+                length = m_IsHeaderPacketArrived ? (int)m_LastDataPacketHeader.BytesToFollow : Marshal.SizeOf(typeof(DataPacketHeader));
+            }
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace RALVORA.Driver.Hardware.Socket
             m_DriverSocket.Blocking = false;
 
             // Reads are capped at 32768 bytes. A longer packet arrives split over several OnData
-            // calls, and ProcessReceivedPacket treats each piece as a separate packet.
+            // calls, which GC430DataServiceBase joins again.
             m_SocketRxBuff = new byte[32768];
         }
 
