@@ -40,6 +40,8 @@ namespace HostProgram
                 {
                     // The host sets the configuration before Init, which builds the symbols from it.
                     m_DDK.AuditMessageReceived += message => Console.WriteLine(message);
+                    // The driver asks the host to disconnect when it loses the instrument.
+                    m_DDK.DisconnectRequested += (sender, e) => System.Threading.ThreadPool.QueueUserWorkItem(state => m_Commands["disconnect"](null));
                     m_Driver.InitPorts(m_DDK);
                     m_Driver.Init(m_DDK);
                 }

@@ -45,7 +45,6 @@ namespace HostProgram
                         m_DDK.DataReceived += DDK_DataReceived;
                         m_DDK.DataComplete += DDK_DataComplete;
                         m_DDK.SampleAbortRequested += (device, reason) => Console.WriteLine("{0} aborts the sample: {1}", device.Path, reason);
-                        m_DDK.MissingVial += (handler, message) => Console.WriteLine("{0}: missing vial: {1}", handler.Device.Path, message);
                     }
                 };
             }

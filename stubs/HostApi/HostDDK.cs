@@ -521,6 +521,7 @@ namespace HostApi
 
         internal void VialMissing(HostInjectHandler injectHandler, string message)
         {
+            AddAuditMessage(injectHandler.Device, AuditLevel.Error, message);
             var handler = MissingVial;
             if (handler != null)
             {
