@@ -69,7 +69,7 @@ namespace RALVORA.ConfigUI.ViewComponents
         {
             m_AutosamplerNameTextBox.Text = autosampler.Name;
             m_AutoSamplerTypeLabel.Text = autosampler.AutosamplerType.GetDisplayName(EnumResources.ResourceManager);
-            // The name is editable for every autosampler type except GC9s_SGAS.
+            // The name is editable for every autosampler type except None.
             Enabled = autosampler.AutosamplerType != AutosamplerType.None;
         }
 

@@ -66,7 +66,7 @@ namespace RALVORA.Driver.Flight
                     }
 
                     // The state is tracked only while in a run; the Start broadcast resets it to
-                    // IDLE_READY so the first RUN_READY counts as an edge.
+                    // Ready so the first Running counts as an edge.
                     m_LastRunState = runState;
                 }
             }
@@ -79,7 +79,7 @@ namespace RALVORA.Driver.Flight
         }
 
         /// <summary>
-        /// Only RUN_READY counts as running; every other state counts as out of run.
+        /// Only Running counts as running; every other state counts as out of run.
         /// </summary>
         private static bool IsGCInRun(RunState runState)
         {

@@ -72,7 +72,7 @@ namespace RALVORA.Driver.Hardware.Helper
 
             var convertedValue = AutosamplerType.None;
 
-            // An unknown code or an absent component both give NotAvailable, so a present
+            // An unknown code or an absent component both give None, so a present
             // autosampler reporting code 7 is indistinguishable from no autosampler.
             if (convertedValues.ContainsKey(value) && present)
             {
@@ -97,7 +97,7 @@ namespace RALVORA.Driver.Hardware.Helper
 		    var convertedValue = InjectorType.None;
 
 		    // Code 0 is not in the table, so a present injector reporting 0 comes back as
-		    // NotAvailable.
+		    // None.
 		    if (convertedValues.ContainsKey(value) && present)
             {
 		        convertedValue = convertedValues[value];
@@ -124,7 +124,7 @@ namespace RALVORA.Driver.Hardware.Helper
 		    var convertedValue = InjectorEFCType.None;
 
 		    // Code 4 is a valid entry here; anything above 4, or an absent injector, yields
-		    // NotAvailable.
+		    // None.
 		    if (convertedValues.ContainsKey(value) && present)
 		    {
 		        convertedValue = convertedValues[value];
@@ -219,7 +219,7 @@ namespace RALVORA.Driver.Hardware.Helper
 		    };
 
 		    var convertedValue = DetectorType.None;
-		    // Both the presence flag and a known code are required; otherwise NotAvailable is
+		    // Both the presence flag and a known code are required; otherwise None is
 		    // returned.
 		    if (convertedValues.ContainsKey(value) && present)
             {
@@ -248,7 +248,7 @@ namespace RALVORA.Driver.Hardware.Helper
 		    var convertedValue = DetectorEFCType.None;
 
 		    // Codes 0 to 5 are recognised; anything else, or an absent detector, yields
-		    // NotAvailable.
+		    // None.
 		    if (convertedValues.ContainsKey(value) && present)
             {
 		        convertedValue = convertedValues[value];

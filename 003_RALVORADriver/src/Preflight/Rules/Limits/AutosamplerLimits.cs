@@ -296,7 +296,7 @@ namespace RALVORA.Driver.Preflight.Rules.Limits
                 orientation = symbols.TrayOrientationProperty.Value;
             }
 
-            // Both range ends are inclusive, e.g. BigCameraLeft accepts 11 through 16.
+            // Both range ends are inclusive, e.g. TrayVialForStandOnSyringeRack accepts 11 through 16.
             return position > m_VialRangeDictionary[orientation].Max ||
                 position < m_VialRangeDictionary[orientation].Min;
         }
