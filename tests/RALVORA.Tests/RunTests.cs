@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Globalization;
 using System.Linq;
 using System.Threading;
 using Dionex.Chromeleon.Symbols;
@@ -40,7 +39,6 @@ namespace RALVORA.Tests
             "0 430GC.Detector.Electronics = On",
             "0 430GC.Detector.DataCollectionRate = 20",
             "0 430GC.Sampler.Inject Volume=1 Position=1",
-            "0 RunStart",
             "0 430GC.Detector.AcqOn",
             "0.05 430GC.Detector.AcqOff"
         };
@@ -102,8 +100,7 @@ namespace RALVORA.Tests
                     "0 430GC.Temperature.Nominal = 50 to 50 in 0.025",
                     "0.025 430GC.Temperature.Nominal = 50 to 52 in 0.025",
                     "0 430GC.Detector.DataCollectionRate = 20",
-                    "0 RunStart",
-                    "0 430GC.OvenTemperature.AcqOn",
+                            "0 430GC.OvenTemperature.AcqOn",
                     "0.05 430GC.OvenTemperature.AcqOff");
                 Assert.DoesNotContain(gc.Preflight(sample), x => x.Level == AuditLevel.Error);
                 Assert.True(gc.Run(sample));
@@ -238,61 +235,21 @@ namespace RALVORA.Tests
             }
 
             /// <summary>
-            /// A sample run of a method, one step a line: "TIME PATH = VALUE", "TIME PATH = START
-            /// to END in MINUTES", "TIME PATH [NAME=VALUE ...]" or "TIME BROADCAST".
+            /// A sample run of a method read as the host program reads a method file.
             /// </summary>
             public HostRunContext Sample(params string[] method)
             {
-                var steps = new List<IProgramStep>();
-                foreach (string line in method)
-                {
-                    string[] words = line.Split(' ');
-                    double minutes = double.Parse(words[0], CultureInfo.InvariantCulture);
-                    Broadcast broadcast;
-                    if (Enum.TryParse(words[1], out broadcast))
-                    {
-                        steps.Add(new HostBroadcastStep(minutes, broadcast));
-                    }
-                    else if (words.Length == 8 && words[6] == "in")
-                    {
-                        var property = (HostProperty)DDK.FindSymbol(words[1]);
-                        steps.Add(new HostRampStep(minutes, property.CreateValue(words[3]), property.CreateValue(words[5]), double.Parse(words[7], CultureInfo.InvariantCulture)));
-                    }
-                    else if (words.Length > 2 && words[2] == "=")
-                    {
-                        steps.Add(DDK.CreatePropertyStep(minutes, words[1], words[3]));
-                    }
-                    else
-                    {
-                        steps.Add(DDK.CreateCommandStep(minutes, words[1], words.Skip(2).Select(x => x.Split('=')).ToDictionary(x => x[0], x => x[1])));
-                    }
-                }
-                return new HostRunContext(steps.OrderBy(x => x.Retention.Minutes).ToList()) { IsSample = true };
+                return new HostRunContext(DDK.ReadMethod("method", method)) { IsSample = true };
             }
 
-            /// <summary>
-            /// Semantic check, batch of the one sample, pre-execution check: the messages of all.
-            /// </summary>
             public List<HostAuditMessage> Preflight(HostRunContext sample)
             {
-                var messages = new List<HostAuditMessage>();
-                sample.IsSemanticCheck = true;
-                messages.AddRange(DDK.Preflight(sample).Messages);
-                sample.IsSemanticCheck = false;
-                messages.AddRange(DDK.BatchPreflight(new[] { new HostSamplePreflight(sample, "1", 1.0, SampleType.Sample) }).Messages);
-                sample.IsPreExecCheck = true;
-                messages.AddRange(DDK.Preflight(sample).Messages);
-                sample.IsPreExecCheck = false;
-                return messages;
+                return DDK.PreflightSample(sample);
             }
 
             public bool Run(HostRunContext sample)
             {
-                DDK.RaiseBroadcast(Broadcast.Start);
-                bool completed = DDK.RunSteps(sample);
-                DDK.RaiseBroadcast(Broadcast.Stop);
-                DDK.RaiseSequenceEnd();
-                return completed;
+                return DDK.RunSample(sample);
             }
 
             public void Dispose()
