@@ -1,11 +1,7 @@
 using System;
-using System.Diagnostics;
-using System.Threading;
 using HostApi;
 using MELVIDOR.GC.Exception;
-using MELVIDOR.GC.Serialization;
 using RALVORA.Common.Schema.ConfigurationParameters;
-using RALVORA.Driver;
 using Xunit;
 
 namespace RALVORA.Tests
@@ -76,33 +72,14 @@ namespace RALVORA.Tests
         /// </summary>
         private static void Run(string simulation, Action<Configuration> change, Action<HostDDK> check)
         {
-            var ddk = new HostDDK();
-            var driver = new MelvidorGCDriver();
-            string text;
-            driver.OnSendReceive(ddk, SendReceiveTools.BuildRequest("RetrieveConfiguration", string.Empty, "3900", "True", simulation), out text);
-            var configuration = new Configuration();
-            configuration.DeserializeFromChromeleonConfiguration(text);
-            if (change != null)
-            {
-                change(configuration);
-            }
-            driver.Configuration = configuration.SerializeToChromeleonConfiguration();
-            driver.InitPorts(ddk);
-            driver.Init(ddk);
-            try
+            using (var gc = new SimulatedGC(simulation, change == null, change))
             {
                 if (change != null)
                 {
-                    Assert.Throws<DriverException>(() => driver.Connect());
+                    Assert.Throws<DriverException>(() => gc.Driver.Connect());
                     return;
                 }
-                driver.Connect();
-                check(ddk);
-                driver.Disconnect();
-            }
-            finally
-            {
-                driver.Exit();
+                check(gc.DDK);
             }
         }
 
@@ -118,16 +95,7 @@ namespace RALVORA.Tests
 
         private static bool WaitFor(Func<bool> condition)
         {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.Elapsed > TimeSpan.FromSeconds(5))
-                {
-                    return false;
-                }
-                Thread.Sleep(50);
-            }
-            return true;
+            return SimulatedGC.WaitFor(condition, 5);
         }
     }
 }

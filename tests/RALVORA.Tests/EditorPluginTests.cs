@@ -4,9 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using HostApi;
-using MELVIDOR.GC.Serialization;
 using RALVORA.Common.i18n;
-using RALVORA.Driver;
 using RALVORA.EditorPlugin;
 using Xunit;
 
@@ -66,24 +64,13 @@ namespace RALVORA.Tests
         /// </summary>
         private static void Edit(string simulation, Action<EditPlugIn, EditMethod> check)
         {
-            var ddk = new HostDDK();
-            var driver = new MelvidorGCDriver();
-            string configuration;
-            driver.OnSendReceive(ddk, SendReceiveTools.BuildRequest("RetrieveConfiguration", string.Empty, "3900", "True", simulation), out configuration);
-            driver.Configuration = configuration;
-            driver.InitPorts(ddk);
-            driver.Init(ddk);
-            try
+            using (var gc = new SimulatedGC(simulation, false))
             {
-                var plugIn = new EditPlugIn(ddk.TopLevelDevices.First());
+                var plugIn = new EditPlugIn(gc.DDK.TopLevelDevices.First());
                 new Plugin().Initialize(plugIn);
                 var method = new EditMethod();
                 plugIn.Open(method);
                 check(plugIn, method);
-            }
-            finally
-            {
-                driver.Exit();
             }
         }
 

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using Dionex.Chromeleon.Symbols;
 using HostApi;
-using MELVIDOR.GC.Serialization;
 using RALVORA.Common.Schema.ConfigurationParameters;
-using RALVORA.Driver;
 using Xunit;
 
 namespace RALVORA.Tests
@@ -46,7 +43,7 @@ namespace RALVORA.Tests
         [Fact]
         public void MethodPreflightsCleanRunsAndDeliversDetectorData()
         {
-            using (var gc = new SimulatedGC("SSLFID", true, false))
+            using (var gc = new SimulatedGC("SSLFID", true))
             {
                 HostRunContext sample = gc.Sample(m_Method);
                 Assert.DoesNotContain(gc.Preflight(sample), x => x.Level == AuditLevel.Error || x.Level == AuditLevel.Warning);
@@ -63,7 +60,7 @@ namespace RALVORA.Tests
         [Fact]
         public void OutOfRangeValuesAreRefused()
         {
-            using (var gc = new SimulatedGC("SSLFID", false, false))
+            using (var gc = new SimulatedGC("SSLFID", false))
             {
                 // The oven's range ends at the configured limit.
                 Assert.Contains("450", Assert.Throws<ArgumentException>(() => gc.Sample("0 430GC.Temperature.Nominal = 50 to 500 in 10")).Message);
@@ -76,7 +73,7 @@ namespace RALVORA.Tests
         [Fact]
         public void AbortStopsTheRun()
         {
-            using (var gc = new SimulatedGC("SSLFID", true, false))
+            using (var gc = new SimulatedGC("SSLFID", true))
             {
                 HostRunContext sample = gc.Sample(m_Method);
                 gc.Preflight(sample);
@@ -94,7 +91,7 @@ namespace RALVORA.Tests
         [Fact]
         public void DiagnosticChannelsDeliverDataDuringARun()
         {
-            using (var gc = new SimulatedGC("SSLFID", true, true))
+            using (var gc = new SimulatedGC("SSLFID", true, EnableOvenTemperatureChannel))
             {
                 HostRunContext sample = gc.Sample(
                     "0 430GC.Temperature.Nominal = 50 to 50 in 0.025",
@@ -114,7 +111,7 @@ namespace RALVORA.Tests
         [Fact]
         public void ManualAcquisitionDeliversDataAndStops()
         {
-            using (var gc = new SimulatedGC("SSLFID", true, false))
+            using (var gc = new SimulatedGC("SSLFID", true))
             {
                 var detector = (HostChannel)gc.DDK.FindSymbol("430GC.Detector");
                 Assert.False(((HostCommand)detector.AcquisitionOnCommand).ExecuteFromUser(null).HasErrors);
@@ -151,7 +148,7 @@ namespace RALVORA.Tests
         [InlineData("OnColumnTCD", "Error", "Filament temperature cannot be set to a value greater than 390 when the filament temperature limit is set to 390.", "0 430GC.Detector.FilamentTemperatureLimit = 390", "0 430GC.Detector.FilamentTemperature = 450")]
         public void RulesReportTheirBranches(string simulation, string level, string message, params string[] method)
         {
-            using (var gc = new SimulatedGC(simulation, false, false))
+            using (var gc = new SimulatedGC(simulation, false))
             {
                 HostRunContext sample = gc.Sample(method);
                 sample.IsSemanticCheck = true;
@@ -170,7 +167,7 @@ namespace RALVORA.Tests
         [InlineData("SSLFID", "1", 0.5, "The injection volume is set outside of the allowed range (1 to 100 µL).")]
         public void SamplesAreCheckedAgainstTrayAndSyringe(string simulation, string position, double volume, string message)
         {
-            using (var gc = new SimulatedGC(simulation, true, false))
+            using (var gc = new SimulatedGC(simulation, true))
             {
                 HostRunContext sample = gc.Sample("0 430GC.Sampler.Inject");
                 Assert.True(WaitFor(() => gc.Text("430GC.Sampler.SyringeVolume") == "100"));
@@ -181,85 +178,12 @@ namespace RALVORA.Tests
 
         private static bool WaitFor(Func<bool> condition)
         {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.Elapsed > TimeSpan.FromSeconds(10))
-                {
-                    return false;
-                }
-                Thread.Sleep(50);
-            }
-            return true;
+            return SimulatedGC.WaitFor(condition, 10);
         }
 
-        /// <summary>
-        /// A driver on the simulated instrument's configuration, initialized and, if asked,
-        /// connected, with the oven temperature diagnostic channel "OvenTemperature" if asked.
-        /// </summary>
-        private sealed class SimulatedGC : IDisposable
+        private static void EnableOvenTemperatureChannel(Configuration configuration)
         {
-            private readonly bool m_Connected;
-
-            public SimulatedGC(string simulation, bool connect, bool diagnosticChannel)
-            {
-                DDK = new HostDDK();
-                Driver = new MelvidorGCDriver();
-                string text;
-                Driver.OnSendReceive(DDK, SendReceiveTools.BuildRequest("RetrieveConfiguration", string.Empty, "3900", "True", simulation), out text);
-                if (diagnosticChannel)
-                {
-                    var configuration = new Configuration();
-                    configuration.DeserializeFromChromeleonConfiguration(text);
-                    configuration.Driver.DiagnosticChannels = new[] { new DiagnosticChannel { Enabled = true, Type = DiagnosticChannelType.OvenTemperature, Name = "OvenTemperature" } };
-                    text = configuration.SerializeToChromeleonConfiguration();
-                }
-                Driver.Configuration = text;
-                Driver.InitPorts(DDK);
-                Driver.Init(DDK);
-                if (connect)
-                {
-                    Driver.Connect();
-                    DDK.SetConnected(true);
-                    m_Connected = true;
-                    Assert.True(WaitFor(() => Text("430GC.RunState") == "Ready"));
-                }
-            }
-
-            public HostDDK DDK { get; private set; }
-            public MelvidorGCDriver Driver { get; private set; }
-
-            public string Text(string path)
-            {
-                return ((HostProperty)DDK.FindSymbol(path)).ValueText;
-            }
-
-            /// <summary>
-            /// A sample run of a method read as the host program reads a method file.
-            /// </summary>
-            public HostRunContext Sample(params string[] method)
-            {
-                return new HostRunContext(DDK.ReadMethod("method", method)) { IsSample = true };
-            }
-
-            public List<HostAuditMessage> Preflight(HostRunContext sample)
-            {
-                return DDK.PreflightSample(sample);
-            }
-
-            public bool Run(HostRunContext sample)
-            {
-                return DDK.RunSample(sample);
-            }
-
-            public void Dispose()
-            {
-                if (m_Connected)
-                {
-                    Driver.Disconnect();
-                }
-                Driver.Exit();
-            }
+            configuration.Driver.DiagnosticChannels = new[] { new DiagnosticChannel { Enabled = true, Type = DiagnosticChannelType.OvenTemperature, Name = "OvenTemperature" } };
         }
     }
 }
