@@ -13,16 +13,20 @@ namespace RALVORA.Tests
     public class DriverTests
     {
         [Theory]
-        [InlineData("SSLFID", "FID")]
-        [InlineData("OnColumnTCD", "TCD")]
-        public void ConnectsInSimulationAndPollsValues(string simulation, string detector)
+        [InlineData("SSLFID", "FID", "N2 Nitrogen")]
+        [InlineData("OnColumnTCD", "TCD", "Ar Argon")]
+        public void ConnectsInSimulationAndPollsValues(string simulation, string detector, string makeupGas)
         {
-            Run(simulation, null, ddk =>
+            using (var gc = new SimulatedGC(simulation, true))
             {
-                Assert.Equal(detector, Text(ddk, "430GC.Detector.DetectorType"));
-                Assert.True(WaitFor(() => Text(ddk, "430GC.RunState") == "Ready"));
-                Assert.Equal("200", Text(ddk, "430GC.StandbyTemperature"));
-            });
+                Assert.Equal(detector, gc.Text("430GC.Detector.DetectorType"));
+                Assert.True(WaitFor(() => gc.Text("430GC.RunState") == "Ready"));
+                Assert.Equal("200", gc.Text("430GC.StandbyTemperature"));
+                // The configuration and the symbol name the same make-up gas.
+                var configuration = new Configuration();
+                configuration.DeserializeFromChromeleonConfiguration(gc.Driver.Configuration);
+                Assert.Equal(makeupGas, configuration.Driver.Detector.MakeupGas + " " + gc.Text("430GC.Detector.MakeupGasType"));
+            }
         }
 
         [Fact]

@@ -172,13 +172,13 @@ namespace RALVORA.Common.Schema.ConfigurationParameters {
     public enum MakeupGasType {
         
         /// <remarks/>
-        Ar,
-        
-        /// <remarks/>
         He,
         
         /// <remarks/>
         N2,
+        
+        /// <remarks/>
+        Ar,
     }
     
     /// <remarks/>
