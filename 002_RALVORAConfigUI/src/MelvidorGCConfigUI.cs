@@ -344,7 +344,7 @@ namespace RALVORA.ConfigUI
             // temperature is always present
             result.Add(new RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannel() { Enabled = false, Name = @"Oven_Temperature", Type = RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannelType.OvenTemperature });
 
-            // If the FIC is present, then add corresponding channels
+            // If a Type21 EFC is present, then add corresponding channels
             if (m_Configuration.Driver.Injector.EFCType == RALVORA.Common.Schema.ConfigurationParameters.InjectorEFCType.Type21)
             {
                 result.Add(new RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannel() { Enabled = false, Name = @"Injector_Pressure", Type = RALVORA.Common.Schema.ConfigurationParameters.DiagnosticChannelType.InjectorPressure });

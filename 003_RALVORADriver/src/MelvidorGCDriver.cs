@@ -302,8 +302,7 @@ namespace RALVORA.Driver {
                 string message;
 
                 if (configuration.IsInstrumentSupported(out auditLevel, out message)) {
-                    // CompareConfiguration may replace the level and message, so they are passed
-                    // by reference.
+                    // CompareConfiguration sets both messages anew, so they are out parameters.
                     if (!RALVORA.Common.Schema.ConfigurationParameters.Configuration.CompareConfiguration(this.m_Configuration, configuration, out auditLevel, out message)) {
                         throw new DriverException(auditLevel, message);
                     }

@@ -40,8 +40,10 @@ namespace HostProgram
                 {
                     // The host sets the configuration before Init, which builds the symbols from it.
                     m_DDK.AuditMessageReceived += message => Console.WriteLine(message);
-                    // The driver asks the host to disconnect when it loses the instrument.
-                    m_DDK.DisconnectRequested += (sender, e) => System.Threading.ThreadPool.QueueUserWorkItem(state => m_Commands["disconnect"](null));
+                    // The driver asks the host to disconnect when it loses the instrument; the
+                    // device's Connect and Disconnect commands ask the same.
+                    m_DDK.ConnectRequested += (sender, e) => RunLater("connect");
+                    m_DDK.DisconnectRequested += (sender, e) => RunLater("disconnect");
                     m_Driver.InitPorts(m_DDK);
                     m_Driver.Init(m_DDK);
                 }
@@ -93,6 +95,24 @@ namespace HostProgram
             {
                 m_Driver.Exit();
             }
+        }
+
+        /// <summary>
+        /// Runs a command once the request that asked for it has returned.
+        /// </summary>
+        private static void RunLater(string command)
+        {
+            System.Threading.ThreadPool.QueueUserWorkItem(state =>
+            {
+                try
+                {
+                    m_Commands[command](new[] { command });
+                }
+                catch (Exception exception)
+                {
+                    Console.WriteLine("error: " + exception.Message);
+                }
+            });
         }
 
         private static HostProperty FindProperty(string path)

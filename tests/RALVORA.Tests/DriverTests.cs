@@ -47,10 +47,11 @@ namespace RALVORA.Tests
         {
             Run("SSLFID", null, ddk =>
             {
-                Assert.True(WaitFor(() => Text(ddk, "430GC.Sampler.PlungerStrokesValue") == "1256"));
-                var command = (HostCommand)ddk.FindSymbol("430GC.Sampler.ResetPlungerCount");
-                Assert.False(command.ExecuteFromUser(null).HasErrors);
-                Assert.True(WaitFor(() => Text(ddk, "430GC.Sampler.PlungerStrokesValue") == "0"));
+                // TempCtrl sends the column oven's off and on commands; the oven's power reads back.
+                Assert.False(Property(ddk, "430GC.TempCtrl").SetFromUser("Off").HasErrors);
+                Assert.True(WaitFor(() => Text(ddk, "430GC.TempCtrl") == "Off"));
+                Assert.False(Property(ddk, "430GC.TempCtrl").SetFromUser("On").HasErrors);
+                Assert.True(WaitFor(() => Text(ddk, "430GC.TempCtrl") == "On"));
             });
         }
 

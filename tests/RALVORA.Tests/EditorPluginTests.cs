@@ -12,8 +12,10 @@ namespace RALVORA.Tests
 {
     /// <summary>
     /// The method editor plug-in joined as the host program's edit command joins it: the driver's
-    /// symbols of a simulated instrument, Plugin.Initialize, the pages bound to a new method.
+    /// symbols of a simulated instrument, Plugin.Initialize, the pages bound to a new method. Its
+    /// Windows Forms controls keep it in the "WinForms" collection.
     /// </summary>
+    [Collection("WinForms")]
     public class EditorPluginTests
     {
         [Theory]

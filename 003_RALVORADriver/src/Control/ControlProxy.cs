@@ -579,7 +579,7 @@ namespace RALVORA.Driver.Control
 
         private void NotifyInjectionDoneIfNeeded(MelvidorGCDevice device)
         {
-            // Entering RUNNING is taken as proof that the injection happened; the input port gets
+            // Entering Running is taken as proof that the injection happened; the input port gets
             // this state on every poll, not only after Inject.
             bool injectionDone = device.GeneralSymbols.RunStateProperty.Value == RunState.Running;
 
@@ -589,7 +589,7 @@ namespace RALVORA.Driver.Control
             }
 
             // Set by Inject, so InjectionDone fires once for each Inject call, on the first poll
-            // that sees RUNNING, and is then disarmed.
+            // that sees Running, and is then disarmed.
             if (m_InjectionNotificationEnabled)
             {
                 if (injectionDone)

@@ -208,7 +208,7 @@ namespace RALVORA.Driver.Symbols
         public AutosamplerSymbols(IDDK ddk, IDevice device, ConfigurationDriverAutosampler autosamplerConfiguration)
         {
             m_DDK = ddk;
-            // Any type other than NotInstalled counts as configured. When nothing is configured,
+            // Any type other than None counts as configured. When nothing is configured,
             // no device or symbol is created and every property stays null, so all other public
             // methods must keep checking this flag before touching a symbol.
             m_AutosamplerConfigured = autosamplerConfiguration.AutosamplerType != AutosamplerType.None;

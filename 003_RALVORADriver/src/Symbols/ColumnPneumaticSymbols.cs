@@ -50,7 +50,7 @@ namespace RALVORA.Driver.Symbols
 
         /// <summary>
         /// Builds the injector's pneumatic symbols on the device. Only the EFC type symbol exists
-        /// when the configured EFC type is NONE. Every other property stays null then, and every
+        /// when the configured EFC type is None. Every other property stays null then, and every
         /// method that reads them checks m_InjectorEFCConfigured first.
         /// </summary>
         public ColumnPneumaticSymbols(Dionex.Chromeleon.DDK.IDDK ddk, Dionex.Chromeleon.Symbols.IDevice device, Configuration configuration, ConfigurationDriverInjector injectorConfiguration, PressureUnit pressureUnit)
@@ -126,7 +126,7 @@ namespace RALVORA.Driver.Symbols
                 //Optional properties
                 BuildOptionalSymbolReadRequest(parameters);
 
-                // EFC21 and EFC25 get a column flow setpoint; every other EFC type gets a total
+                // Type21 and Type25 get a column flow setpoint; every other EFC type gets a total
                 // flow setpoint instead. Only the symbol that was created can be read.
                 if (m_IsEFC21Or25)
                 {
@@ -254,7 +254,7 @@ namespace RALVORA.Driver.Symbols
         }
 
         /// <summary>
-        /// The split, vent flow, control mode and pulse symbols exist only on EFC21 and EFC25, so
+        /// The split, vent flow, control mode and pulse symbols exist only on Type21 and Type25, so
         /// they are only requested there.
         /// </summary>
         private void BuildOptionalSymbolReadRequest(List<ParameterToRead> parameters)
@@ -328,7 +328,7 @@ namespace RALVORA.Driver.Symbols
         }
 
         /// <summary>
-        /// The setpoint half of the struct exists only on EFC21 and EFC25, with its upper limit
+        /// The setpoint half of the struct exists only on Type21 and Type25, with its upper limit
         /// taken from the configured EFC flow limit. The actual value half always exists.
         /// </summary>
         private void CreateColumnFlowStruct(ConfigurationDriverInjector injectorConfiguration)
@@ -468,7 +468,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateTotalFlowStruct()
         {
             var structTotalFlowDef = m_InjectorDevice.CreateStruct("TotalFlow", i18n.i18n.TotalFlowHelp);
-            // Injectors other than EFC21 and EFC25 control total flow, so only they get a writable
+            // Injectors other than Type21 and Type25 control total flow, so only they get a writable
             // total flow setpoint with a timetable. The actual value is always created.
             if (!m_IsEFC21Or25)
             {
@@ -490,7 +490,7 @@ namespace RALVORA.Driver.Symbols
         }
 
         /// <summary>
-        /// Pulse pressure exists only on EFC21 and EFC25. Its limits match the main pressure limits
+        /// Pulse pressure exists only on Type21 and Type25. Its limits match the main pressure limits
         /// for the same unit.
         /// </summary>
         private void CreatePressurePulseProperties()

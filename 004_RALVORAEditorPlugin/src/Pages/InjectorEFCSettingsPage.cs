@@ -29,8 +29,8 @@ namespace RALVORA.EditorPlugin.Pages
         #region [GcPage]
 
         /// <summary>
-        /// The EFC type decides which layout panel is visible. EFC21 and EFC25 share split, mode
-        /// and pulse fields; EFC24 uses a total-flow table and a pressure ramp. Any other type
+        /// The EFC type decides which layout panel is visible. Type21 and Type25 share split, mode
+        /// and pulse fields; Type24 uses a total-flow table and a pressure ramp. Any other type
         /// shows neither panel, only the type label.
         /// </summary>
         public InjectorEFCSettingsPage(InjectorEFCType typeEFC, IDevice injectorDevice)

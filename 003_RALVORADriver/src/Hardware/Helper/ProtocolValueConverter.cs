@@ -145,7 +145,7 @@ namespace RALVORA.Driver.Hardware.Helper
 		        {1, OutletPressure.Vacuum}
 		    };
 
-		    // Unknown codes fall back to NotKnown, the same result as code 0.
+		    // Unknown codes fall back to Atm, the same result as code 0.
 		    var convertedValue = OutletPressure.Atm;
 
 		    if (convertedValues.ContainsKey(value))
@@ -173,7 +173,7 @@ namespace RALVORA.Driver.Hardware.Helper
 				{(int)CarrierGasType.H2, CarrierGasType.H2}
 			};
 
-			// An unrecognised code silently becomes Helium rather than raising an error.
+			// An unrecognised code silently becomes He rather than raising an error.
 			var convertedValue = CarrierGasType.He;
 			if (convertedValues.ContainsKey(value))
 			{
@@ -195,7 +195,7 @@ namespace RALVORA.Driver.Hardware.Helper
                 {(int)ColumnModeType.RapidMS, ColumnModeType.RapidMS}
             };
 
-		    // Any code other than the two enum values is treated as ConstantPressure.
+		    // Any code other than the two enum values is treated as Standard.
 		    var convertedValue = ColumnModeType.Standard;
 
             if (convertedValues.ContainsKey(value))
@@ -272,7 +272,7 @@ namespace RALVORA.Driver.Hardware.Helper
 		        {(int)MakeupGasType.Ar, MakeupGasType.Ar}
 		    };
 
-            // Unknown makeup gas codes default to Nitrogen.
+            // Unknown makeup gas codes default to N2.
             var convertedValue = MakeupGasType.N2;
             if (convertedValues.ContainsKey(value))
             {
@@ -295,7 +295,7 @@ namespace RALVORA.Driver.Hardware.Helper
 	            {2, PressureUnit.bar}
 	        };
 
-            // Unknown codes default to Psi, code 0.
+            // Unknown codes default to psi, code 0.
             var convertedValue = PressureUnit.psi;
 
             if (convertedValues.ContainsKey(value))
@@ -321,7 +321,7 @@ namespace RALVORA.Driver.Hardware.Helper
 	            {PressureUnit.bar, 2}
 	        };
 
-	        // A PressureUnit outside the table is sent as 0, which the instrument reads as Psi.
+	        // A PressureUnit outside the table is sent as 0, which the instrument reads as psi.
 	        var convertedValue = 0;
 
 	        if (convertedValues.ContainsKey(value))

@@ -50,7 +50,7 @@ namespace RALVORA.Driver.Hardware.Simulation
         {
             lock (m_Lock)
             {
-                // Data is produced only while state parameter 0 is Preparing; StopRun changes it,
+                // Data is produced only while state parameter 0 is Running; StopRun changes it,
                 // which silences later ticks.
                 if (m_SimulatedParameters.ReadInteger(0) == (int)RunState.Running)
                 {
@@ -183,9 +183,6 @@ namespace RALVORA.Driver.Hardware.Simulation
                         break;
                     case CommandId.TurnColumnOvenOn:
                         m_SimulatedParameters.WriteInteger(19, 1);
-                        break;
-                    case CommandId.ResetPlungerCount:
-                        m_SimulatedParameters.WriteInteger(140, 0);
                         break;
                 }
             }

@@ -260,7 +260,7 @@ namespace RALVORA.Driver.Preflight.Rules.Limits
                 }
             }
 
-            // Clean defined solvent adds its own air plug, solvent plug and gaps; every other mode
+            // DirectInjectionIntStd adds its own air plug, solvent plug and gaps; every other mode
             // adds the fixed default air plug instead.
             if (injectionMode == InjectionMode.DirectInjectionIntStd)
             {

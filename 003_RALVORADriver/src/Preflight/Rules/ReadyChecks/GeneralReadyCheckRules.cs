@@ -19,7 +19,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
     {
         public static void CheckGCIsNotInFaultState(PreflightArgument preflightArgs)
         {
-            // Only FaultPresent warns; every other fault state passes.
+            // Only HardFault warns; every other fault state passes.
             if (preflightArgs.Device.GeneralSymbols.FaultStateProperty.ChromeleonSymbol.Value.Value == (int)FaultState.HardFault)
                 preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Warning, AuditMessageResources.InstrumentIsInFaultState);
         }

@@ -109,9 +109,9 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
 
         public static void CheckNoInternalStandardPropertyIsSetWhenNotRequired(PreflightArgument preflightArgs)
         {
-            // The internal standard settings are allowed only in the headspace, splitless liner
-            // and user-defined injection modes. In any other mode, assigning them is reported by
-            // the helper.
+            // The internal standard settings are allowed only in the SingleDrawIntStd,
+            // SandwichIntStd and DirectInjectionIntStd injection modes. In any other mode,
+            // assigning them is reported by the helper.
             Func<InjectionMode, bool> internalStdInjModeTester =
                 (mode) =>
                 {
@@ -214,7 +214,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             {
                 // Prepare whole story
                 InjectionMode mode = InjectionMode.DirectInjectionIntStd;
-                // The return value is ignored, so the default of UserDefinedInjection assumed here
+                // The return value is ignored, so the default of DirectInjectionIntStd assumed here
                 // only holds if the helper leaves the out value untouched when nothing is found.
                 // The same applies to the lookups below, whose missing values are expected to
                 // count as zero or false.

@@ -42,12 +42,12 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         }
 
         /// <summary>
-        /// A liner purge injector is excluded from this rule. A null ColumnPneumaticSymbols skips
+        /// A Type22 injector EFC is excluded from this rule. A null ColumnPneumaticSymbols skips
         /// it too, which also guards the EFCType read against a null dereference.
         /// </summary>
         public static void CheckPressureIsAssignedWhenControlModeIsIsobaric(PreflightArgument preflightArgs)
         {
-            // If injector is not a Liner Purge
+            // If injector EFC is not a Type22
             if ((preflightArgs.Device.InjectorSymbols.ColumnPneumaticSymbols != null) && (preflightArgs.Device.InjectorSymbols.ColumnPneumaticSymbols.EFCTypeProperty.Value != RALVORA.Common.Schema.ConfigurationParameters.InjectorEFCType.Type22))
             {
                 RulesHelper.CheckActivablePropertyAssignmentsByDevice<int>(
