@@ -36,7 +36,6 @@ namespace Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor.Components
     {
         private readonly PropertyStepBinding m_Binding = new PropertyStepBinding();
         private readonly ErrorProvider m_ErrorProvider = new ErrorProvider();
-        private bool m_Loading;
 
         public string SymbolPath { get; set; }
 
@@ -52,22 +51,22 @@ namespace Dionex.Chromeleon.DDK.V2.InstrumentMethodEditor.Components
 
         void IEditControl.Load()
         {
-            m_Loading = true;
             Text = m_Binding.Value ?? string.Empty;
-            m_Loading = false;
         }
 
         /// <summary>
-        /// Writes the text as the step's value; a value the property refuses is shown as an error
-        /// and not written.
+        /// Writes the whole text as the step's value when the field is left; a value the property
+        /// refuses is shown as an error, is not written and keeps the focus in the field.
         /// </summary>
-        protected override void OnTextChanged(EventArgs e)
+        protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
         {
-            if (!m_Loading && m_Binding.Component != null)
+            if (m_Binding.Component != null)
             {
-                m_ErrorProvider.SetError(this, m_Binding.Write(Text.Trim()));
+                string error = m_Binding.Write(Text.Trim());
+                m_ErrorProvider.SetError(this, error);
+                e.Cancel = error.Length > 0;
             }
-            base.OnTextChanged(e);
+            base.OnValidating(e);
         }
     }
 

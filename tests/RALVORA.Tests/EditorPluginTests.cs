@@ -31,8 +31,10 @@ namespace RALVORA.Tests
         {
             Edit("SSLFID", (plugIn, method) =>
             {
-                Control page = plugIn.Pages.Single(x => x.Control.GetType().Name == "OvenSettingsPage").Control;
+                var page = (ContainerControl)plugIn.Pages.Single(x => x.Control.GetType().Name == "OvenSettingsPage").Control;
+                // The field writes its value when it is left.
                 Find<TextBox>(page, "m_StartCoolantAtPropertyStepTextBox").Text = "60";
+                page.ValidateChildren(ValidationConstraints.None);
                 DataGridView ramp = Find<DataGridView>(page, null);
                 ramp.Rows[0].Cells[1].Value = "50";
                 ramp.Rows[0].Cells[2].Value = "1";
