@@ -224,7 +224,7 @@ namespace RALVORA.Tests
             m_Instrument.BeginOutputReadLine();
             m_Instrument.BeginErrorReadLine();
             WaitFor(() => InstrumentSaid("listening") || m_Instrument.HasExited);
-            Assert.False(m_Instrument.HasExited, "the instrument did not start: " + string.Join(" ", m_InstrumentOutput));
+            Assert.False(m_Instrument.HasExited, "the instrument did not start: " + InstrumentOutput());
         }
 
         private void WaitFor(Func<bool> condition)
@@ -232,8 +232,22 @@ namespace RALVORA.Tests
             DateTime end = DateTime.Now.AddSeconds(15);
             while (!condition())
             {
-                Assert.True(DateTime.Now < end, "timed out; instrument: " + string.Join(" | ", m_InstrumentOutput) + "; audit: " + string.Join(" | ", m_DDK.AuditMessages.Select(x => x.Text)));
+                if (DateTime.Now >= end)
+                {
+                    Assert.Fail("timed out; instrument: " + InstrumentOutput() + "; audit: " + string.Join(" | ", m_DDK.AuditMessages.Select(x => x.Text)));
+                }
                 Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// What the instrument has written so far (its output arrives on another thread).
+        /// </summary>
+        private string InstrumentOutput()
+        {
+            lock (m_InstrumentOutput)
+            {
+                return string.Join(" | ", m_InstrumentOutput);
             }
         }
 
