@@ -44,6 +44,9 @@ namespace RALVORA.Tests
             // Connect compares the configuration read from the instrument with the stored one.
             Connect(stored);
             WaitFor(() => Value("430GC.Temperature.Value") == "50");
+            // Connect again while connected: the first link is closed before the new one opens.
+            m_Driver.Connect();
+            WaitFor(() => Value("430GC.Temperature.Value") == "50");
             m_Driver.Disconnect();
             WaitFor(() => InstrumentSaid("break connection"));
         }

@@ -105,6 +105,7 @@ namespace RALVORA.Driver.Control
             MonitoringBuffer.StopMonitoring();
             InvokeResult invokeResult = m_Dispatcher.Invoke((args) =>
             {
+                DisconnectHardwareLayer();
                 if (simulation)
                 {
                     m_HardwareLayer = new SimulationHardwareLayer(simulationConfiguration);
