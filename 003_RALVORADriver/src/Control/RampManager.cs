@@ -55,11 +55,15 @@ namespace RALVORA.Driver.Control
 
             if (hardwareParameter != null)
             {
-                // Lookup below assumes the ramp exists; if the parameter has no RampParametersId
-                // none is created and the indexer throws KeyNotFoundException.
+                // If the parameter has no RampParametersId no ramp is created and the step is
+                // skipped.
                 CreateRampIfNotExist(hardwareParameter);
 
-                var ramp = m_GCRampDictionary[hardwareParameter];
+                GCRamp ramp;
+                if (!m_GCRampDictionary.TryGetValue(hardwareParameter, out ramp))
+                {
+                    return;
+                }
 
                 var startValue = rampStep.StartValue as IDoublePropertyValue;
                 var endValue = rampStep.EndValue as IDoublePropertyValue;
