@@ -58,7 +58,7 @@ namespace RALVORA.Driver.Hardware.Helper
             IntPtr buffer = Marshal.AllocHGlobal(size);
             // The unmanaged block is freed right after copying; an exception in between would
             // leave it allocated.
-            Marshal.StructureToPtr(structure, buffer, true);
+            Marshal.StructureToPtr(structure, buffer, false);
             Marshal.Copy(buffer, decoded, 0, size);
             Marshal.FreeHGlobal(buffer);
             RespectEndianness(typeof(T), decoded, 0);
@@ -80,7 +80,7 @@ namespace RALVORA.Driver.Hardware.Helper
             // Marshal.Copy throws.
             int size = Marshal.SizeOf(structure);
             IntPtr buffer = Marshal.AllocHGlobal(size);
-            Marshal.StructureToPtr(structure, buffer, true);
+            Marshal.StructureToPtr(structure, buffer, false);
             Marshal.Copy(buffer, destination, destinationIndex, size);
             Marshal.FreeHGlobal(buffer);
             // Only the bytes of this struct are reversed, starting at destinationIndex, leaving
@@ -98,10 +98,8 @@ namespace RALVORA.Driver.Hardware.Helper
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2122:DoNotIndirectlyExposeMethodsWithLinkDemands", Justification = "This method has to return a T object")]
         public static T ByteArrayToStructure<T>(byte[] byteArray) where T : struct
         {
-            // Byte order is swapped in place on the caller's array before marshalling, so that
-            // array is changed on return.
-            RespectEndianness(typeof(T), byteArray);
-
+            // Byte order is swapped in place before marshalling, so the caller's array is changed
+            // on return unless it was shorter than the struct.
             T result = new T();
 
             // If we allocate memory, we have to free is once used, we keep this instance for the return value
@@ -109,11 +107,13 @@ namespace RALVORA.Driver.Hardware.Helper
             IntPtr buffer = Marshal.AllocHGlobal(size);
 
             // A short array is padded with zeros to the struct size, so missing trailing fields
-            // read as zero; padding happens after the swap, on a new array.
+            // read as zero; padding happens before the swap, on a new array.
             if (byteArray.Length < size)
             {
                 Array.Resize<byte>(ref byteArray, size);
             }
+
+            RespectEndianness(typeof(T), byteArray);
 
             Marshal.Copy(byteArray, 0, buffer, size);
             result = (T)Marshal.PtrToStructure(buffer, result.GetType());
@@ -186,7 +186,7 @@ namespace RALVORA.Driver.Hardware.Helper
         {
             // Only public instance fields are listed, so non-public fields keep the host byte
             // order.
-            IEnumerable<FieldOffsetInfo> fieldsOffsetsInfo = type.GetFields().Select(f => new FieldOffsetInfo(f, Marshal.OffsetOf(type, f.Name).ToInt32())).ToList();
+            IEnumerable<FieldOffsetInfo> fieldsOffsetsInfo = type.GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => new FieldOffsetInfo(f, Marshal.OffsetOf(type, f.Name).ToInt32())).ToList();
             return fieldsOffsetsInfo;
         }
 
