@@ -100,9 +100,16 @@ namespace RALVORA.Driver.Hardware.Socket
 
             try
             {
-                // A zero return means the peer closed the socket. No event is raised, yet a new
-                // receive is still posted.
+                // A zero return means the peer closed the socket. It is reported as a lost
+                // connection, and no new receive is posted.
                 var rxnum = socket.EndReceive(arg);
+
+                if (rxnum == 0)
+                {
+                    if (OnConnectionLost != null)
+                        OnConnectionLost(this, new EventArgs());
+                    return;
+                }
 
                 if (OnData != null && rxnum > 0)
                     OnData(this, new SocketDataEventArgs(m_SocketRxBuff.Take(rxnum).ToArray()));
