@@ -97,9 +97,9 @@ namespace RALVORA.Driver.Hardware.Socket
         /// </exception>
         public void SendRequest(Constants.ServiceId serviceId, byte[] data, out byte[] response, out int responseLength)
         {
-            // A null client means Connect was never called or failed; the request is refused
-            // instead of throwing on a null stream below.
-            if (m_ClientSocket == null)
+            // A null client or stream means Connect was never called or failed; the request is refused
+            // instead of returning an empty response below.
+            if (m_ClientSocket == null || m_SocketStream == null)
             {
                 throw new HardwareException(i18n.NotConnectedToTheInstrumentPleaseConnectBeforeSendingRequests,
                     AuditMessageResources.NotConnectedToTheInstrumentPleaseConnectBeforeSendingRequests);
