@@ -284,9 +284,12 @@ namespace RALVORA.Driver.Symbols
             ElectronicsProperty.BuildReadRequest(parameters);
             SignalLevelProperty.BuildReadRequest(parameters);
             DataCollectionRateProperty.BuildReadRequest(parameters);
-            // AttenuationProperty is only created inside the FID or TCD branches, so this line
-            // expects one of those detector types.
-            AttenuationProperty.BuildReadRequest(parameters);
+            // AttenuationProperty is only created inside the FID or TCD branches, so it is only
+            // read for those detector types.
+            if (AttenuationProperty != null)
+            {
+                AttenuationProperty.BuildReadRequest(parameters);
+            }
             TimeConstantProperty.BuildReadRequest(parameters);
             EFCReadyProperty.BuildReadRequest(parameters);
             MakeupFlowNominalProperty.BuildReadRequest(parameters);
@@ -314,7 +317,10 @@ namespace RALVORA.Driver.Symbols
             DataCollectionRateProperty.ReadResponse(responseDictionary);
             // This mirrors BuildReadRequest. Any property added there also needs its response read
             // here.
-            AttenuationProperty.ReadResponse(responseDictionary);
+            if (AttenuationProperty != null)
+            {
+                AttenuationProperty.ReadResponse(responseDictionary);
+            }
             TimeConstantProperty.ReadResponse(responseDictionary);
             EFCReadyProperty.ReadResponse(responseDictionary);
             MakeupFlowNominalProperty.ReadResponse(responseDictionary);
