@@ -52,6 +52,9 @@ namespace RALVORA.Tests
                 Assert.True(WaitFor(() => Text(ddk, "430GC.TempCtrl") == "Off"));
                 Assert.False(Property(ddk, "430GC.TempCtrl").SetFromUser("On").HasErrors);
                 Assert.True(WaitFor(() => Text(ddk, "430GC.TempCtrl") == "On"));
+                // The sampler's Inject passes its checks against the installed syringe and starts.
+                Assert.False(((HostCommand)ddk.FindSymbol("430GC.Sampler.Inject")).ExecuteFromUser(null).HasErrors);
+                Assert.True(WaitFor(() => Text(ddk, "430GC.RunState") == "Running"));
             });
         }
 

@@ -213,13 +213,19 @@ namespace RALVORA.Driver.Symbols
                return (T)(object)(intProperty.Value.Value != 0);
             }
 
-            return (T)(object)intProperty.Value.Value;
+            // Enums need a boxing cast because Convert.ChangeType cannot produce an enum type.
+            if (typeof(T).IsEnum)
+            {
+               return (T)(object)intProperty.Value.Value;
+            }
+
+            return (T)System.Convert.ChangeType(intProperty.Value.Value, typeof(T));
          }
 
          var doubleProperty = property as IDoubleProperty;
          if (doubleProperty != null)
          {
-            return (T)(object)doubleProperty.Value.Value;
+            return (T)System.Convert.ChangeType(doubleProperty.Value.Value, typeof(T));
          }
 
          // Returns default(T) for property types other than int and double.
