@@ -169,6 +169,9 @@ namespace MELVIDOR.GC.Threading
             // After the termination signal, the control thread is no more waiting
             // So the remaining requests are executed before shutdown.
             td.DoOnce();
+            while (td.ProcessNextRequest())
+            {
+            }
         }
 
         /// <summary>
