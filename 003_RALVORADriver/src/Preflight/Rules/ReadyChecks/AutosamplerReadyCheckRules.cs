@@ -31,7 +31,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
             if (preflightArgs.Device.AutosamplerSymbols != null &&
                 preflightArgs.Device.AutosamplerSymbols.AutosamplerDevice != null &&
                 RulesHelper.GetLastOccurrenceOfPropertyAssignment("SyringeVolume",
-                preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>()) == null) // #260890 -- Skip preflight check if there already is a SyringeVolume assignment step
+                preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>()) == null)
             {
                 var currentSyringeVolume = preflightArgs.Device.AutosamplerSymbols.SyringeVolumeProperty.Value;
                 AutosamplerSemanticCheckRules.CheckAutosamplerLimits(preflightArgs, currentSyringeVolume);
@@ -52,7 +52,6 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
                  preflightArgs.Device.AutosamplerSymbols.TrayOrientationProperty != null &&
                  preflightArgs.Device.AutosamplerSymbols.TrayOrientationProperty.Value == AutosamplerTrayOrientation.Unknown)
             {
-                // audit message MTH-1326970
                 preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Warning,
                                     AuditMessageResources.TrayOrientationIsUnknownExecuteFindTrayOrientation);
             }
@@ -89,7 +88,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
         /// <summary>
         /// Checks that the sampler is not in fault state.
         /// We only care about it if the inject command is at least defined once in the method
-        /// In other case it doesn't matter. #MTH-20517
+        /// In other case it doesn't matter.
         /// </summary>
         /// <param name="preflightArgs">Object containing pre flight arguments</param>
         public static void CheckNotInFault(PreflightArgument preflightArgs)
@@ -108,7 +107,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
         /// Checks that when the Autosampler vial position is valid
         /// We only care about it if the injection command is at least defined once in the method AND
         /// user has explicitly set the future vial position (rather keing at default value)
-        /// In any other case it doesn't matter. #MTH-936310
+        /// In any other case it doesn't matter.
         /// </summary>
         /// <param name="preflightArgs">Object containing pre flight arguments</param>
         public static void CheckPositionWhenManualInjection(PreflightArgument preflightArgs)

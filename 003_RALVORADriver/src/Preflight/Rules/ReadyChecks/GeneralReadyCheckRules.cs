@@ -44,7 +44,6 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
 
         /// <summary>
         /// Checks that no multiple steps for a program type like timetable or ramp have been defined
-        /// #MTH-667979
         /// </summary>
         /// <param name="preflightArgs">Object with prefight arguments</param>
         public static void CheckNoTimeStepsAndRampAreDefinedInEmergencyMethod(PreflightArgument preflightArgs)
@@ -59,7 +58,6 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
 
         /// <summary>
         /// Checks that there is Non property or command set after Initialization except Inject command.
-        /// # MTH-1166374
         /// </summary>
         /// <param name="preflightArgs">Object with prefight arguments</param>
         public static void CheckNoPropertyOrCommandSetAfterInitializationExceptInject(PreflightArgument preflightArgs)
