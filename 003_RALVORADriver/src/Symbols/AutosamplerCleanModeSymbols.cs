@@ -2,6 +2,7 @@ using Dionex.Chromeleon.DDK;
 using Dionex.Chromeleon.Symbols;
 using System;
 using System.Collections.Generic;
+using RALVORA.Driver.Hardware.Constants;
 using RALVORA.Driver.Hardware.Socket;
 using RALVORA.Driver.Symbols.Wrapper;
 using RALVORA.Common.Hardware.Constants;
@@ -94,7 +95,7 @@ namespace RALVORA.Driver.Symbols
             ITypeInt typeInt = m_DDK.CreateInt(minSolventFlushStrokesCount, maxSolventFlushStrokesCount);
             PreInjSolventFlushProperty = new IntProperty(
                 m_AutosamplerDevice.CreateProperty("PreInjSolventFlush", i18n.PreInjSolventFlushHelp, typeInt),
-                114,
+                MethodParametersId.AutoSampler.PreInjectionSolventFlush,
                 true);
             PreInjSolventFlushProperty.ChromeleonSymbol.Writeable = true;
             // Start-up value shown until the first read from the instrument replaces it.
@@ -111,7 +112,7 @@ namespace RALVORA.Driver.Symbols
             ITypeInt typeInt = m_DDK.CreateInt(minSolventFlushStrokesCount, maxSolventFlushStrokesCount);
             PostInjSolventFlushProperty = new IntProperty(
                 m_AutosamplerDevice.CreateProperty("PostInjSolventFlush", i18n.PostInjSolventFlushHelp, typeInt),
-                115,
+                MethodParametersId.AutoSampler.PostInjectionSolventFlush,
                 true);
             PostInjSolventFlushProperty.ChromeleonSymbol.Writeable = true;
             PostInjSolventFlushProperty.ChromeleonSymbol.Update(1);
@@ -128,7 +129,7 @@ namespace RALVORA.Driver.Symbols
             ITypeInt typeInt = m_DDK.CreateInt(minSampleFlushStrokesCount, maxSampleFlushStrokesCount);
             PreInjSampleFlushProperty = new IntProperty(
                 m_AutosamplerDevice.CreateProperty("PreInjSampleFlush", i18n.PreInjSampleFlushHelp, typeInt),
-                113,
+                MethodParametersId.AutoSampler.PreInjectionSampleFlush,
                 true);
             PreInjSampleFlushProperty.ChromeleonSymbol.Writeable = true;
             PreInjSampleFlushProperty.ChromeleonSymbol.Update(0);
@@ -145,7 +146,7 @@ namespace RALVORA.Driver.Symbols
             ITypeInt typeInt = m_DDK.CreateInt(minVialSelection, maxVialSelection);
             CleanSolventVialProperty = new EnumProperty<VialSelection>(
                 m_AutosamplerDevice.CreateProperty("CleanSolventVial", i18n.CleanSolventVialHelp, typeInt),
-                116,
+                MethodParametersId.AutoSampler.CleanSolventSource,
                 true);
             // Seven choices: each single vial and every combination of the three, so cleaning can
             // take solvent from several vials.
@@ -175,7 +176,7 @@ namespace RALVORA.Driver.Symbols
 
             CleanVolumeProperty = new DoubleProperty(
                 m_AutosamplerDevice.CreateProperty("DefaultCleanVolume", i18n.DefaultCleanVolumeHelp, typeDouble),
-                118,
+                MethodParametersId.AutoSampler.DefaultCleaningVolume,
                 true
                 );
             CleanVolumeProperty.ChromeleonSymbol.Writeable = true;
@@ -196,7 +197,7 @@ namespace RALVORA.Driver.Symbols
 
             DefaultCleanDrawupSpeedProperty = new DoubleProperty(
                 m_AutosamplerDevice.CreateProperty("DefaultCleanDrawupSpeed", i18n.DefaultCleanDrawupSpeedHelp, typeDouble),
-                145,
+                MethodParametersId.AutoSampler.DefaultCleaningDrawSpeed,
                 true);
             DefaultCleanDrawupSpeedProperty.ChromeleonSymbol.Writeable = true;
             DefaultCleanDrawupSpeedProperty.ChromeleonSymbol.Update(5.0);
@@ -211,7 +212,7 @@ namespace RALVORA.Driver.Symbols
             ITypeInt typeInt = m_DDK.CreateInt(0, Int32.MaxValue);
             DefaultCleanVialProperty = new EnumProperty<VialSelection>(
                 m_AutosamplerDevice.CreateProperty("DefaultCleanVial", i18n.DefaultCleanVialHelp, typeInt),
-                117,
+                MethodParametersId.AutoSampler.DefaultCleaningVial,
                 true);
             DefaultCleanVialProperty.ChromeleonSymbol.DataType.AddNamedValue("I", (int)VialSelection.I);
             DefaultCleanVialProperty.ChromeleonSymbol.DataType.AddNamedValue("II", (int)VialSelection.II);
@@ -226,12 +227,12 @@ namespace RALVORA.Driver.Symbols
         /// </summary>
         private void CreateCleanStrokesProperty()
         {
-            const int minSignalPauseStrokes = 0;
-            const int maxSignalPauseStrokes = 10;
-            ITypeInt typeInt = m_DDK.CreateInt(minSignalPauseStrokes, maxSignalPauseStrokes);
+            const int minCleanStrokes = 0;
+            const int maxCleanStrokes = 10;
+            ITypeInt typeInt = m_DDK.CreateInt(minCleanStrokes, maxCleanStrokes);
             DefaultCleanStrokesProperty = new IntProperty(
                 m_AutosamplerDevice.CreateProperty("DefaultCleanStrokes", i18n.DefaultCleanStrokesHelp, typeInt),
-                119,
+                MethodParametersId.AutoSampler.DefaultNumberOfWashStrokes,
                 true);
             DefaultCleanStrokesProperty.ChromeleonSymbol.Writeable = true;
             DefaultCleanStrokesProperty.ChromeleonSymbol.Update(1);

@@ -2,6 +2,7 @@ using Dionex.Chromeleon.DDK;
 using Dionex.Chromeleon.Symbols;
 using System;
 using System.Collections.Generic;
+using RALVORA.Driver.Hardware.Constants;
 using RALVORA.Driver.Hardware.Socket;
 using RALVORA.Driver.Symbols.Wrapper;
 using RALVORA.Common.Hardware.Constants;
@@ -82,7 +83,7 @@ namespace RALVORA.Driver.Symbols
         {
             IntStdEnableProperty = new IntProperty(
                 m_AutosamplerDevice.CreateBooleanProperty("IntStdEnable", i18n.IntStdEnableHelp, "Off", "On"),
-                108,
+                MethodParametersId.AutoSampler.UseInternalStandard,
                 true);
             IntStdEnableProperty.ChromeleonSymbol.Writeable = true;
             IntStdEnableProperty.ChromeleonSymbol.Update(0);  // Off
@@ -95,7 +96,7 @@ namespace RALVORA.Driver.Symbols
             ITypeInt typeInt = m_DDK.CreateInt(minVial, maxVial);
             IntStdVialProperty = new EnumProperty<VialSelection>(
                 m_AutosamplerDevice.CreateProperty("IntStdVial", i18n.IntStdVialHelp, typeInt),
-                109,
+                MethodParametersId.AutoSampler.InternalStandardVial,
                 true);
             IntStdVialProperty.ChromeleonSymbol.DataType.AddNamedValue("I", (int)VialSelection.I);
             IntStdVialProperty.ChromeleonSymbol.DataType.AddNamedValue("II", (int)VialSelection.II);
@@ -115,7 +116,7 @@ namespace RALVORA.Driver.Symbols
             ITypeDouble typeDouble = m_DDK.CreateDouble(minTime, maxTime, 1);
             IntStdPauseTimeProperty = new DoubleProperty(
                 m_AutosamplerDevice.CreateProperty("IntStdPauseTime", i18n.IntStdPauseTimeHelp, typeDouble),
-                111,
+                MethodParametersId.AutoSampler.InternalStandardPauseTime,
                 true);
             IntStdPauseTimeProperty.ChromeleonSymbol.Writeable = true;
             IntStdPauseTimeProperty.ChromeleonSymbol.Update(0.0);
@@ -129,7 +130,7 @@ namespace RALVORA.Driver.Symbols
         {
             IntStdAirGapProperty = new IntProperty(
                 m_AutosamplerDevice.CreateBooleanProperty("IntStdAirGap", i18n.IntStdAirGapHelp, "Off", "On"),
-                112,
+                MethodParametersId.AutoSampler.InternalStandardUseAirGap,
                 true);
             IntStdAirGapProperty.ChromeleonSymbol.Writeable = true;
             IntStdAirGapProperty.ChromeleonSymbol.Update(1);  // On
@@ -147,7 +148,7 @@ namespace RALVORA.Driver.Symbols
             ITypeDouble typeDouble = m_DDK.CreateDouble(minVolume, maxVolume, maxPrecision);
             IntStdVolumeProperty = new DoubleProperty(
                 m_AutosamplerDevice.CreateProperty("IntStdVolume", i18n.IntStdVolumeHelp, typeDouble),
-                110,
+                MethodParametersId.AutoSampler.InternalStandardVolume,
                 true);
             IntStdVolumeProperty.ChromeleonSymbol.Writeable = true;
             IntStdVolumeProperty.ChromeleonSymbol.Update(1.0);
@@ -165,7 +166,7 @@ namespace RALVORA.Driver.Symbols
             ITypeDouble typeDouble = m_DDK.CreateDouble(minDrawupSpeed, maxDrawupSpeed, 1);
             IntStdDrawupSpeedProperty = new DoubleProperty(
                 m_AutosamplerDevice.CreateProperty("IntStdDrawupSpeed", i18n.IntStdDrawupSpeedHelp, typeDouble),
-                144,
+                MethodParametersId.AutoSampler.InternalStandardDrawUpSpeed,
                 true);
             IntStdDrawupSpeedProperty.ChromeleonSymbol.Writeable = true;
             IntStdDrawupSpeedProperty.ChromeleonSymbol.Update(5.0);

@@ -2,6 +2,7 @@ using Dionex.Chromeleon.DDK;
 using Dionex.Chromeleon.Symbols;
 using System;
 using System.Collections.Generic;
+using RALVORA.Driver.Hardware.Constants;
 using RALVORA.Driver.Hardware.Socket;
 using RALVORA.Driver.Symbols.Wrapper;
 using RALVORA.Common.Hardware.Constants;
@@ -77,7 +78,7 @@ namespace RALVORA.Driver.Symbols
             ITypeInt typeInt = m_DDK.CreateInt(minVial, maxVial);
             SolventPlugVialProperty = new EnumProperty<VialSelection>(
                 m_AutosamplerDevice.CreateProperty("SolventPlugVial", i18n.SolventPlugVialHelp, typeInt),
-                124,
+                MethodParametersId.AutoSampler.SolventPlugVial,
                 true);
             SolventPlugVialProperty.ChromeleonSymbol.DataType.AddNamedValue("I", (int)VialSelection.I);
             SolventPlugVialProperty.ChromeleonSymbol.DataType.AddNamedValue("II", (int)VialSelection.II);
@@ -97,7 +98,7 @@ namespace RALVORA.Driver.Symbols
             ITypeDouble typeDouble = m_DDK.CreateDouble(minPauseTime, maxPauseTime, 1);
             SolventPauseTimeProperty = new DoubleProperty(
                 m_AutosamplerDevice.CreateProperty("SolventPauseTime", i18n.SolventPauseTimeHelp, typeDouble),
-                127,
+                MethodParametersId.AutoSampler.SolventPlugPauseTime,
                 true);
             SolventPauseTimeProperty.ChromeleonSymbol.Writeable = true;
             SolventPauseTimeProperty.ChromeleonSymbol.Update(0.0);
@@ -111,7 +112,7 @@ namespace RALVORA.Driver.Symbols
         {
             SolventAirGapProperty = new IntProperty(
                 m_AutosamplerDevice.CreateBooleanProperty("SolventAirGap", i18n.SolventAirGapHelp, "Off", "On"),
-                128,
+                MethodParametersId.AutoSampler.SolventPlugAirGap,
                 true);
             SolventAirGapProperty.ChromeleonSymbol.Writeable = true;
             SolventAirGapProperty.ChromeleonSymbol.Update(0);  // Off
@@ -128,7 +129,7 @@ namespace RALVORA.Driver.Symbols
             ITypeDouble typeDouble = m_DDK.CreateDouble(minPlugVol, maxPlugVol, 1);
             SolventPlugVolumeProperty = new DoubleProperty(
                 m_AutosamplerDevice.CreateProperty("SolventPlugVolume", i18n.SolventPlugVolumeHelp, typeDouble),
-                125,
+                MethodParametersId.AutoSampler.SolventPlugVolume,
                 true);
             SolventPlugVolumeProperty.ChromeleonSymbol.Writeable = true;
             SolventPlugVolumeProperty.ChromeleonSymbol.Update(0.0);
@@ -145,7 +146,7 @@ namespace RALVORA.Driver.Symbols
             ITypeDouble typeDouble = m_DDK.CreateDouble(minDrawupSpeed, maxDrawupSpeed, 1);
             SolventDrawupSpeedProperty = new DoubleProperty(
                 m_AutosamplerDevice.CreateProperty("SolventDrawupSpeed", i18n.SolventDrawupSpeedHelp, typeDouble),
-                126,
+                MethodParametersId.AutoSampler.SolventPlugDrawSpeed,
                 true);
             SolventDrawupSpeedProperty.ChromeleonSymbol.Writeable = true;
             SolventDrawupSpeedProperty.ChromeleonSymbol.Update(5.0);

@@ -507,8 +507,8 @@ namespace RALVORA.Driver.Symbols
             // The inject handler's volume and position symbols are wrapped here so they take part
             // in the read request and response like the other properties. The wrapping must follow
             // CreateInjectHandler, which creates the underlying symbols.
-            VolumeProperty = new DoubleProperty(InjectHandler.VolumeProperty, 163, 163, true);
-            PositionProperty = new IntProperty(InjectHandler.PositionProperty, 162, 162, true);
+            VolumeProperty = new DoubleProperty(InjectHandler.VolumeProperty, MethodParametersId.AutoSampler.RunVolume, MethodParametersId.AutoSampler.RunVolume, true);
+            PositionProperty = new IntProperty(InjectHandler.PositionProperty, MethodParametersId.AutoSampler.RunVial, MethodParametersId.AutoSampler.RunVial, true);
         }
 
         /// <summary>
@@ -532,11 +532,11 @@ namespace RALVORA.Driver.Symbols
             var dataType = m_DDK.CreateInt(0, int.MaxValue);
             // The state and fault symbols are read-only in Chromeleon: they take the numbers read
             // from the instrument, and together they decide the Ready value.
-            SamplerStateProperty = new EnumProperty<AutosamplerStateEnumeration>(AutosamplerDevice.CreateProperty("SamplerState", i18n.SamplerStateHelp, dataType), 139, false);
+            SamplerStateProperty = new EnumProperty<AutosamplerStateEnumeration>(AutosamplerDevice.CreateProperty("SamplerState", i18n.SamplerStateHelp, dataType), StatusParametersId.AutoSampler.State, false);
             SamplerStateProperty.InitializeNamedValues();
 
-            var dataType1 = m_DDK.CreateInt(0, int.MaxValue);
-            SamplerFaultProperty = new EnumProperty<AutosamplerFaultState>(AutosamplerDevice.CreateProperty("SamplerFault", i18n.SamplerFaultHelp, dataType1), 141, false);
+            var faultDataType = m_DDK.CreateInt(0, int.MaxValue);
+            SamplerFaultProperty = new EnumProperty<AutosamplerFaultState>(AutosamplerDevice.CreateProperty("SamplerFault", i18n.SamplerFaultHelp, faultDataType), StatusParametersId.AutoSampler.FaultStatus, false);
             SamplerFaultProperty.InitializeNamedValues();
         }
 
@@ -546,7 +546,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateSyringeVolumeProperty()
         {
             var dataType = m_DDK.CreateInt(0, int.MaxValue);
-            SyringeVolumeProperty = new EnumProperty<SyringeVolume>(AutosamplerDevice.CreateProperty("SyringeVolume", i18n.SyringeVolumeHelp, dataType), 134, false);
+            SyringeVolumeProperty = new EnumProperty<SyringeVolume>(AutosamplerDevice.CreateProperty("SyringeVolume", i18n.SyringeVolumeHelp, dataType), ConfigurationParametersId.InstalledSyringeSize, false);
             // Only 5, 10 and 100 µL are accepted. Once the next lines are applied, the converter
             // maps these numbers to the SyringeVolume enum. The default of 10 is one of the legal
             // values.
@@ -604,7 +604,7 @@ namespace RALVORA.Driver.Symbols
             // Depth is a percentage from 0 to 100, with a default of 90, matching the sample and
             // solvent penetration depths.
             var dataType = m_DDK.CreateInt(0, 100);
-            NeedleDepthProperty = new IntProperty(AutosamplerDevice.CreateProperty("NeedleDepth", i18n.NeedleDepthHelp, dataType), 137, true);
+            NeedleDepthProperty = new IntProperty(AutosamplerDevice.CreateProperty("NeedleDepth", i18n.NeedleDepthHelp, dataType), ConfigurationParametersId.NeedleDepth, true);
             NeedleDepthProperty.ChromeleonSymbol.AuditLevel = AuditLevel.Important;
             NeedleDepthProperty.ChromeleonSymbol.Writeable = true;
             NeedleDepthProperty.ChromeleonSymbol.Update(90);
@@ -618,7 +618,7 @@ namespace RALVORA.Driver.Symbols
         {
             // The range 1 to 30 cm/s has no decimals, and the default is the maximum, 30.
             var dataType = m_DDK.CreateDouble(1.0, 30.0, 0);
-            SyringeSpeed = new DoubleProperty(AutosamplerDevice.CreateProperty("SyringeSpeed", i18n.SyringeSpeedHelp, dataType), 138, true);
+            SyringeSpeed = new DoubleProperty(AutosamplerDevice.CreateProperty("SyringeSpeed", i18n.SyringeSpeedHelp, dataType), ConfigurationParametersId.InjectorSpeed, true);
             SyringeSpeed.ChromeleonSymbol.AuditLevel = AuditLevel.Important;
             SyringeSpeed.ChromeleonSymbol.Writeable = true;
             SyringeSpeed.ChromeleonSymbol.Update(30.0);
@@ -633,10 +633,10 @@ namespace RALVORA.Driver.Symbols
             var strokesDataType = m_DDK.CreateInt(0, 1000000);
             // The stroke count and its warning limit are read-only here. Both accept 0 to
             // 1,000,000, and the count can be reset only through ResetPlungerCountCommand.
-            PlungerStrokesProperty = new IntProperty(AutosamplerDevice.CreateProperty("PlungerStrokesValue", i18n.PlungerStrokesHelp, strokesDataType), 140);
+            PlungerStrokesProperty = new IntProperty(AutosamplerDevice.CreateProperty("PlungerStrokesValue", i18n.PlungerStrokesHelp, strokesDataType), StatusParametersId.AutoSampler.PlungerStroke);
 
             var strokesWarningDataType = m_DDK.CreateInt(0, 1000000);
-            PlungerStrokesWarningLimitProperty = new IntProperty(AutosamplerDevice.CreateProperty("PlungerStrokeUpperLimit", i18n.PlungerStrokesWarningLimitHelp, strokesWarningDataType), 136);
+            PlungerStrokesWarningLimitProperty = new IntProperty(AutosamplerDevice.CreateProperty("PlungerStrokeUpperLimit", i18n.PlungerStrokesWarningLimitHelp, strokesWarningDataType), ConfigurationParametersId.PlungerStrokeLimit);
         }
 
         /// <summary>
@@ -645,7 +645,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateInjectionModeProperty()
         {
             var dataType = m_DDK.CreateInt(0, int.MaxValue);
-            InjectionModeProperty = new EnumProperty<InjectionMode>(AutosamplerDevice.CreateProperty("InjectionMode", i18n.InjectionModeHelp, dataType), 105, true);
+            InjectionModeProperty = new EnumProperty<InjectionMode>(AutosamplerDevice.CreateProperty("InjectionMode", i18n.InjectionModeHelp, dataType), MethodParametersId.AutoSampler.InjectionMode, true);
             InjectionModeProperty.InitializeNamedValues();
             InjectionModeProperty.ChromeleonSymbol.Writeable = true;
             // The enum value is written as an int, because the underlying symbol is an int.
@@ -658,7 +658,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateSamplePenetrationDepthProperty()
         {
             var dataType = m_DDK.CreateInt(0, 100);
-            SamplePenetrationDepthProperty = new IntProperty(AutosamplerDevice.CreateProperty("SamplePenetrationDepth", i18n.SamplePenetrationDepthHelp, dataType), 106, true);
+            SamplePenetrationDepthProperty = new IntProperty(AutosamplerDevice.CreateProperty("SamplePenetrationDepth", i18n.SamplePenetrationDepthHelp, dataType), MethodParametersId.AutoSampler.SamplePenetrationDepth, true);
             SamplePenetrationDepthProperty.ChromeleonSymbol.Writeable = true;
             SamplePenetrationDepthProperty.ChromeleonSymbol.Update(90);
             SamplePenetrationDepthProperty.ChromeleonSymbol.DataType.Unit = i18n.Percent;
@@ -670,7 +670,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateSolventPenetrationDepthProperty()
         {
             var dataType = m_DDK.CreateInt(0, 100);
-            SolventPenetrationDepthProperty = new IntProperty(AutosamplerDevice.CreateProperty("SolventPenetrationDepth", i18n.SolventPenetrationDepthHelp, dataType), 107, true);
+            SolventPenetrationDepthProperty = new IntProperty(AutosamplerDevice.CreateProperty("SolventPenetrationDepth", i18n.SolventPenetrationDepthHelp, dataType), MethodParametersId.AutoSampler.SolventPenetrationDepth, true);
             SolventPenetrationDepthProperty.ChromeleonSymbol.Writeable = true;
             SolventPenetrationDepthProperty.ChromeleonSymbol.Update(90);
             SolventPenetrationDepthProperty.ChromeleonSymbol.DataType.Unit = i18n.Percent;
@@ -683,7 +683,7 @@ namespace RALVORA.Driver.Symbols
         {
             // This is a boolean symbol wrapped as an int: 0 means Off and 1 means On. It starts
             // Off.
-            SampleAirGapProperty = new IntProperty(AutosamplerDevice.CreateBooleanProperty("SampleAirGap", i18n.SampleAirGapHelp, "Off", "On"), 121, true);
+            SampleAirGapProperty = new IntProperty(AutosamplerDevice.CreateBooleanProperty("SampleAirGap", i18n.SampleAirGapHelp, "Off", "On"), MethodParametersId.AutoSampler.SampleAirGap, true);
             SampleAirGapProperty.ChromeleonSymbol.Writeable = true;
             SampleAirGapProperty.ChromeleonSymbol.Update(0);
         }
@@ -695,7 +695,7 @@ namespace RALVORA.Driver.Symbols
         {
             // This allows 0 to 99 fill cycles. The default is 0, which means no pulsate filling.
             var dataType = m_DDK.CreateInt(0, 99);
-            FillStrokesProperty = new IntProperty(AutosamplerDevice.CreateProperty("FillStrokes", i18n.FillStrokesHelp, dataType), 122, true);
+            FillStrokesProperty = new IntProperty(AutosamplerDevice.CreateProperty("FillStrokes", i18n.FillStrokesHelp, dataType), MethodParametersId.AutoSampler.FillStrokes, true);
             FillStrokesProperty.ChromeleonSymbol.Writeable = true;
             FillStrokesProperty.ChromeleonSymbol.Update(0);
         }
@@ -708,7 +708,7 @@ namespace RALVORA.Driver.Symbols
             // The viscosity delay is limited to 9.9 s, while the pre- and post-injection delays
             // allow up to 99.9 s.
             var dataType = m_DDK.CreateDouble(0.0, 9.9, 1);
-            ViscosityDelayProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("ViscosityDelay", i18n.ViscDelayHelp, dataType), 129, true);
+            ViscosityDelayProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("ViscosityDelay", i18n.ViscDelayHelp, dataType), MethodParametersId.AutoSampler.ViscosityDelay, true);
             ViscosityDelayProperty.ChromeleonSymbol.Writeable = true;
             ViscosityDelayProperty.ChromeleonSymbol.Update(0.0);
             ViscosityDelayProperty.ChromeleonSymbol.DataType.Unit = i18n.Seconds;
@@ -720,7 +720,7 @@ namespace RALVORA.Driver.Symbols
         private void CreatePreInjDelayProperty()
         {
             var dataType = m_DDK.CreateDouble(0.0, 99.9, 1);
-            PreInjDelayProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("PreInjDelay", i18n.PreInjDelayHelp, dataType), 132, true);
+            PreInjDelayProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("PreInjDelay", i18n.PreInjDelayHelp, dataType), MethodParametersId.AutoSampler.PreInjectionDelay, true);
             PreInjDelayProperty.ChromeleonSymbol.Writeable = true;
             PreInjDelayProperty.ChromeleonSymbol.Update(0.0);
             PreInjDelayProperty.ChromeleonSymbol.DataType.Unit = i18n.Seconds;
@@ -732,7 +732,7 @@ namespace RALVORA.Driver.Symbols
         private void CreatePostInjDelayProperty()
         {
             var dataType = m_DDK.CreateDouble(0.0, 99.9, 1);
-            PostInjDelayProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("PostInjDelay", i18n.PostInjDelayHelp, dataType), 133, true);
+            PostInjDelayProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("PostInjDelay", i18n.PostInjDelayHelp, dataType), MethodParametersId.AutoSampler.PostInjectionDelay, true);
             PostInjDelayProperty.ChromeleonSymbol.Writeable = true;
             PostInjDelayProperty.ChromeleonSymbol.Update(0.0);
             PostInjDelayProperty.ChromeleonSymbol.DataType.Unit = i18n.Seconds;
@@ -751,7 +751,7 @@ namespace RALVORA.Driver.Symbols
         /// </summary>
         private void CreateTrayPresentProperty()
         {
-            TrayPresentProperty = new IntProperty(AutosamplerDevice.CreateBooleanProperty("TrayPresent", i18n.TrayPresentHelp, "No", "Yes"), 143);
+            TrayPresentProperty = new IntProperty(AutosamplerDevice.CreateBooleanProperty("TrayPresent", i18n.TrayPresentHelp, "No", "Yes"), StatusParametersId.AutoSampler.TrayPresent);
         }
 
         /// <summary>
@@ -760,7 +760,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateTrayOrientationProperty()
         {
             var dataType = m_DDK.CreateInt(0, int.MaxValue);
-            TrayOrientationProperty = new EnumProperty<AutosamplerTrayOrientation>(AutosamplerDevice.CreateProperty("TrayOrientation", i18n.TrayOrientationHelp, dataType), 142, false);
+            TrayOrientationProperty = new EnumProperty<AutosamplerTrayOrientation>(AutosamplerDevice.CreateProperty("TrayOrientation", i18n.TrayOrientationHelp, dataType), StatusParametersId.AutoSampler.TrayOrientation, false);
             // The orientation names list vial ranges instead of enum names. Only these five values
             // are accepted, so any new AutosamplerTrayOrientation member needs a named value here,
             // or it cannot be stored.
@@ -778,7 +778,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateAirPlugAfterSampleProperty()
         {
             var dataType = m_DDK.CreateDouble(0.0, 100.0, 1);
-            AirPlugAfterSampleProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("AirPlugAfterSample", i18n.AirPlugAfterSampleHelp, dataType), 120, true);
+            AirPlugAfterSampleProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("AirPlugAfterSample", i18n.AirPlugAfterSampleHelp, dataType), MethodParametersId.AutoSampler.SampleAirPlugVolume, true);
             AirPlugAfterSampleProperty.ChromeleonSymbol.Writeable = true;
             AirPlugAfterSampleProperty.ChromeleonSymbol.Update(1.0);
             AirPlugAfterSampleProperty.ChromeleonSymbol.DataType.Unit = i18n.MicroLiter;
@@ -790,7 +790,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateFillStrokesVolumeProperty()
         {
             var dataType = m_DDK.CreateDouble(0.0, 100.0, 1);
-            FillStrokesVolumeProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("FillStrokesVolume", i18n.FillStrokesVolumeHelp, dataType), 123, true);
+            FillStrokesVolumeProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("FillStrokesVolume", i18n.FillStrokesVolumeHelp, dataType), MethodParametersId.AutoSampler.FillVolume, true);
             FillStrokesVolumeProperty.ChromeleonSymbol.Writeable = true;
             FillStrokesVolumeProperty.ChromeleonSymbol.Update(5.0);
             FillStrokesVolumeProperty.ChromeleonSymbol.DataType.Unit = i18n.MicroLiter;
@@ -804,7 +804,7 @@ namespace RALVORA.Driver.Symbols
             // The fill speed range is 0.1 to 100 µL/s, with a default of 5. The inject speed below
             // uses the same range, with a default of 50.
             var dataType = m_DDK.CreateDouble(0.1, 100.0, 1);
-            FillPlungerSpeedProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("FillPlungerSpeed", i18n.FillPlungerSpeedHelp, dataType), 130, true);
+            FillPlungerSpeedProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("FillPlungerSpeed", i18n.FillPlungerSpeedHelp, dataType), MethodParametersId.AutoSampler.PlungerSpeedDuringFill, true);
             FillPlungerSpeedProperty.ChromeleonSymbol.Writeable = true;
             FillPlungerSpeedProperty.ChromeleonSymbol.Update(5.0);
             FillPlungerSpeedProperty.ChromeleonSymbol.DataType.Unit = i18n.MicroLiterPerSeconds;
@@ -816,7 +816,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateInjectPlungerSpeedProperty()
         {
             var dataType = m_DDK.CreateDouble(0.1, 100.0, 1);
-            InjectPlungerSpeedProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("InjectPlungerSpeed", i18n.InjectPlungerSpeedHelp, dataType), 131, true);
+            InjectPlungerSpeedProperty = new DoubleProperty(AutosamplerDevice.CreateProperty("InjectPlungerSpeed", i18n.InjectPlungerSpeedHelp, dataType), MethodParametersId.AutoSampler.PlungerSpeedDuringInjection, true);
             InjectPlungerSpeedProperty.ChromeleonSymbol.Writeable = true;
             InjectPlungerSpeedProperty.ChromeleonSymbol.Update(50.0);
             InjectPlungerSpeedProperty.ChromeleonSymbol.DataType.Unit = i18n.MicroLiterPerSeconds;

@@ -11,6 +11,7 @@ using RALVORA.Common.i18n;
 using i18n = RALVORA.Common.i18n;
 using RALVORA.Common.Log;
 using RALVORA.Common.Schema.ConfigurationParameters;
+using RALVORA.Driver.Hardware.Constants;
 using RALVORA.Driver.Hardware.Socket;
 using RALVORA.Driver.Symbols.Wrapper;
 
@@ -294,7 +295,7 @@ namespace RALVORA.Driver.Symbols
             var pressureReadyDataType = m_DDK.CreateInt(0, Int32.MaxValue);
             // NamedValuesOnly restricts the symbol to the ReadyState names, so a raw integer
             // outside the enum cannot be shown or set.
-            PressureReadyProperty = new EnumProperty<ReadyState>(m_InjectorDevice.CreateProperty("PressureReady", i18n.i18n.PressureReadyHelp, pressureReadyDataType), 60, false);
+            PressureReadyProperty = new EnumProperty<ReadyState>(m_InjectorDevice.CreateProperty("PressureReady", i18n.i18n.PressureReadyHelp, pressureReadyDataType), StatusParametersId.ColumnPneumatics.PressureReadyStatus, false);
             PressureReadyProperty.InitializeNamedValues();
             PressureReadyProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
         }
@@ -303,7 +304,7 @@ namespace RALVORA.Driver.Symbols
         {
             //Flow ready property
             var flowReadyDataType = m_DDK.CreateInt(0, Int32.MaxValue);
-            FlowReadyProperty = new EnumProperty<ReadyState>(m_InjectorDevice.CreateProperty("FlowReady", i18n.i18n.FlowReadyHelp, flowReadyDataType), 36, false);
+            FlowReadyProperty = new EnumProperty<ReadyState>(m_InjectorDevice.CreateProperty("FlowReady", i18n.i18n.FlowReadyHelp, flowReadyDataType), StatusParametersId.ColumnPneumatics.FlowReadyStatus, false);
             FlowReadyProperty.InitializeNamedValues();
             FlowReadyProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
         }
@@ -323,7 +324,7 @@ namespace RALVORA.Driver.Symbols
         private void CreateLinearVelocityStruct()
         {
             var structLinearVelocityDataType = m_DDK.CreateDouble(0, 999.9, 1);
-            LinearVelocityValueProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("LinearVelocity", i18n.i18n.LinearVelocityHelp, structLinearVelocityDataType), 9);
+            LinearVelocityValueProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("LinearVelocity", i18n.i18n.LinearVelocityHelp, structLinearVelocityDataType), StatusParametersId.ColumnPneumatics.LinearVelocity);
             LinearVelocityValueProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.CentimeterPerSecond;
         }
 
@@ -339,7 +340,7 @@ namespace RALVORA.Driver.Symbols
                 // The lower limit is 0.1 rather than 0. If the configured limit is below 0.1, the
                 // range is empty.
                 var structColumnFlowNominalDataType = m_DDK.CreateDouble(0.1, injectorConfiguration.EFCFlowLimit, 1);
-                ColumnFlowStructNominalProperty = new DoubleProperty(structColumnFlowDef.CreateStandardProperty(StandardPropertyID.Current, structColumnFlowNominalDataType), 6, true);
+                ColumnFlowStructNominalProperty = new DoubleProperty(structColumnFlowDef.CreateStandardProperty(StandardPropertyID.Current, structColumnFlowNominalDataType), MethodParametersId.ColumnPneumatics.ConstantFlow, true);
                 ColumnFlowStructNominalProperty.ChromeleonSymbol.Writeable = true;
                 // The default setpoint is 10 mL/min; it must lie inside 0.1 to EFCFlowLimit.
                 ColumnFlowStructNominalProperty.ChromeleonSymbol.Update(10d);
@@ -347,7 +348,7 @@ namespace RALVORA.Driver.Symbols
                 ColumnFlowStructNominalProperty.ChromeleonSymbol.HelpText = i18n.i18n.ColumnFlowNominalHelp;
             }
             var structColumnFlowDataType = m_DDK.CreateDouble(0, 999.9, 1);
-            ColumnFlowStructValueProperty = new DoubleProperty(structColumnFlowDef.CreateStandardProperty(StandardPropertyID.Actual, structColumnFlowDataType), 3);
+            ColumnFlowStructValueProperty = new DoubleProperty(structColumnFlowDef.CreateStandardProperty(StandardPropertyID.Actual, structColumnFlowDataType), StatusParametersId.ColumnPneumatics.ColumnFlow);
             ColumnFlowStructValueProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.MilliliterPerMinutesUnit;
             ColumnFlowStructValueProperty.ChromeleonSymbol.HelpText = i18n.i18n.ColumnFlowValueHelp;
         }
@@ -441,7 +442,7 @@ namespace RALVORA.Driver.Symbols
 
         private void CreatePressureStructValueProperty(IStruct pressureStruct, Dictionary<PressureUnit, double> minPressureLimit, Dictionary<PressureUnit, double> maxPressureLimit)
         {
-            PressureStructValueProperty = new PressureProperty(m_DDK, x => pressureStruct.CreateStandardProperty(StandardPropertyID.Actual, x), 26, 26, true, minPressureLimit, maxPressureLimit, m_PressureUnit);
+            PressureStructValueProperty = new PressureProperty(m_DDK, x => pressureStruct.CreateStandardProperty(StandardPropertyID.Actual, x), StatusParametersId.ColumnPneumatics.ActualHeadPressure, StatusParametersId.ColumnPneumatics.ActualHeadPressure, true, minPressureLimit, maxPressureLimit, m_PressureUnit);
             PressureStructValueProperty.ChromeleonSymbol.HelpText = i18n.i18n.PressureValueHelp;
         }
 
@@ -449,7 +450,7 @@ namespace RALVORA.Driver.Symbols
         {
             // The setpoint uses the same unit-dependent limits as the actual value. Its default
             // comes from GetDefaultPressureNominal, so 10 psi or its equivalent.
-            PressureStructNominalProperty = new PressureProperty(m_DDK, x => pressureStruct.CreateStandardProperty(StandardPropertyID.Current, x), 55, 52, true, minPressureLimit, maxPressureLimit, m_PressureUnit);
+            PressureStructNominalProperty = new PressureProperty(m_DDK, x => pressureStruct.CreateStandardProperty(StandardPropertyID.Current, x), StatusParametersId.ColumnPneumatics.SetHeadPressure, MethodParametersId.ColumnPneumatics.InitialPressure, true, minPressureLimit, maxPressureLimit, m_PressureUnit);
             PressureStructNominalProperty.ChromeleonSymbol.HelpText = i18n.i18n.PressureNominalHelp;
             PressureStructNominalProperty.ChromeleonSymbol.Writeable = true;
             PressureStructNominalProperty.ChromeleonSymbol.Update(GetDefaultPressureNominal());
@@ -461,7 +462,7 @@ namespace RALVORA.Driver.Symbols
                 PressureStructNominalProperty.RampDescription = new GCRampDescription(m_PressureUnit.GetDisplayName(EnumResources.ResourceManager), maxRate[m_PressureUnit], minRate[m_PressureUnit]) ;
                 // Ramp rate limits repeat the ones attached to the struct, so that the description
                 // and the struct agree.
-                PressureStructNominalProperty.RampParametersId = new RampParameterIdentifiers(2, 53, 52, 62, 63, 61);
+                PressureStructNominalProperty.RampParametersId = new RampParameterIdentifiers(MethodParametersId.ColumnPneumatics.PressureProgram, MethodParametersId.ColumnPneumatics.InitialHoldTime, MethodParametersId.ColumnPneumatics.InitialPressure, MethodParametersId.ColumnPneumatics.StepHoldTime, MethodParametersId.ColumnPneumatics.StepRate, MethodParametersId.ColumnPneumatics.StepPressure);
             }
         }
 
@@ -473,7 +474,7 @@ namespace RALVORA.Driver.Symbols
             if (!m_IsEFC21Or25)
             {
                 var structTotalFlowNominalDataType = m_DDK.CreateDouble(0, 100, 0);
-                TotalFlowStructNominalProperty = new DoubleProperty(structTotalFlowDef.CreateStandardProperty(StandardPropertyID.Current, structTotalFlowNominalDataType), 285, true);
+                TotalFlowStructNominalProperty = new DoubleProperty(structTotalFlowDef.CreateStandardProperty(StandardPropertyID.Current, structTotalFlowNominalDataType), MethodParametersId.ColumnPneumatics.InitialFlow, true);
                 TotalFlowStructNominalProperty.ChromeleonSymbol.Writeable = true;
                 // The default setpoint is 20 mL/min, within the range of 0 to 100 with no
                 // decimals.
@@ -481,10 +482,10 @@ namespace RALVORA.Driver.Symbols
                 TotalFlowStructNominalProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.MilliliterPerMinutesUnit;
                 TotalFlowStructNominalProperty.ChromeleonSymbol.HelpText = i18n.i18n.TotalFlowNominalHelp;
                 TotalFlowStructNominalProperty.TimetableDescription = new GCTimetableDescription();
-                TotalFlowStructNominalProperty.TimetableParametersId = new TimetableParameterIdentifiers(11, 286, 285, 287);
+                TotalFlowStructNominalProperty.TimetableParametersId = new TimetableParameterIdentifiers(MethodParametersId.ColumnPneumatics.FlowProgram, MethodParametersId.ColumnPneumatics.StepTime, MethodParametersId.ColumnPneumatics.InitialFlow, MethodParametersId.ColumnPneumatics.StepFlow);
             }
             var structTotalFlowDataType = m_DDK.CreateDouble(0, 999.9, 1);
-            TotalFlowStructValueProperty = new DoubleProperty(structTotalFlowDef.CreateStandardProperty(StandardPropertyID.Actual, structTotalFlowDataType), 27);
+            TotalFlowStructValueProperty = new DoubleProperty(structTotalFlowDef.CreateStandardProperty(StandardPropertyID.Actual, structTotalFlowDataType), StatusParametersId.ColumnPneumatics.ActualTotalFlow);
             TotalFlowStructValueProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.MilliliterPerMinutesUnit;
             TotalFlowStructValueProperty.ChromeleonSymbol.HelpText = i18n.i18n.TotalFlowValueHelp;
         }
@@ -531,7 +532,7 @@ namespace RALVORA.Driver.Symbols
         {
             // The pulse duration ranges from 0.01 to 5 minutes, with a default of 0.25.
             var pulsePressureDurationRangeDef = m_DDK.CreateDouble(0.01, 5d, 2);
-            PulsePressureDurationProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("PulseDuration", i18n.i18n.PulsePressureDurationHelp, pulsePressureDurationRangeDef), 57, true);
+            PulsePressureDurationProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("PulseDuration", i18n.i18n.PulsePressureDurationHelp, pulsePressureDurationRangeDef), MethodParametersId.ColumnPneumatics.PressureDuration, true);
             PulsePressureDurationProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.Min;
             PulsePressureDurationProperty.ChromeleonSymbol.Writeable = true;
             PulsePressureDurationProperty.ChromeleonSymbol.Update(0.25d);
@@ -539,7 +540,7 @@ namespace RALVORA.Driver.Symbols
 
         private void CreatePulsePressureProperty(Dictionary<PressureUnit, double> minPressureLimit, Dictionary<PressureUnit, double> maxPressureLimit)
         {
-            PulsePressureProperty = new PressureProperty(m_DDK, x => m_InjectorDevice.CreateProperty("PulsePressure", i18n.i18n.PulsePressureHelp, x), 58, 58, true, minPressureLimit, maxPressureLimit, m_PressureUnit);
+            PulsePressureProperty = new PressureProperty(m_DDK, x => m_InjectorDevice.CreateProperty("PulsePressure", i18n.i18n.PulsePressureHelp, x), MethodParametersId.ColumnPneumatics.PressurePulse, MethodParametersId.ColumnPneumatics.PressurePulse, true, minPressureLimit, maxPressureLimit, m_PressureUnit);
             PulsePressureProperty.ChromeleonSymbol.Writeable = true;
             PulsePressureProperty.ChromeleonSymbol.Update(GetDefaultPressureNominal());
         }
@@ -549,7 +550,7 @@ namespace RALVORA.Driver.Symbols
             var pressurePulseEnableDef = m_DDK.CreateInt(0, Int32.MaxValue);
             // The value is restricted to Off and On by NamedValuesOnly, even though the base
             // integer range is wider. It defaults to Off.
-            PulsePressureEnableProperty = new IntProperty(m_InjectorDevice.CreateProperty("PulsePressureEnable", i18n.i18n.PulsePressureEnableHelp, pressurePulseEnableDef),  59, true);
+            PulsePressureEnableProperty = new IntProperty(m_InjectorDevice.CreateProperty("PulsePressureEnable", i18n.i18n.PulsePressureEnableHelp, pressurePulseEnableDef),  MethodParametersId.ColumnPneumatics.PressurePulseEnable, true);
             PulsePressureEnableProperty.ChromeleonSymbol.DataType.AddNamedValue("Off", 0);
             PulsePressureEnableProperty.ChromeleonSymbol.DataType.AddNamedValue("On", 1);
             PulsePressureEnableProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -563,7 +564,7 @@ namespace RALVORA.Driver.Symbols
                 {
                     //Control mode property
                     var controlModeInitDef = m_DDK.CreateInt(0, Int32.MaxValue);
-                    ControlModeProperty = new EnumProperty<EFCControlMode>(m_InjectorDevice.CreateProperty("ControlMode", i18n.i18n.ControleModeHelp, controlModeInitDef), 257, 189, true);
+                    ControlModeProperty = new EnumProperty<EFCControlMode>(m_InjectorDevice.CreateProperty("ControlMode", i18n.i18n.ControleModeHelp, controlModeInitDef), StatusParametersId.ColumnPneumatics.ControlMode, MethodParametersId.ColumnPneumatics.ControlMode, true);
                     ControlModeProperty.InitializeNamedValues();
                     ControlModeProperty.ChromeleonSymbol.Writeable = true;
                     ControlModeProperty.ChromeleonSymbol.Update(0);
@@ -579,7 +580,7 @@ namespace RALVORA.Driver.Symbols
                     var timetableDescription = new GCTimetableDescription();
 
                     var splitEnableDef = m_DDK.CreateInt(0, 1);
-                    SplitEnableProperty = new IntProperty(m_InjectorDevice.CreateProperty("SplitEnable", i18n.i18n.SplitEnableHelp, splitEnableDef), 75, 71, true); ;
+                    SplitEnableProperty = new IntProperty(m_InjectorDevice.CreateProperty("SplitEnable", i18n.i18n.SplitEnableHelp, splitEnableDef), StatusParametersId.Injector.SplitStateStatus, MethodParametersId.InjectorMethodInitialSplitState, true); ;
                     SplitEnableProperty.ChromeleonSymbol.DataType.AddNamedValue("Off", 0);
                     SplitEnableProperty.ChromeleonSymbol.DataType.AddNamedValue("On", 1);
                     SplitEnableProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -587,14 +588,14 @@ namespace RALVORA.Driver.Symbols
                     // Split defaults to On with a ratio of 20, inside the allowed range of 1 to
                     // 10000.
                     SplitEnableProperty.ChromeleonSymbol.Update(1);
-                    SplitEnableProperty.TimetableParametersId = new TimetableParameterIdentifiers(3, 78, 71, 77);
+                    SplitEnableProperty.TimetableParametersId = new TimetableParameterIdentifiers(MethodParametersId.InjectorProgram, MethodParametersId.InjectorMethodTime, MethodParametersId.InjectorMethodInitialSplitState, MethodParametersId.InjectorMethodSplitState);
                     SplitEnableProperty.TimetableDescription = timetableDescription;
 
                     var splitRatioDef = m_DDK.CreateInt(1, 10000);
-                    SplitRatioProperty = new IntProperty(m_InjectorDevice.CreateProperty("SplitRatio", i18n.i18n.SplitRatioHelp, splitRatioDef),74, 70, true);
+                    SplitRatioProperty = new IntProperty(m_InjectorDevice.CreateProperty("SplitRatio", i18n.i18n.SplitRatioHelp, splitRatioDef),StatusParametersId.Injector.SplitRatioStatus, MethodParametersId.InjectorMethodInitialSplitRatio, true);
                     SplitRatioProperty.ChromeleonSymbol.Writeable = true;
                     SplitRatioProperty.ChromeleonSymbol.Update(20);
-                    SplitRatioProperty.TimetableParametersId = new TimetableParameterIdentifiers(3, 78, 70, 76);
+                    SplitRatioProperty.TimetableParametersId = new TimetableParameterIdentifiers(MethodParametersId.InjectorProgram, MethodParametersId.InjectorMethodTime, MethodParametersId.InjectorMethodInitialSplitRatio, MethodParametersId.InjectorMethodSplitRatio);
                     SplitRatioProperty.TimetableDescription = timetableDescription;
 
                     // Links split enable to the split ratio. The controller is disposed in
@@ -613,7 +614,7 @@ namespace RALVORA.Driver.Symbols
                 {
                     //Split/Splitless vent flow property
                     var splitlessVentFlowDef = m_DDK.CreateDouble(0, 500, 0);
-                    SplitlessVentFlowProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("SplitlessVentFlow", i18n.i18n.SplitlessVentFlowHelp, splitlessVentFlowDef), 73, true);
+                    SplitlessVentFlowProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("SplitlessVentFlow", i18n.i18n.SplitlessVentFlowHelp, splitlessVentFlowDef), ConfigurationParametersId.SplitLessVentFlow, true);
                     SplitlessVentFlowProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.MilliliterPerMinutesUnit;
                     SplitlessVentFlowProperty.ChromeleonSymbol.Writeable = true;
                     SplitlessVentFlowProperty.ChromeleonSymbol.Update(5);
@@ -626,7 +627,7 @@ namespace RALVORA.Driver.Symbols
 
             //Gas saver flow property
             var gasSaverFlowDef = m_DDK.CreateDouble(1, 100, 0);
-            GasSaverFlowProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("GasSaverFlow", i18n.i18n.GasSaverFlowHelp, gasSaverFlowDef), 34, true);
+            GasSaverFlowProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("GasSaverFlow", i18n.i18n.GasSaverFlowHelp, gasSaverFlowDef), ConfigurationParametersId.GasSaverFlow, true);
             GasSaverFlowProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.MilliliterPerMinutesUnit;
             GasSaverFlowProperty.ChromeleonSymbol.Writeable = true;
             GasSaverFlowProperty.ChromeleonSymbol.Update(10);
@@ -637,7 +638,7 @@ namespace RALVORA.Driver.Symbols
         {
             //Gas saver timeout property
             var gasSaverTimeoutDef = m_DDK.CreateDouble(0, 999.99, 2);
-            GasSaverTimeoutProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("GasSaverTimeout", i18n.i18n.GasSaverTimeoutHelp, gasSaverTimeoutDef), 35, true);
+            GasSaverTimeoutProperty = new DoubleProperty(m_InjectorDevice.CreateProperty("GasSaverTimeout", i18n.i18n.GasSaverTimeoutHelp, gasSaverTimeoutDef), ConfigurationParametersId.GasSaverTimeout, true);
             GasSaverTimeoutProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.Min;
             GasSaverTimeoutProperty.ChromeleonSymbol.Writeable = true;
             GasSaverTimeoutProperty.ChromeleonSymbol.Update(120);

@@ -5,6 +5,7 @@ using Dionex.Chromeleon.Symbols;
 using MELVIDOR.GC.TypeExtension;
 using RALVORA.Common.i18n;
 using RALVORA.Common.Schema.ConfigurationParameters;
+using RALVORA.Driver.Hardware.Constants;
 using RALVORA.Driver.Hardware.Socket;
 using RALVORA.Driver.Symbols.Wrapper;
 
@@ -84,7 +85,7 @@ namespace RALVORA.Driver.Symbols
             ITypeDouble typeDouble = m_DDK.CreateDouble(0d, 999d, 0);
             // The 7 passed to DoubleProperty is the same key ReadResponse looks up in the reply
             // dictionary, so it must differ from LengthProperty's 8.
-            InsideDiameterProperty = new DoubleProperty(m_ColumnDevice.CreateProperty("InsideDiameter", i18n.InsideDiameterHelp, typeDouble), 7);
+            InsideDiameterProperty = new DoubleProperty(m_ColumnDevice.CreateProperty("InsideDiameter", i18n.InsideDiameterHelp, typeDouble), ConfigurationParametersId.ColumnInsideDiameter);
             InsideDiameterProperty.ChromeleonSymbol.Writeable = true;
             // Default shown before the first instrument reply; ReadResponse then replaces it with
             // the value read back.
@@ -97,7 +98,7 @@ namespace RALVORA.Driver.Symbols
             // Length is limited to 0–250 with two decimals, while the inside diameter allows 0–999
             // with no decimals.
             ITypeDouble typeDouble = m_DDK.CreateDouble(0d, 250d, 2);
-            LengthProperty = new DoubleProperty(m_ColumnDevice.CreateProperty("Length", i18n.LengthHelp, typeDouble), 8);
+            LengthProperty = new DoubleProperty(m_ColumnDevice.CreateProperty("Length", i18n.LengthHelp, typeDouble), ConfigurationParametersId.ColumnLength);
             LengthProperty.ChromeleonSymbol.Writeable = true;
             // Starts at 30 until the instrument reports its own length.
             LengthProperty.ChromeleonSymbol.Update(30d);

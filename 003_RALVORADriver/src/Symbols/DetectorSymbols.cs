@@ -25,7 +25,7 @@ namespace RALVORA.Driver.Symbols
         #region Constants
 
         private const int TempDetectorMinimumValue = 50;
-        private const int TempIteMaximumValue = 450;
+        private const int TempDetectorMaximumValue = 450;
         private const double FlowMakeUpMinimum = 0.0;
         private const double FlowMakeUpMaximum = 50.0;
         private const double FlowMakeupNominalDefaultValue = 30.0;
@@ -647,19 +647,19 @@ namespace RALVORA.Driver.Symbols
             // The first timetable identifier is 9 for an FID and 10 otherwise. It matches the
             // value that the FID range (9) and TCD range and polarity (10) steps use, so steps of
             // the same detector share one identifier.
-            int autoZeroCommand = m_FIDDetector ? 9 : 10;
-            int autoZeroCommandDetectorOverallState = m_FIDDetector
+            int autoZeroProgramId = m_FIDDetector ? MethodParametersId.FIDDetectorProgram : MethodParametersId.TCDDetectorProgram;
+            int autoZeroTimeParameterId = m_FIDDetector
                 ? MethodParametersId.DetectorStepTime
                 : MethodParametersId.TCDStepTime;
-            int autoZeroCommandDetectorSignal = m_FIDDetector
+            int autoZeroValueParameterId = m_FIDDetector
                 ? MethodParametersId.DetectorStepEvent
                 : MethodParametersId.TCDStepAutoZero;
-            int autoZeroDetectorSubState = m_FIDDetector ? MethodParametersId.DetectorInitialFIDAutoZero : MethodParametersId.InitialTCDAutoZero;
+            int autoZeroInitialValueParameterId = m_FIDDetector ? MethodParametersId.DetectorInitialFIDAutoZero : MethodParametersId.InitialTCDAutoZero;
 
             AutozeroCommand = new SimpleCommand(DetectorDevice.CreateCommand("Autozero", i18n.i18n.AutozeroHelp), CommandId.AutozeroSignal);
             // The state tags and the signal tags are chosen by detector type, so a configuration
             // that is neither FID nor TCD falls back to the TCD tags.
-            AutozeroCommand.TimetableParametersId = new TimetableParameterIdentifiers(autoZeroCommand, autoZeroCommandDetectorOverallState, autoZeroDetectorSubState, autoZeroCommandDetectorSignal);
+            AutozeroCommand.TimetableParametersId = new TimetableParameterIdentifiers(autoZeroProgramId, autoZeroTimeParameterId, autoZeroInitialValueParameterId, autoZeroValueParameterId);
 
             // Update timetable description
             AutozeroCommand.TimetableDescription = timetableDescription;
@@ -720,7 +720,7 @@ namespace RALVORA.Driver.Symbols
             TemperatureStructValuePropert.ChromeleonSymbol.Update(0);
 
             // Max value symbol
-            var typeTemperatureMaxValue = m_DDK.CreateInt(TempDetectorMinimumValue, TempIteMaximumValue);
+            var typeTemperatureMaxValue = m_DDK.CreateInt(TempDetectorMinimumValue, TempDetectorMaximumValue);
 
             // Init max value symbol
             TemperatureStructUpperLimitProperty = structSymbol.CreateStandardProperty(StandardPropertyID.UpperLimit, typeTemperatureMaxValue);
@@ -794,7 +794,7 @@ namespace RALVORA.Driver.Symbols
             FIDRangeProperty.ChromeleonSymbol.Update(9);
 
             // Timetable description
-            FIDRangeProperty.TimetableParametersId = new TimetableParameterIdentifiers(9, MethodParametersId.DetectorStepTime, MethodParametersId.DetectorInitialFIDRange, MethodParametersId.DetectorStepRange);
+            FIDRangeProperty.TimetableParametersId = new TimetableParameterIdentifiers(MethodParametersId.FIDDetectorProgram, MethodParametersId.DetectorStepTime, MethodParametersId.DetectorInitialFIDRange, MethodParametersId.DetectorStepRange);
             FIDRangeProperty.TimetableDescription = timetableDescription;
             // The FID range is mandatory in the shared timetable for the same reason as the
             // attenuation's mandatory range.
@@ -891,8 +891,8 @@ namespace RALVORA.Driver.Symbols
             HydrogenFlowNominalProperty.ChromeleonSymbol.Update(25);
 
             // Create value symbol
-            var typeAirValue = m_DDK.CreateDouble(FlowMakeUpMinimum, FlowMakeUpMaximum, 0);
-            HydrogenFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeAirValue), StatusParametersId.Detector.EFCChannel2Actual);
+            var typeHydrogenValue = m_DDK.CreateDouble(FlowMakeUpMinimum, FlowMakeUpMaximum, 0);
+            HydrogenFlowValueProperty = new DoubleProperty(structSymbol.CreateStandardProperty(StandardPropertyID.Value, typeHydrogenValue), StatusParametersId.Detector.EFCChannel2Actual);
             HydrogenFlowValueProperty.ChromeleonSymbol.DataType.Unit = i18n.i18n.mLPerMin;
             HydrogenFlowValueProperty.ChromeleonSymbol.HelpText = i18n.i18n.HydrogenFlowValueHelp;
             HydrogenFlowValueProperty.ChromeleonSymbol.Update(0);
@@ -942,9 +942,9 @@ namespace RALVORA.Driver.Symbols
             // The keys are listed in ascending order, so First and Last give the 1.25 to 80 Hz
             // bounds. Keep the entries sorted if the table is edited.
             double[] rateLegalValues = legalValues.Keys.ToArray();
-            ITypeDouble typeInt = m_DDK.CreateDouble(rateLegalValues.First(), rateLegalValues.Last(), 2);
+            ITypeDouble typeDouble = m_DDK.CreateDouble(rateLegalValues.First(), rateLegalValues.Last(), 2);
             // The same tag is used for both reading and confirming the rate.
-            DataCollectionRateProperty = new EnumDoubleLegalValueProperty(DetectorDevice.CreateProperty("DataCollectionRate", i18n.i18n.DataCollectionRateHelp, typeInt), MethodParametersId.AcquisitionFrequency, MethodParametersId.AcquisitionFrequency, true, legalValues);
+            DataCollectionRateProperty = new EnumDoubleLegalValueProperty(DetectorDevice.CreateProperty("DataCollectionRate", i18n.i18n.DataCollectionRateHelp, typeDouble), MethodParametersId.AcquisitionFrequency, MethodParametersId.AcquisitionFrequency, true, legalValues);
             DataCollectionRateProperty.ChromeleonSymbol.DataType.Unit = "Hz";
             DataCollectionRateProperty.ChromeleonSymbol.Writeable = true;
             // The default of 20 Hz must be one of the legal keys.
@@ -992,7 +992,7 @@ namespace RALVORA.Driver.Symbols
             AttenuationProperty.ChromeleonSymbol.Update(1);
 
             // Timetable description
-            AttenuationProperty.TimetableParametersId = new TimetableParameterIdentifiers(6, MethodParametersId.DetectorStepAttenuationTime, MethodParametersId.DetectorInitialAttenuation, MethodParametersId.DetectorStepAttenuation);
+            AttenuationProperty.TimetableParametersId = new TimetableParameterIdentifiers(MethodParametersId.DetectorAnalogOutAttenuationProgram, MethodParametersId.DetectorStepAttenuationTime, MethodParametersId.DetectorInitialAttenuation, MethodParametersId.DetectorStepAttenuation);
             // Attenuation gets its own timetable description, not the shared one passed to the
             // constructor's helpers. Its mandatory symbols therefore apply only to attenuation
             // steps.
@@ -1024,8 +1024,8 @@ namespace RALVORA.Driver.Symbols
         private void CreateBridgeSignalProperty()
         {
             // The range is unbounded in both directions because the value is only read back.
-            ITypeDouble typeInt = m_DDK.CreateDouble(double.MinValue, double.MaxValue, 0);
-            BridgeSignalProperty = new DoubleProperty(DetectorDevice.CreateProperty("BridgeSignal", i18n.i18n.BridgeSignalHelp, typeInt), StatusParametersId.Detector.TCDBridgeSignal);
+            ITypeDouble typeDouble = m_DDK.CreateDouble(double.MinValue, double.MaxValue, 0);
+            BridgeSignalProperty = new DoubleProperty(DetectorDevice.CreateProperty("BridgeSignal", i18n.i18n.BridgeSignalHelp, typeDouble), StatusParametersId.Detector.TCDBridgeSignal);
             // The audit level is set to the bitwise complement of the flags value 31.
             BridgeSignalProperty.ChromeleonSymbol.AuditLevel = ~(AuditLevel)31;
         }
@@ -1122,7 +1122,7 @@ namespace RALVORA.Driver.Symbols
             TCDRangeProperty.ChromeleonSymbol.Update(TCDRange0);
 
             // Timetable description
-            TCDRangeProperty.TimetableParametersId = new TimetableParameterIdentifiers(10, MethodParametersId.TCDStepTime, MethodParametersId.InitialTCDRange, MethodParametersId.TCDStepRange);
+            TCDRangeProperty.TimetableParametersId = new TimetableParameterIdentifiers(MethodParametersId.TCDDetectorProgram, MethodParametersId.TCDStepTime, MethodParametersId.InitialTCDRange, MethodParametersId.TCDStepRange);
             TCDRangeProperty.TimetableDescription = timetableDescription;
             // Range and polarity are marked as mandatory in the shared timetable, so a step always
             // carries a defined range rather than 0.
@@ -1144,7 +1144,7 @@ namespace RALVORA.Driver.Symbols
             PolarityProperty.ChromeleonSymbol.Update(1);
 
             // Timetable description
-            PolarityProperty.TimetableParametersId = new TimetableParameterIdentifiers(10, MethodParametersId.TCDStepTime, MethodParametersId.InitialTCDPolarity, MethodParametersId.TCDStepPolarity);
+            PolarityProperty.TimetableParametersId = new TimetableParameterIdentifiers(MethodParametersId.TCDDetectorProgram, MethodParametersId.TCDStepTime, MethodParametersId.InitialTCDPolarity, MethodParametersId.TCDStepPolarity);
             PolarityProperty.TimetableDescription = timetableDescription;
             timetableDescription.AddMandatorySymbol(SymbolHelper.GetSymbolPath(PolarityProperty.ChromeleonSymbol));
         }

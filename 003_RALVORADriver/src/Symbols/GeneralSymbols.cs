@@ -52,7 +52,7 @@ namespace RALVORA.Driver.Symbols
             CreateFirmwareVersionProperty(configuration);
             CreateModelNoProperty();
             CreateSimulationConfiguration(configuration.Driver.General.Simulation, configuration.Driver.General.SimulationConfiguration);
-            CreateOvenReadyProperty();
+            CreateOvenStateProperty();
             CreatePressureUnitProperty(configuration);
             CreateReadyProperty();
             CreateReadyInClosedContactProperty();
@@ -355,7 +355,7 @@ namespace RALVORA.Driver.Symbols
         /// The oven state is decoded from the system status word and the status words register
         /// pair, and it is limited to the named states.
         /// </summary>
-        private void CreateOvenReadyProperty()
+        private void CreateOvenStateProperty()
         {
             var ovenStateTypeInt = m_DDK.CreateInt(0, int.MaxValue);
             OvenStateProperty = new StateProperty(m_Device.CreateProperty("OvenState", i18n.i18n.OvenStateHelp, ovenStateTypeInt), StatusParametersId.Oven.ReadyStatus, StatusParametersId.Oven.FaultStatus);
@@ -583,17 +583,17 @@ namespace RALVORA.Driver.Symbols
                 CoolingRateMax = null,
                 DeviceType = null,
                 GcSide = null,
-                IsoTimeDigits = (short?)2,
+                IsoTimeDigits = 2,
                 IsoTimeMax = 999.99f,
                 IsoTimeStep = 0.01f,
                 MaxRampNo = 7,
                 RateConversionFactor = null,
-                RateDigits = (short?)1,
+                RateDigits = 1,
                 RateMaxEnforced = false,
                 RateMaximum = 100.0f,
                 RateStep = 0.1f,
                 TempAndPneumAllowed = false,
-                TotalTimeDigits = (short?)2,
+                TotalTimeDigits = 2,
                 TotalTimeMax = 999.99f,
                 TotalTimeStep = 0.01f,
             };

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using RALVORA.Common.Schema.ConfigurationParameters;
+using RALVORA.Driver.Hardware.Constants;
 using RALVORA.Driver.Hardware.Socket;
 using RALVORA.Driver.Symbols.Wrapper;
 using Dionex.Chromeleon.DDK;
@@ -111,8 +112,8 @@ namespace RALVORA.Driver.Symbols
       private void CreateInjectorStateProperty()
       {
          var datatype = m_DDK.CreateInt(0, int.MaxValue);
-         // Read id 45 and write id 40 differ, so each poll requests both parameters.
-         InjectorStateProperty = new StateProperty(m_InjectorDevice.CreateProperty("InjectorState", i18n.InjectorStateHelp, datatype), 45, 40);
+         // Ready id 45 and fault id 40 differ, so each poll requests both parameters.
+         InjectorStateProperty = new StateProperty(m_InjectorDevice.CreateProperty("InjectorState", i18n.InjectorStateHelp, datatype), StatusParametersId.Injector.ReadyStatus, StatusParametersId.Injector.FaultStatus);
          InjectorStateProperty.InitializeNamedValues();
          // Set after InitializeNamedValues so the named values exist before the symbol is
          // restricted to them.
@@ -136,7 +137,7 @@ namespace RALVORA.Driver.Symbols
          // The range allows 2, but NamedValuesOnly limits the symbol to the two named values Off
          // and On.
          var datatype = m_DDK.CreateInt(0, 2);
-         TempCtrlProperty = new IntProperty(m_InjectorDevice.CreateProperty("TempCtrl", i18n.TempCtrlHelp, datatype), 87, 44, true);
+         TempCtrlProperty = new IntProperty(m_InjectorDevice.CreateProperty("TempCtrl", i18n.TempCtrlHelp, datatype), StatusParametersId.Injector.HeaterState, MethodParametersId.InjectorMethodPowerOnOff, true);
          TempCtrlProperty.ChromeleonSymbol.DataType.AddNamedValue("Off", 0);
          TempCtrlProperty.ChromeleonSymbol.DataType.AddNamedValue("On", 1);
          TempCtrlProperty.ChromeleonSymbol.DataType.NamedValuesOnly = true;
@@ -153,7 +154,7 @@ namespace RALVORA.Driver.Symbols
          // monitor compares at 10^0, so a 0.4 °C difference counts as equal.
          var datatype = m_DDK.CreateDouble(50.0, injectorConfiguration.TemperatureLimit, 0);
 
-         TemperatureStructNominalProperty = new DoubleProperty(temperatureStruct.CreateStandardProperty(StandardPropertyID.SetPoint, datatype), 46, 42, true);
+         TemperatureStructNominalProperty = new DoubleProperty(temperatureStruct.CreateStandardProperty(StandardPropertyID.SetPoint, datatype), StatusParametersId.Injector.SetPointTemperatureStatus, MethodParametersId.InjectorMethodInitialTemperature, true);
          TemperatureStructNominalProperty.ChromeleonSymbol.DataType.Unit = i18n.DegreesCelsius;
          TemperatureStructNominalProperty.ChromeleonSymbol.Writeable = true;
          // Starting value matches the lower bound of the range until the first poll.
@@ -163,7 +164,7 @@ namespace RALVORA.Driver.Symbols
          datatype = m_DDK.CreateDouble(50.0, injectorConfiguration.TemperatureLimit, 0);
          // Read-only present value: one id (38) serves both reading and change monitoring, and it
          // is not a method parameter.
-         TemperatureStructValuePropert = new DoubleProperty(temperatureStruct.CreateStandardProperty(StandardPropertyID.PresentValue, datatype), 38);
+         TemperatureStructValuePropert = new DoubleProperty(temperatureStruct.CreateStandardProperty(StandardPropertyID.PresentValue, datatype), StatusParametersId.Injector.ActualTemperatureStatus);
          TemperatureStructValuePropert.ChromeleonSymbol.DataType.Unit = i18n.DegreesCelsius;
          TemperatureStructValuePropert.ChromeleonSymbol.HelpText = i18n.TemperatureValueHelp;
 

@@ -49,8 +49,7 @@ namespace RALVORA.Driver.Symbols.Wrapper
          {
             // The handler is copied first so that an unsubscribe between the check and the call
             // cannot cause a null call.
-            var args = new HardwareValueSentEventArgs(hardwareLayer);
-            handler(this, args);
+            handler(this, new HardwareValueSentEventArgs(hardwareLayer));
          }
       }
    }

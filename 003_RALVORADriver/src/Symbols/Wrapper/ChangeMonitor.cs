@@ -44,9 +44,8 @@ namespace RALVORA.Driver.Symbols.Wrapper
       public void AfterValueReceivedFromHardware(DataType newValue)
       {
          // Only perform the audit log function if the symbol is writeable by Chromeleon
-         var property = m_Owner.ChromeleonSymbol as IProperty;
          // Read-only symbols are never audited and their counters are left unchanged.
-         if (property.Writeable)
+         if (m_Owner.ChromeleonSymbol.Writeable)
          {
             // The counter must exceed 2, so at least three polls after a send pass before a
             // difference is audited, which lets queued commands reach the instrument first.

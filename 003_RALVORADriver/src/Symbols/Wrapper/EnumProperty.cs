@@ -57,13 +57,12 @@ namespace RALVORA.Driver.Symbols.Wrapper
         {
             // Every enum member becomes a named constant, and NamedValuesOnly then rejects any
             // other integer.
-            System.Collections.Generic.IEnumerable<T> enumValues = System.Enum.GetValues(typeof(T)).OfType<T>();
-            foreach (T value in enumValues)
+            foreach (T value in System.Enum.GetValues(typeof(T)).OfType<T>())
             {
                 ChromeleonSymbol.DataType.AddNamedValue(value.ToString(), System.Convert.ToInt32(value));
             }
 
-            ((Dionex.Chromeleon.Symbols.IType) this.ChromeleonSymbol.DataType).NamedValuesOnly = true;
+            this.ChromeleonSymbol.DataType.NamedValuesOnly = true;
         }
 
         new public T Value

@@ -13,7 +13,7 @@ namespace RALVORA.Driver.Symbols.Wrapper
       private int m_Offset;
       private double m_Factor = 1.0;
 
-      //5835509 SIG LEVEL GC returned to Chromeleon is equal to 10*SIG LEVEL on the instrument.
+      // SIG LEVEL GC returned to Chromeleon is equal to 10*SIG LEVEL on the instrument.
       public SignalLevelProperty(IIntProperty chromeleonProperty, int parameterID, double factor, int offset)
          : base(chromeleonProperty, parameterID)
       {

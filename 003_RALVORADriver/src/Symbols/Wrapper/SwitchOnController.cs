@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using RALVORA.Driver.Hardware.Constants;
 
 namespace RALVORA.Driver.Symbols.Wrapper
 {
@@ -37,7 +38,7 @@ namespace RALVORA.Driver.Symbols.Wrapper
         /// </summary>
         private void PropertyToMonitor_HardwareValueSent(System.Object sender, HardwareValueSentEventArgs e)
         {
-            m_PropertyToSwitchOn.SendToHardware(e.HardwareLayer, 1);
+            m_PropertyToSwitchOn.SendToHardware(e.HardwareLayer, (int)OnOffController.On);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace RALVORA.Driver.Symbols.Wrapper
             if (value.HasValue)
             {
                 // Only 1 switches the oven on; 0 and every other value switch it off.
-                if (value == 1)
+                if (value == (int)OnOffController.On)
                 {
                     hardwareLayer.ExecuteSimpleCommand(CommandId.TurnColumnOvenOn);
                 }
