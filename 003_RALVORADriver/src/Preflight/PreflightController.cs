@@ -208,7 +208,7 @@ namespace RALVORA.Driver.Preflight
 
             // The cast result is used without a null test, so the device must expose an integer
             // "Connected" child with a value.
-            IIntProperty connectedProperty = ((ISymbol)m_Device.ChromeleonDevice).Child("Connected") as IIntProperty;
+            IIntProperty connectedProperty = m_Device.ChromeleonDevice.Child("Connected") as IIntProperty;
 
             // Only a value of exactly 1 counts as connected; any other value skips every
             // instrument-dependent check below.

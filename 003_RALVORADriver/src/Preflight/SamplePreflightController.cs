@@ -123,8 +123,8 @@ namespace RALVORA.Driver.Preflight
         /// </summary>
         private void ChromeleonDevice_OnBatchPreflightSample(SamplePreflightEventArgs args)
         {
-            var injectionSteps = args.SamplePreflight.RunContext.ProgramSteps.OfType<ICommandStep>();
-            if (IsContainingInjectCommand(injectionSteps))
+            var commandSteps = args.SamplePreflight.RunContext.ProgramSteps.OfType<ICommandStep>();
+            if (IsContainingInjectCommand(commandSteps))
             {
                 int position;
                 if (GetInjectionPosition(args, out position))

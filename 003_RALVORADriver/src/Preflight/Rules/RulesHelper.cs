@@ -10,6 +10,7 @@ namespace RALVORA.Driver.Preflight.Rules
     using MELVIDOR.GC.Timetable;
     using RALVORA.Common;
     using RALVORA.Common.Hardware;
+    using RALVORA.Driver.Hardware.Constants;
     using RALVORA.Driver.Preflight.Rules.SemanticChecks;
     using RALVORA.Driver.Symbols;
     using i18n = RALVORA.Common.i18n;
@@ -59,10 +60,10 @@ namespace RALVORA.Driver.Preflight.Rules
                 foreach (var step in timetableToMerge.Steps)
                 {
                     // Create a copy of the parameters and add them at the step time
-                    List<GCTimetableStepParameter> stepsToAdd = step.Parameters.ToList();
+                    List<GCTimetableStepParameter> parametersToAdd = step.Parameters.ToList();
                     // Parameters from different timetables that share a time are added to the same
                     // time in the merged table, in input order.
-                    stepsToAdd.ForEach(x => timetableToCheck.AddStepParameter(step.Time, x));
+                    parametersToAdd.ForEach(x => timetableToCheck.AddStepParameter(step.Time, x));
                 }
             }
 
@@ -79,7 +80,7 @@ namespace RALVORA.Driver.Preflight.Rules
         {
             // Compared with a 1e-07 minute tolerance, so a time such as 0.00000005 min also counts
             // as zero.
-            if (MathHelper.Compare(0d, step.Time, 1e-07) == 0)
+            if (MathHelper.Compare(0d, step.Time, MathHelper.Epsilon) == 0)
             {
                 preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Error, i18n.AuditMessageResources.XCannotBeSetAtTime0min, deviceName);
             }
@@ -418,11 +419,9 @@ namespace RALVORA.Driver.Preflight.Rules
         /// <returns>Property assignment step</returns>
         public static IEnumerable<IPropertyAssignmentStep> GetAssignmentSteps(IEnumerable<IProgramStep> programSteps, params string[] propertyNames)
         {
-            var assignmentSteps = from step in programSteps.OfType<IPropertyAssignmentStep>()
-                                  where SymbolHasOneOfExpectedNames(step.Property, propertyNames)
-                                  select step;
-
-            return assignmentSteps;
+            return from step in programSteps.OfType<IPropertyAssignmentStep>()
+                   where SymbolHasOneOfExpectedNames(step.Property, propertyNames)
+                   select step;
         }
 
         /// <summary>
@@ -433,11 +432,9 @@ namespace RALVORA.Driver.Preflight.Rules
         /// <returns>Property assignment step</returns>
         public static IEnumerable<IProgramStep> GetProgramSteps(IEnumerable<IProgramStep> programSteps, params string[] propertyNames)
         {
-            var assignmentSteps = from step in programSteps.OfType<IProgramStep>()
-                                  where GetSymbolFromStep(step) != null && SymbolHasOneOfExpectedNames(GetSymbolFromStep(step), propertyNames)
-                                  select step;
-
-            return assignmentSteps;
+            return from step in programSteps.OfType<IProgramStep>()
+                   where GetSymbolFromStep(step) != null && SymbolHasOneOfExpectedNames(GetSymbolFromStep(step), propertyNames)
+                   select step;
         }
 
         /// <summary>
@@ -448,11 +445,9 @@ namespace RALVORA.Driver.Preflight.Rules
         /// <returns>Property assignment step</returns>
         public static IEnumerable<ICommandStep> GetCommandSteps(IEnumerable<IProgramStep> programSteps, params string[] commandNames)
         {
-            var commandSteps = from step in programSteps.OfType<ICommandStep>()
-                               where SymbolHasOneOfExpectedNames(step.Command, commandNames)
-                               select step;
-
-            return commandSteps;
+            return from step in programSteps.OfType<ICommandStep>()
+                   where SymbolHasOneOfExpectedNames(step.Command, commandNames)
+                   select step;
         }
 
         /// <summary>
@@ -619,7 +614,7 @@ namespace RALVORA.Driver.Preflight.Rules
         public static void CheckActivablePropertyAssignmentsByDevice(PreflightArgument preflightArgs, string controlSymbolName, params string[] controlledSymbolNames)
         {
             // Integer 1 is treated as the "on" value of an on/off controller.
-            CheckActivablePropertyAssignmentsByDevice<int>(preflightArgs, controlSymbolName, v => v == 1, controlledSymbolNames);
+            CheckActivablePropertyAssignmentsByDevice<int>(preflightArgs, controlSymbolName, v => v == (int)OnOffController.On, controlledSymbolNames);
         }
 
         public static void CheckActivablePropertyAssignmentsByDevice<T>(PreflightArgument preflightArgs, string controlSymbolName, Func<T, bool> activeCondition, params string[] controlledSymbolNames)
@@ -704,7 +699,7 @@ namespace RALVORA.Driver.Preflight.Rules
             // Value 1 means on; a missing, formula or UDC value counts as off, because
             // GetAssignedValueFromPropertyAssignmentStep returns false for a value without
             // content.
-            return IsControllerOn<int>(step, v => v == 1);
+            return IsControllerOn<int>(step, v => v == (int)OnOffController.On);
         }
 
         /// <summary>
@@ -758,8 +753,7 @@ namespace RALVORA.Driver.Preflight.Rules
 
             // Like the initialization variant, the result is grouped by step kind rather than in
             // program order.
-            IEnumerable<IProgramStep> deviceSteps = deviceCommand.Concat(devicePropertyAssignment).Concat(rampStep);
-            return deviceSteps;
+            return deviceCommand.Concat(devicePropertyAssignment).Concat(rampStep);
         }
 
         public static bool UpdateValueFromScript<T, SymbolT>(Symbols.Wrapper.BaseProperty<SymbolT> property, IEnumerable<IPropertyAssignmentStep> steps, ref T value) where T : IConvertible where SymbolT : IProperty

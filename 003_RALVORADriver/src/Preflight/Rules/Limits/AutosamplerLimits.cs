@@ -183,14 +183,14 @@ namespace RALVORA.Driver.Preflight.Rules.Limits
             double diffOriVsRounded = Math.Abs(value - rounded);
             // A small tolerance absorbs binary floating-point error, so 2.3 stored as 2.2999999
             // still counts as exact.
-            if (MathHelper.Equals(0, diffOriVsRounded, 0.0000001))
+            if (MathHelper.Equals(0, diffOriVsRounded, MathHelper.Epsilon))
             {
                 return true;
             }
 
             // A leftover difference passes only when it exceeds one unit of the last allowed
             // digit; with precision 1, 0.04 is not above 0.1, so 2.34 fails.
-            return (MathHelper.Compare(diffOriVsRounded, Math.Pow(10, -precision), 0.0000001) > 0);
+            return (MathHelper.Compare(diffOriVsRounded, Math.Pow(10, -precision), MathHelper.Epsilon) > 0);
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace RALVORA.Driver.Preflight.Rules.Limits
         {
             // A null limit here makes the final comparison throw, so the syringe size must be one
             // of the three in the table.
-            var volume = GetVolumeLimit("Volume", syringeVolume);
+            var injectionVolumeLimit = GetVolumeLimit("Volume", syringeVolume);
             var sampleAirGapVolume = GetAirGapVolume(sampleAirGap);
             var intStdAirGapVolume = GetAirGapVolume(intStdAirGap);
             var solventAirGapVolume = GetAirGapVolume(solventAirGap);
@@ -277,7 +277,7 @@ namespace RALVORA.Driver.Preflight.Rules.Limits
             }
 
             // A total exactly equal to the syringe maximum is accepted.
-            return totalVolume > volume.Max;
+            return totalVolume > injectionVolumeLimit.Max;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace RALVORA.Driver.Preflight.Rules.PreExecChecks
     internal static class AutosamplerPreExecCheckRules
     {
         /// <summary>
-        /// Check that Syringe Volume is Rule #70 from 520-REP-L156
+        /// Checks that Syringe Volume is not assigned in the method.
         /// </summary>
         /// <param name="preflightArgs">The preflight arguments.</param>
         public static void CheckSyringeVolumeIsNotChanged(PreflightArgument preflightArgs)
@@ -19,11 +19,11 @@ namespace RALVORA.Driver.Preflight.Rules.PreExecChecks
             // The rule does nothing when no autosampler is configured.
             if (preflightArgs.Device.AutosamplerSymbols.AutosamplerDevice != null)
             {
-                SyringeVolume precedentSyringeVolume;
-                string propertyPath;
+                SyringeVolume assignedSyringeVolume;
+                string stringValue;
                 // Any assignment of SyringeVolume in the program steps is reported, even one equal
                 // to the current value.
-                bool result = RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps("SyringeVolume", preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>(), out precedentSyringeVolume, out propertyPath);
+                bool result = RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps("SyringeVolume", preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>(), out assignedSyringeVolume, out stringValue);
                 if (result)
                 {
                     // The error is published as an audit message, not thrown, so later rules in

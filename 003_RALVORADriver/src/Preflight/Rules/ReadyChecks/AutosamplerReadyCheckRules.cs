@@ -144,7 +144,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
 
         /// <summary>
         /// Check that only when Injection is manually triggered,
-        /// the sum of  volumeProperty + ifgp + AirGap + islp + AirG
+        /// the sum of  injectionVolume + ifgp + AirGap + islp + AirG
         /// does not exceed syringe volume.
         /// </summary>
         /// <param name="preflightArgs">The preflightArgs which containing the information of run context and symbols</param>
@@ -215,11 +215,11 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
                 steps,
                 ref intStdEnable);
 
-            double airPluginSample = 0;
+            double airPlugAfterSample = 0;
             RulesHelper.GetValueFromScriptOrCurrentSymbolValue(
                 preflightArgs.Device.AutosamplerSymbols.AirPlugAfterSampleProperty,
                 steps,
-                ref airPluginSample);
+                ref airPlugAfterSample);
 
             bool sampleAirGap = false;
             RulesHelper.GetValueFromScriptOrCurrentSymbolValue(
@@ -227,11 +227,11 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
                 steps,
                 ref sampleAirGap);
 
-            double solventPlusVolume = 0;
+            double solventPlugVolume = 0;
             RulesHelper.GetValueFromScriptOrCurrentSymbolValue(
                 preflightArgs.Device.AutosamplerSymbols.AutosamplerSolventPlugSymbols.SolventPlugVolumeProperty,
                 steps,
-                ref solventPlusVolume);
+                ref solventPlugVolume);
 
             bool solventAirGap = false;
             RulesHelper.GetValueFromScriptOrCurrentSymbolValue(
@@ -239,19 +239,19 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
                 steps,
                 ref solventAirGap);
 
-            double volumeProperty = 0;
+            double injectionVolume = 0;
             RulesHelper.GetValueFromScriptOrCurrentSymbolValue(
                 preflightArgs.Device.AutosamplerSymbols.VolumeProperty,
                 steps,
-                ref volumeProperty);
+                ref injectionVolume);
 
             // Set by the limit check; the computed total is shown in the error, for example the
             // total of the sample and plug volumes in µL.
             double totalVolume = 0;
             if (Preflight.Rules.Limits.AutosamplerLimits.IsTotalVolumeGreaterThanSyringeVolume(
-                    injectMode, airPluginSample, sampleAirGap, intStdEnable,
-                    intStdVolume, intStdAirGap, solventPlusVolume, solventAirGap,
-                    volumeProperty, syringeVolume, out totalVolume))
+                    injectMode, airPlugAfterSample, sampleAirGap, intStdEnable,
+                    intStdVolume, intStdAirGap, solventPlugVolume, solventAirGap,
+                    injectionVolume, syringeVolume, out totalVolume))
             {
                 preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Error,
                     AuditMessageResources.TheSumOfIndividualVolumesExceedsSyringeVolume,

@@ -68,18 +68,18 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
             if (preflightArgs.Device.DetectorSymbols.DetectorDevice != null)
             {
                 // All assignment steps are passed; the helper selects by property name.
-                var filmentTemperatureSteps = preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>();
+                var propertyAssignmentSteps = preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>();
 
                 double scriptFilamentTemperature;
                 bool filamentTemperatureValueFound = RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps("FilamentTemperature",
-                                                                                                            filmentTemperatureSteps,
+                                                                                                            propertyAssignmentSteps,
                                                                                                             out scriptFilamentTemperature,
                                                                                                             out dummy);
 
                 double scriptFilamentTemperatureLimit;
                 bool filamentTemperatureLimitValueFound = RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps(
                     "FilamentTemperatureLimit",
-                    filmentTemperatureSteps,
+                    propertyAssignmentSteps,
                     out scriptFilamentTemperatureLimit,
                     out dummy);
 

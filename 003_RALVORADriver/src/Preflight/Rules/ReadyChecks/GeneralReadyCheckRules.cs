@@ -2,6 +2,7 @@ using Dionex.Chromeleon.Symbols;
 using RALVORA.Common.Hardware.Constants;
 using RALVORA.Common.i18n;
 using RALVORA.Common.Hardware;
+using RALVORA.Driver.Control;
 using System.Linq;
 
 namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
@@ -90,7 +91,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
             // A single step counts only if its time is not -1, which marks the initial time. For
             // example, one step at time 0 is reported, while one step at -1 is not.
             return timeTable.Steps.Count > 1 ||
-                  (timeTable.Steps.Count == 1 && timeTable.Steps[0].Time != -1);
+                  (timeTable.Steps.Count == 1 && timeTable.Steps[0].Time != TimetableManager.InitialTime);
         }
     }
 }

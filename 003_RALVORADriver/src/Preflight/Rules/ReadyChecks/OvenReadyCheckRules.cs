@@ -4,6 +4,7 @@ using MELVIDOR.GC.Ramp;
 using RALVORA.Common;
 using RALVORA.Common.Hardware;
 using RALVORA.Common.i18n;
+using RALVORA.Driver.Hardware.Constants;
 using Dionex.Chromeleon.Symbols;
 
 namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
@@ -25,7 +26,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
             // general check below cannot publish the same warning a second time.
             if (temperatureControlSteps.Count() == 0)
             {
-                if (preflightArgs.Device.GeneralSymbols.TempCtrlProperty.ChromeleonSymbol.Value.Value == 0)
+                if (preflightArgs.Device.GeneralSymbols.TempCtrlProperty.ChromeleonSymbol.Value.Value == (int)OnOffController.Off)
                 {
                     preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Warning, AuditMessageResources.PropertyXIsOffOnInstrumentAndNotOnInMethod,
                                         RulesHelper.GetSymbolPath(preflightArgs.Device.GeneralSymbols.TempCtrlProperty.ChromeleonSymbol));
@@ -33,20 +34,19 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
                 }
             }
 
-            // Set by the helper to report whether the last TempCtrl value was assigned in
-            // secondary steps.
-            var isDefinedInSecondarySteps = false;
-            string logString;
+            // Set by the helper to the last TempCtrl value assigned in the method (true when
+            // on).
+            var isTempCtrlOnInMethod = false;
+            string stringValue;
             var isValueDefined = RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<bool>(
                 "TempCtrl",
-                temperatureControlSteps, out isDefinedInSecondarySteps, out logString);
+                temperatureControlSteps, out isTempCtrlOnInMethod, out stringValue);
 
-            if (preflightArgs.Device.GeneralSymbols.TempCtrlProperty.ChromeleonSymbol.Value.Value == 0)
+            if (preflightArgs.Device.GeneralSymbols.TempCtrlProperty.ChromeleonSymbol.Value.Value == (int)OnOffController.Off)
             {
-                // Equivalent to !isValueDefined || !isDefinedInSecondarySteps. No warning is
-                // raised only when a TempCtrl value is found and reported as defined in secondary
-                // steps.
-                if ((!isValueDefined) || (isValueDefined && !isDefinedInSecondarySteps))
+                // Equivalent to !isValueDefined || !isTempCtrlOnInMethod. No warning is
+                // raised only when a TempCtrl value is found and it is on in the method.
+                if ((!isValueDefined) || (isValueDefined && !isTempCtrlOnInMethod))
                     preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Warning, AuditMessageResources.PropertyXIsOffOnInstrumentAndNotOnInMethod,
                                         RulesHelper.GetSymbolPath(preflightArgs.Device.GeneralSymbols.TempCtrlProperty.ChromeleonSymbol));
             }
@@ -70,7 +70,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
             RulesHelper.UpdateValueFromScript(
                 preflightArgs.Device.GeneralSymbols.CoolantEnableProperty, coolantEnableSteps, ref value);
 
-            if (value != 0)
+            if (value != (int)OnOffController.Off)
                 return;
 
             if (IsTemperatureDefinedInScript(temperatureSteps, rampTemperature))
@@ -102,7 +102,7 @@ namespace RALVORA.Driver.Preflight.Rules.ReadyChecks
         {
             // The ramp with ProgramId 0 is taken as the oven temperature ramp. This returns null
             // when the method has none.
-            return preflightArgs.RampManager.GCRamps.FirstOrDefault(x => x.RampParametersId.ProgramId == 0);
+            return preflightArgs.RampManager.GCRamps.FirstOrDefault(x => x.RampParametersId.ProgramId == MethodParametersId.OvenProgram);
         }
 
         private static void CheckTemperatureInScript(PreflightArgument preflightArgs, IEnumerable<IPropertyAssignmentStep> temperatureSteps, GCRamp rampTemperature)

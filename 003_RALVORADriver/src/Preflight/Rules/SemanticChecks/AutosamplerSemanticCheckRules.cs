@@ -72,10 +72,10 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             var propertyAssignmentSteps = preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>();
 
             SyringeVolume syringeVolume;
-            string comment;
+            string stringValue;
             // When SyringeVolume is assigned more than once, the last value wins. That value is
             // the syringe size every limit is measured against.
-            bool hasSyringeVolumeBeenAssigned = RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<SyringeVolume>("SyringeVolume", propertyAssignmentSteps, out syringeVolume, out comment);
+            bool hasSyringeVolumeBeenAssigned = RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<SyringeVolume>("SyringeVolume", propertyAssignmentSteps, out syringeVolume, out stringValue);
 
             if (hasSyringeVolumeBeenAssigned)
             {
@@ -96,10 +96,10 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
                 if (paramLimit != null)
                 {
                     object value;
-                    string comment;
+                    string stringValue;
                     // Steps whose value cannot be read are skipped silently, so an unreadable
                     // value never raises a range error here.
-                    if (RulesHelper.GetAssignedValueFromPropertyAssignmentStep(step, out value, out comment))
+                    if (RulesHelper.GetAssignedValueFromPropertyAssignmentStep(step, out value, out stringValue))
                     {
                         CheckAutosamplerParameter(preflightArgs, volume, step, paramLimit, value);
                     }
@@ -207,8 +207,8 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             var injectCommand = RulesHelper.GetCommandSteps(programSteps, "Inject").FirstOrDefault();
 
             SyringeVolume syringeVolume;
-            string comment;
-            bool hasSyringeVolumeBeenAssigned = RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<SyringeVolume>("SyringeVolume", propertyAssigmentSteps, out syringeVolume, out comment);
+            string stringValue;
+            bool hasSyringeVolumeBeenAssigned = RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<SyringeVolume>("SyringeVolume", propertyAssigmentSteps, out syringeVolume, out stringValue);
 
             if (injectCommand != null && hasSyringeVolumeBeenAssigned)
             {
@@ -218,7 +218,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
                 // only holds if the helper leaves the out value untouched when nothing is found.
                 // The same applies to the lookups below, whose missing values are expected to
                 // count as zero or false.
-                RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<InjectionMode>("InjectionMode", propertyAssigmentSteps, out mode, out comment);
+                RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<InjectionMode>("InjectionMode", propertyAssigmentSteps, out mode, out stringValue);
                 double internalStandardVolume;
                 bool internalStandardAirGap;
                 bool internalStandardEnabled;
@@ -227,11 +227,11 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
                 bool solventAirGap;
                 GetSolventPlugVolumes(propertyAssigmentSteps, out solventPlugVolume, out solventAirGap);
                 double airPlugVolume;
-                RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("AirPlugAfterSample", propertyAssigmentSteps, out airPlugVolume, out comment);
+                RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("AirPlugAfterSample", propertyAssigmentSteps, out airPlugVolume, out stringValue);
                 bool sampleAirGap;
-                RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<bool>("SampleAirGap", propertyAssigmentSteps, out sampleAirGap, out comment);
+                RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<bool>("SampleAirGap", propertyAssigmentSteps, out sampleAirGap, out stringValue);
                 double sampleVolume;
-                RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("Volume", propertyAssigmentSteps, out sampleVolume, out comment);
+                RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("Volume", propertyAssigmentSteps, out sampleVolume, out stringValue);
 
                 double totalVolume;
                 // The total is passed back so the message can show the computed sum, not just the
@@ -274,27 +274,27 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
 
         private static void GetInternalStandardVolumes(IEnumerable<IPropertyAssignmentStep> steps, out double intStdVolume, out bool intStdAirGap, out bool intStdEnabled)
         {
-            string comment;
+            string stringValue;
 
             // we don't want an exception to be threw in case the volume wasn't found so we use a custom mechanism
-            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<bool>("IntStdEnable", steps, out intStdEnabled, out comment);
+            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<bool>("IntStdEnable", steps, out intStdEnabled, out stringValue);
 
             // we don't want an exception to be threw in case the volume wasn't found so we use a custom mechanism
-            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("IntStdVolume", steps, out intStdVolume, out comment);
+            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("IntStdVolume", steps, out intStdVolume, out stringValue);
 
             // we don't want an exception to be threw in case the volume wasn't found so we use a custom mechanism
-            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<bool>("IntStdAirGap", steps, out intStdAirGap, out comment);
+            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<bool>("IntStdAirGap", steps, out intStdAirGap, out stringValue);
         }
 
         private static void GetSolventPlugVolumes(IEnumerable<IPropertyAssignmentStep> steps, out double solventPlugVolume, out bool solventAirGap)
         {
-            string comment;
+            string stringValue;
 
             // we don't want an exception to be threw in case the volume wasn't found so we use a custom mechanism
-            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("SolventPlugVolume", steps, out solventPlugVolume, out comment);
+            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("SolventPlugVolume", steps, out solventPlugVolume, out stringValue);
 
             // we don't want an exception to be threw in case the volume wasn't found so we use a custom mechanism
-            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<bool>("SolventAirGap", steps, out solventAirGap, out comment);
+            RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<bool>("SolventAirGap", steps, out solventAirGap, out stringValue);
         }
 
         private static bool IsInternalStandardCompatibleMode(InjectionMode mode)

@@ -15,10 +15,10 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             // acquisition warnings or errors.
             if (!preflightArgs.RunContext.IsEmergency)
             {
-                var symbols =
+                var commandSteps =
                     preflightArgs.RunContext.ProgramSteps.OfType<ICommandStep>();
 
-                if (NotContainsAcqOnAcqoff(symbols))
+                if (NotContainsAcqOnAcqoff(commandSteps))
                 {
                     preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Warning, AuditMessageResources.MissingAcqOnAndAcqOff);
                 }
@@ -95,15 +95,15 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         public static void CheckDetectorFilamentTemperature(PreflightArgument preflightArgs)
         {
             double temparatureLimit;
-            string propertyFullPath;
+            string stringValue;
             // Only the last assignment of each property counts, and if either one is never
             // assigned the check publishes nothing.
             if (RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("FilamentTemperatureLimit",
-                preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>(), out temparatureLimit, out propertyFullPath))
+                preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>(), out temparatureLimit, out stringValue))
             {
                 double temparature;
                 if (RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<double>("FilamentTemperature",
-                    preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>(), out temparature, out propertyFullPath))
+                    preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>(), out temparature, out stringValue))
                 {
                     // The check fails only when both values are assigned and the temperature is
                     // strictly greater; equal to the limit passes, e.g. 300 with limit 300.

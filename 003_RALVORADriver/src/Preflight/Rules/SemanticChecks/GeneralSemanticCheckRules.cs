@@ -7,6 +7,7 @@ using Dionex.Chromeleon.Symbols;
 using MELVIDOR.GC.Math;
 using RALVORA.Common;
 using RALVORA.Common.i18n;
+using RALVORA.Driver.Control;
 using RALVORA.Driver.Hardware.Constants;
 
 namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
@@ -164,7 +165,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         {
             // Any time above 0.0005 min counts as after zero. Negative times and times within
             // rounding of zero are allowed.
-            if (preflightArgs.RunContext.ProgramSteps.OfType<IBroadcastStep>().Any(step => (step.Broadcast == Broadcast.Continue && ((IProgramStep)step).Retention.Minutes > 0.0005)))
+            if (preflightArgs.RunContext.ProgramSteps.OfType<IBroadcastStep>().Any(step => (step.Broadcast == Broadcast.Continue && step.Retention.Minutes > 0.0005)))
             {
                 preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Error, AuditMessageResources.CommandContinueOnlyAllowedAtTimeZero);
             }
@@ -267,12 +268,12 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
                     var rampStep = ramp.Steps[i];
                     // A tolerance of 1e-7 keeps a rate equal to the limit, give or take rounding,
                     // from being reported.
-                    if (MathHelper.Compare(rampStep.Rate, ramp.Description.RateMax, 0.0000001) > 0)
+                    if (MathHelper.Compare(rampStep.Rate, ramp.Description.RateMax, MathHelper.Epsilon) > 0)
                     {
                         preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Error, AuditMessageResources.RateExceedsAllowedMaximumXYUnits, ramp.Description.RateMax, ramp.Description.RateUnit);
                     }
 
-                    if (MathHelper.Compare(rampStep.Rate, ramp.Description.RateMin, 0.0000001) < 0)
+                    if (MathHelper.Compare(rampStep.Rate, ramp.Description.RateMin, MathHelper.Epsilon) < 0)
                     {
                         preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Error, AuditMessageResources.RateIsInferiorToAllowedMinimumXYUnits, ramp.Description.RateMin, ramp.Description.RateUnit);
                     }
@@ -288,9 +289,9 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         {
             // Distinct on the command path gives a single error per forbidden command, however
             // many times it appears in the method.
-            var forbiddenSteps = preflightArgs.RunContext.ProgramSteps.OfType<ICommandStep>().Where(step => IsForbiddenCommand(step)).Select(step => RulesHelper.GetPropertyPathOrCommandPathFromStep(step)).Distinct();
+            var forbiddenCommandPaths = preflightArgs.RunContext.ProgramSteps.OfType<ICommandStep>().Where(step => IsForbiddenCommand(step)).Select(step => RulesHelper.GetPropertyPathOrCommandPathFromStep(step)).Distinct();
 
-            foreach (var forbiddenCommandName in forbiddenSteps)
+            foreach (var forbiddenCommandName in forbiddenCommandPaths)
             {
                 preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Error, AuditMessageResources.CommandCannotBeSetInMethod, forbiddenCommandName);
             }
@@ -303,7 +304,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         public static void CheckTimetableContainsAllMandatorySymbolsPerStep(PreflightArgument preflightArgs)
         {
             // Timetables with program ids 9, 10 and 6 are left out of the mandatory-symbol check.
-            var timetables = preflightArgs.TimetableManager.Timetables.Where(x => x.TimetableProgramId != 9 && x.TimetableProgramId != 10 && x.TimetableProgramId != 6);
+            var timetables = preflightArgs.TimetableManager.Timetables.Where(x => x.TimetableProgramId != MethodParametersId.FIDDetectorProgram && x.TimetableProgramId != MethodParametersId.TCDDetectorProgram && x.TimetableProgramId != MethodParametersId.DetectorAnalogOutAttenuationProgram);
 
             foreach (var timetable in timetables)
             {
@@ -340,7 +341,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             // Time -1 marks the initial line and is shown with the localized "Initial" label. Any
             // other time is printed with the invariant culture, followed by the minutes unit, so
             // 2.5 shows as "2.5 min".
-            var time = MathHelper.Equals(step.Time, -1, 0.0000001) ? AuditMessageResources.Initial : string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1}", step.Time, i18n.Min);
+            var time = MathHelper.Equals(step.Time, TimetableManager.InitialTime, MathHelper.Epsilon) ? AuditMessageResources.Initial : string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1}", step.Time, i18n.Min);
             foreach (var missingProperty in missingProperties)
             {
                 preflightArgs.Device.PublishDeviceAuditMessage(auditLevel, AuditMessageResources.PropertyXShouldBeAssignedAtTimeStepXminIfLeftEmptyGCWillUseADefaultValue, missingProperty, time);
@@ -441,7 +442,7 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
                 // An initial line is marked by time -1 and must come first. Steps[0] throws on a
                 // timetable with no steps. Only one error is published however many timetables
                 // lack the line, because the loop stops at the first one.
-                if (timetable.Steps[0].Time != -1)
+                if (timetable.Steps[0].Time != TimetableManager.InitialTime)
                 {
                     preflightArgs.Device.PublishDeviceAuditMessage(AuditLevel.Error, AuditMessageResources.InitialLineInTimetablesCannotBeLeftEmpty);
                     break;

@@ -23,8 +23,8 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
             foreach (var propertyAssignmentStep in propertyAssignments)
             {
                 int propertyValue;
-                string comment;
-                if (RulesHelper.GetAssignedValueFromPropertyAssignmentStep(propertyAssignmentStep, out propertyValue, out comment))
+                string stringValue;
+                if (RulesHelper.GetAssignedValueFromPropertyAssignmentStep(propertyAssignmentStep, out propertyValue, out stringValue))
                 {
                     // A TempCtrl value of Off is only a warning, since the method can still run,
                     // but the GC will not become ready. One warning is given per Off assignment.
@@ -76,8 +76,8 @@ namespace RALVORA.Driver.Preflight.Rules.SemanticChecks
         private static bool IsCoolantOff(PreflightArgument preflightArgs)
         {
             int value;
-            string comment;
-            if (RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<int>("CoolantEnable", preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>(), out value, out comment))
+            string stringValue;
+            if (RulesHelper.GetLastAssignedValueFromPropertyAssignmentSteps<int>("CoolantEnable", preflightArgs.RunContext.ProgramSteps.OfType<IPropertyAssignmentStep>(), out value, out stringValue))
             {
                 if (value == (int)OnOffController.Off)
                 {
