@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using MELVIDOR.GC.Exception;
 using RALVORA.Common.Hardware;
+using RALVORA.Common.Hardware.Constants;
 using RALVORA.Common.i18n;
 using RALVORA.Common.Log;
 using RALVORA.Driver.Hardware.Constants;
@@ -289,9 +290,7 @@ namespace RALVORA.Driver.Hardware
 		/// <exception cref="ComponentNotDetectedException">thrown if component requested is not found</exception>
 		public int ReadTypeOfComponent(ComponentId componentId)
 		{
-			int naturalValue;
-			naturalValue = m_ServiceBase.DetermineComponentType(0, componentId);
-			return naturalValue;
+			return m_ServiceBase.DetermineComponentType(0, componentId);
 		}
 
 		/// <summary>
@@ -301,8 +300,7 @@ namespace RALVORA.Driver.Hardware
 		/// <returns>true if component is present</returns>
 		public bool CheckIfComponentPresent(ComponentId componentId)
 		{
-			int isPresent = m_ServiceBase.CheckComponentPresent(0, componentId);
-			return ProtocolValueConverter.ConvertIntToBoolean(isPresent);
+			return ProtocolValueConverter.ConvertIntToBoolean(m_ServiceBase.CheckComponentPresent(0, componentId));
 		}
 
 		#endregion
@@ -447,11 +445,11 @@ namespace RALVORA.Driver.Hardware
 		public bool IsFindTrayOrientationOperationCompleted()
 		{
 			double realValue = 0;
-			int enumInt = 0;
+			int naturalValue = 0;
 			// Parameter 149 in status, not method, is read here as a boolean for whether tray
 			// orientation has finished.
-			m_ServiceBase.ReadParameter(149, false, out realValue, out enumInt);
-			return ProtocolValueConverter.ConvertIntToBoolean(enumInt);
+			m_ServiceBase.ReadParameter(StatusParametersId.UpdateTrayPositionComplete, false, out realValue, out naturalValue);
+			return ProtocolValueConverter.ConvertIntToBoolean(naturalValue);
 		}
 
 		/// <summary>
@@ -472,7 +470,7 @@ namespace RALVORA.Driver.Hardware
 				List<ParameterToWrite> parametersToWrite = new List<ParameterToWrite>();
 				// This is a single status write (Method 0) of parameter 248 with natural value 5.
 				// When the control connection is down, nothing is written.
-				parametersToWrite.Add(new ParameterToWrite() { Channel = 0, Method = 0, ParameterID = 248, Step = 0, NaturalValue = 5, RealValue = 0 });
+				parametersToWrite.Add(new ParameterToWrite() { Channel = 0, Method = 0, ParameterID = MethodParametersId.ActivateMethod, Step = 0, NaturalValue = 5, RealValue = 0 });
 				ReadOnlyCollection<ServiceStatusResponse> responses = null;
 				m_ServiceBase.WriteParameters(parametersToWrite.AsReadOnly(), out responses);
 			}
@@ -523,17 +521,17 @@ namespace RALVORA.Driver.Hardware
 		{
 			time = 0;
 			errorCode = 0;
-			int startEvent;
-			int endEvent;
-			// Only the start count from program information 5 is returned; the end count is read
+			int eventCount;
+			int maximumEventCount;
+			// Only the event count from program information 5 is returned; the maximum event count is read
 			// and dropped.
-			m_ServiceBase.ReadProgramInformation(5, out startEvent, out endEvent);
-			numberOfEventInLog = startEvent;
+			m_ServiceBase.ReadProgramInformation(StatusParametersId.LogFaultProgram, out eventCount, out maximumEventCount);
+			numberOfEventInLog = eventCount;
 			IEnumerable<ParameterReceivedFromInstrument> parametersToReceived;
 
 			// Parameters 166 and 167 are read from status at step 0; their order fixes which reply
 			// is the time and which is the code.
-			this.AskForParametersAndReceiveThem(new int[] { 166, 167 }, 0, false, out parametersToReceived);
+			this.AskForParametersAndReceiveThem(new int[] { StatusParametersId.LogTime, StatusParametersId.LogFault }, 0, false, out parametersToReceived);
 			time = parametersToReceived.ElementAt(0).RealValue;
 			errorCode = parametersToReceived.ElementAt(1).NaturalValue;
 		}
@@ -614,11 +612,11 @@ namespace RALVORA.Driver.Hardware
 		private void PerformTrayOrientationIfSamplerReady()
 		{
 			bool isSamplerPresent = this.CheckIfComponentPresent(ComponentId.SID);
-			// Parameter 139 is read as the system mode; tray orientation runs only when the
-			// sampler is present and the mode equals 8.
-			int systemMode = this.ReadInteger(139);
+			// Parameter 139 is read as the sampler state; tray orientation runs only when the
+			// sampler is present and the state equals 8.
+			int samplerState = this.ReadInteger(StatusParametersId.AutoSampler.State);
 
-			if (isSamplerPresent && systemMode == 8)
+			if (isSamplerPresent && samplerState == (int)AutosamplerStateEnumeration.IdleReady)
 			{
 				this.FindTrayOrientation();
 			}
@@ -705,16 +703,16 @@ namespace RALVORA.Driver.Hardware
 			// The replies are read by position: index 0 is parameter 269 (0 means unlocked), index
 			// 1 is parameter 252 (non-zero means enabled), and index 2 is parameter 0 (3 or 4
 			// means in run).
-			int[] parameterRequested = new int[] { 269, 252, 0 };
+			int[] parameterRequested = new int[] { StatusParametersId.LockStatus, StatusParametersId.RemoteControlEnable, StatusParametersId.AnalysisPhase };
 			IEnumerable<ParameterReceivedFromInstrument> receivedParameters = null;
 			AskForParametersAndReceiveThem(parameterRequested, 0, false, out receivedParameters);
 			// An invalid reply leaves all three flags at their defaults, so Connect reports the
 			// instrument as locked.
 			if (IsResponseValid(receivedParameters, parameterRequested.Length))
 			{
-				isUnlock = receivedParameters.ElementAt(0).NaturalValue == 0 ? true : false;
-				isEnabled = receivedParameters.ElementAt(1).NaturalValue == 0 ? false : true;
-				inRun = receivedParameters.ElementAt(2).NaturalValue == 3 || receivedParameters.ElementAt(2).NaturalValue == 4 ? true : false;
+				isUnlock = receivedParameters.ElementAt(0).NaturalValue == 0;
+				isEnabled = receivedParameters.ElementAt(1).NaturalValue != 0;
+				inRun = receivedParameters.ElementAt(2).NaturalValue == (int)RunState.Monitoring || receivedParameters.ElementAt(2).NaturalValue == (int)RunState.Running;
 			}
 		}
 
@@ -788,11 +786,11 @@ namespace RALVORA.Driver.Hardware
 			this.m_DataServiceBase.StartListen(dataPort);
 			// This is the PC's local address on the control connection, which the GC will send
 			// data to.
-			var gcAddress = this.m_ServiceBase.LocalIPAddress;
+			var localAddress = this.m_ServiceBase.LocalIPAddress;
 			List<ParameterToWrite> parameters = new List<ParameterToWrite>();
 
-			parameters.Add(new ParameterToWrite() { Channel = 0, Method = 0, ParameterID = 184, Step = 0, NaturalValue = BitConverter.ToInt32(IPAddress.Parse(gcAddress).GetAddressBytes(), 0), RealValue = BitConverter.ToInt32(IPAddress.Parse(gcAddress).GetAddressBytes(), 0) });
-			parameters.Add(new ParameterToWrite() { Channel = 0, Method = 0, ParameterID = 185, Step = 0, NaturalValue = dataPort, RealValue = dataPort });
+			parameters.Add(new ParameterToWrite() { Channel = 0, Method = 0, ParameterID = ConfigurationParametersId.IPAddress, Step = 0, NaturalValue = BitConverter.ToInt32(IPAddress.Parse(localAddress).GetAddressBytes(), 0), RealValue = BitConverter.ToInt32(IPAddress.Parse(localAddress).GetAddressBytes(), 0) });
+			parameters.Add(new ParameterToWrite() { Channel = 0, Method = 0, ParameterID = ConfigurationParametersId.PortNumber, Step = 0, NaturalValue = dataPort, RealValue = dataPort });
 			ReadOnlyCollection<ServiceStatusResponse> responses = null;
 			m_ServiceBase.WriteParameters(parameters.AsReadOnly(), out responses);
 		}

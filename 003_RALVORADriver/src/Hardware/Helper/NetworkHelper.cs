@@ -54,16 +54,16 @@ namespace RALVORA.Driver.Hardware.Helper
             // Marshal first, then reverse each field in the copied bytes, so the struct itself is
             // never modified.
             int size = Marshal.SizeOf(structure);
-            byte[] decoded = new byte[size];
+            byte[] encoded = new byte[size];
             IntPtr buffer = Marshal.AllocHGlobal(size);
             // The unmanaged block is freed right after copying; an exception in between would
             // leave it allocated.
             Marshal.StructureToPtr(structure, buffer, false);
-            Marshal.Copy(buffer, decoded, 0, size);
+            Marshal.Copy(buffer, encoded, 0, size);
             Marshal.FreeHGlobal(buffer);
-            RespectEndianness(typeof(T), decoded, 0);
+            RespectEndianness(typeof(T), encoded, 0);
 
-            return decoded;
+            return encoded;
         }
 
         /// <summary>
@@ -186,8 +186,7 @@ namespace RALVORA.Driver.Hardware.Helper
         {
             // Only public instance fields are listed, so non-public fields keep the host byte
             // order.
-            IEnumerable<FieldOffsetInfo> fieldsOffsetsInfo = type.GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => new FieldOffsetInfo(f, Marshal.OffsetOf(type, f.Name).ToInt32())).ToList();
-            return fieldsOffsetsInfo;
+            return type.GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => new FieldOffsetInfo(f, Marshal.OffsetOf(type, f.Name).ToInt32())).ToList();
         }
 
         /// <summary>

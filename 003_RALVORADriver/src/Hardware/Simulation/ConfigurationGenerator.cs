@@ -20,19 +20,19 @@ namespace RALVORA.Driver.Hardware.Simulation
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.SID, 1);
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.Injector, true);
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.Injector, 2);
-            simulatedParameters.DoubleParameterDictionary.Add(43, 450f);
+            simulatedParameters.DoubleParameterDictionary.Add(ConfigurationParametersId.InjectorMaximumTemperature, 450f);
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.InjectorEFC, true);
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.InjectorEFC, 3);
-            simulatedParameters.IntegerParameterDictionary.Add(10, 0);
+            simulatedParameters.IntegerParameterDictionary.Add(ConfigurationParametersId.ColumnOutletPressure, 0);
             
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.Detector, true);
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.Detector, 1);
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.AnalogOut, true);
-            simulatedParameters.DoubleParameterDictionary.Add(168, 450f);
+            simulatedParameters.DoubleParameterDictionary.Add(ConfigurationParametersId.DetectorMaximumTemperature, 450f);
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.DetectorEFC, true);
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.DetectorEFC, 3);
-            simulatedParameters.IntegerParameterDictionary.Add(305, 2);
-            simulatedParameters.IntegerParameterDictionary.Add(2, 1);
+            simulatedParameters.IntegerParameterDictionary.Add(ConfigurationParametersId.DetectorMakeupGas, 2);
+            simulatedParameters.IntegerParameterDictionary.Add(ConfigurationParametersId.ColumnCarrierGas, 1);
         }
 
         /// <summary>
@@ -48,19 +48,19 @@ namespace RALVORA.Driver.Hardware.Simulation
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.SID, 0);
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.Injector, true);
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.Injector, 1);
-            simulatedParameters.DoubleParameterDictionary.Add(43, 450f);
+            simulatedParameters.DoubleParameterDictionary.Add(ConfigurationParametersId.InjectorMaximumTemperature, 450f);
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.InjectorEFC, true);
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.InjectorEFC, 0);
-            simulatedParameters.IntegerParameterDictionary.Add(10, 0);
+            simulatedParameters.IntegerParameterDictionary.Add(ConfigurationParametersId.ColumnOutletPressure, 0);
             
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.Detector, true);
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.Detector, 0);
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.AnalogOut, true);
-            simulatedParameters.DoubleParameterDictionary.Add(168, 450f);
+            simulatedParameters.DoubleParameterDictionary.Add(ConfigurationParametersId.DetectorMaximumTemperature, 450f);
             simulatedParameters.ComponentPresentDictionary.Add(ComponentId.DetectorEFC, true);
             simulatedParameters.ComponentTypeDictionary.Add(ComponentId.DetectorEFC, 0);
-            simulatedParameters.IntegerParameterDictionary.Add(305, 1);
-            simulatedParameters.IntegerParameterDictionary.Add(2, 2);
+            simulatedParameters.IntegerParameterDictionary.Add(ConfigurationParametersId.DetectorMakeupGas, 1);
+            simulatedParameters.IntegerParameterDictionary.Add(ConfigurationParametersId.ColumnCarrierGas, 2);
         }
 
         /// <summary>
@@ -69,10 +69,10 @@ namespace RALVORA.Driver.Hardware.Simulation
         /// </summary>
         private static void CreateCommonParameters(SimulatedParameters simulatedParameters)
         {
-            simulatedParameters.DoubleParameterDictionary.Add(79, 7f);
-            simulatedParameters.IntegerParameterDictionary.Add(206, 0);
-            simulatedParameters.DoubleParameterDictionary.Add(18, 450f);
-            simulatedParameters.IntegerParameterDictionary.Add(5, 0);
+            simulatedParameters.DoubleParameterDictionary.Add(StatusParametersId.FirmwareVersion, 7f);
+            simulatedParameters.IntegerParameterDictionary.Add(ConfigurationParametersId.EFCPressureUnit, 0);
+            simulatedParameters.DoubleParameterDictionary.Add(ConfigurationParametersId.OvenMaxTemperature, 450f);
+            simulatedParameters.IntegerParameterDictionary.Add(ConfigurationParametersId.ColumnMode, 0);
             simulatedParameters.ParameterInformationDictionary.Add(6, new ParameterInfoResponse()
             {
                 CurrentUpperLimit = 100f

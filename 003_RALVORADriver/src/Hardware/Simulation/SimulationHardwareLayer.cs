@@ -52,23 +52,23 @@ namespace RALVORA.Driver.Hardware.Simulation
             {
                 // Data is produced only while state parameter 0 is Running; StopRun changes it,
                 // which silences later ticks.
-                if (m_SimulatedParameters.ReadInteger(0) == (int)RunState.Running)
+                if (m_SimulatedParameters.ReadInteger(StatusParametersId.AnalysisPhase) == (int)RunState.Running)
                 {
                     DateTime now = DateTime.Now;
                     TimeSpan difference = now - m_StartRunTime;
 
                     // Update the runtime. It is in minutes, .NET provides it in ms need to convert to minute
                     // for export rule.
-                    m_SimulatedParameters.WriteDouble(1, difference.TotalMinutes);
-                    double frequency = m_FrequencyDictionary[m_SimulatedParameters.ReadInteger(186)];
+                    m_SimulatedParameters.WriteDouble(StatusParametersId.GCCurrentRuntime, difference.TotalMinutes);
+                    double frequency = m_FrequencyDictionary[m_SimulatedParameters.ReadInteger(MethodParametersId.AcquisitionFrequency)];
 
                     // The total number of points expected since the start; for example, 5.0
                     // points/s after 12.4 s gives 62.
-                    int numberOfInertialDataShouldBeInSocket = (int)(frequency * difference.TotalSeconds);
+                    int expectedPointCount = (int)(frequency * difference.TotalSeconds);
 
                     // The run ends once the elapsed time passes the runtime in parameter 85, which
                     // SendRamp sets for the program ramp.
-                    bool isInstrumentReady = difference.TotalMinutes > (m_SimulatedParameters.ReadDouble(85));
+                    bool isRunFinished = difference.TotalMinutes > (m_SimulatedParameters.ReadDouble(StatusParametersId.GCSetRuntime));
 
                     // Generate Gaussian data only if event handler is subscribed
                     if (DataReceived != null)
@@ -77,19 +77,18 @@ namespace RALVORA.Driver.Hardware.Simulation
                         var gaussianData = new List<int>();
                         // Only points not sent yet are generated, so each tick sends just the new
                         // slice, and a late tick catches up.
-                        for (int i = m_NumberOfPointsGenerated; i < numberOfInertialDataShouldBeInSocket; i++)
+                        for (int i = m_NumberOfPointsGenerated; i < expectedPointCount; i++)
                         {
                         	double time = i * period;
-                            var detectorOutput = GenerateGaussianData(time, 30.0, 1000000.0);
-                            gaussianData.Add(detectorOutput);
+                            gaussianData.Add(GenerateGaussianData(time, 30.0, 1000000.0));
                         }
                         // Advanced only when a subscriber exists; with none, the next subscriber
                         // gets the whole backlog at once.
-                        m_NumberOfPointsGenerated = numberOfInertialDataShouldBeInSocket;
-                        DataReceived(this, new DataReceivedEventArgs(gaussianData, isInstrumentReady));
+                        m_NumberOfPointsGenerated = expectedPointCount;
+                        DataReceived(this, new DataReceivedEventArgs(gaussianData, isRunFinished));
                     }
 
-                    if (isInstrumentReady)
+                    if (isRunFinished)
                     {
                         StopRun();
                     }
@@ -179,10 +178,10 @@ namespace RALVORA.Driver.Hardware.Simulation
                 switch (commandID)
                 {
                     case CommandId.TurnColumnOvenOff:
-                        m_SimulatedParameters.WriteInteger(19, 0);
+                        m_SimulatedParameters.WriteInteger(StatusParametersId.Oven.PowerStatus, 0);
                         break;
                     case CommandId.TurnColumnOvenOn:
-                        m_SimulatedParameters.WriteInteger(19, 1);
+                        m_SimulatedParameters.WriteInteger(StatusParametersId.Oven.PowerStatus, 1);
                         break;
                 }
             }
@@ -279,7 +278,6 @@ namespace RALVORA.Driver.Hardware.Simulation
 
         public void SendRamp(GCRamp ramp)
         {
-            double rampRuntime;
             lock (m_Lock)
             {
                 // An empty ramp changes nothing, leaving the previous runtime in parameter 85.
@@ -287,10 +285,9 @@ namespace RALVORA.Driver.Hardware.Simulation
                 {
                     m_SimulatedParameters.WriteDouble(ramp.RampParametersId.InitialValueParameterId, ramp.Steps.First().HardwareValue);
                     // Only the ramp with ProgramId 0 sets the run length.
-                    if (ramp.RampParametersId.ProgramId == 0)
+                    if (ramp.RampParametersId.ProgramId == MethodParametersId.OvenProgram)
                     {
-                        rampRuntime = ComputeRampRuntime(ramp);
-                        m_SimulatedParameters.WriteDouble(85, rampRuntime);
+                        m_SimulatedParameters.WriteDouble(StatusParametersId.GCSetRuntime, ComputeRampRuntime(ramp));
                     }
                 }
             }
@@ -318,7 +315,7 @@ namespace RALVORA.Driver.Hardware.Simulation
             {
                 m_StartRunTime = DateTime.Now;
                 m_NumberOfPointsGenerated = 0;
-                m_SimulatedParameters.WriteInteger(0, (int)RunState.Running);
+                m_SimulatedParameters.WriteInteger(StatusParametersId.AnalysisPhase, (int)RunState.Running);
                 // First tick comes one second after the start, then once every second.
                 m_Timer.Change(1000, 1000);
             }
@@ -330,8 +327,8 @@ namespace RALVORA.Driver.Hardware.Simulation
             {
                 // The timer keeps ticking after the stop, but the state check makes those ticks do
                 // nothing.
-                m_SimulatedParameters.WriteInteger(0, (int)RunState.Ready);
-                m_SimulatedParameters.WriteDouble(1, 0.0);
+                m_SimulatedParameters.WriteInteger(StatusParametersId.AnalysisPhase, (int)RunState.Ready);
+                m_SimulatedParameters.WriteDouble(StatusParametersId.GCCurrentRuntime, 0.0);
             }
         }
 

@@ -162,8 +162,7 @@ namespace RALVORA.Driver.Hardware.Socket
                     var record = records[i];
                     // Only the first raw source of each record is used. The int multiply can
                     // overflow silently in an unchecked context.
-                    var rawData = (int) record.RawReadingSource[0]*m_LSBMicroVolts;
-                    dataForAllDetectors.Add(rawData);
+                    dataForAllDetectors.Add(record.RawReadingSource[0] * m_LSBMicroVolts);
                 }
                 SendData(isLastRunPacket, dataForAllDetectors);
             }

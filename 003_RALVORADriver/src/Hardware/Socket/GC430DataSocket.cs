@@ -27,7 +27,7 @@ namespace RALVORA.Driver.Hardware.Socket
 
             // Reads are capped at 32768 bytes. A longer packet arrives split over several OnData
             // calls, which GC430DataServiceBase joins again.
-            m_SocketRxBuff = new byte[32768];
+            m_SocketRxBuff = new byte[Constants.GC430Constants.BufferSize];
         }
 
         public void StartListen(int port)

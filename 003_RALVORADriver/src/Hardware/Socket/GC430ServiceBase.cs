@@ -198,7 +198,7 @@ namespace RALVORA.Driver.Hardware.Socket
             {
                 Handle = m_ConnectionHandle,
                 ComponentCategory = Convert.ToUInt32(componentCategory, CultureInfo.InvariantCulture),
-                Channel = Convert.ToUInt32(channel)
+                Channel = channel
             };
             var response = new DetermineComponentTypeResponse();
 
@@ -221,7 +221,7 @@ namespace RALVORA.Driver.Hardware.Socket
             {
                 Handle = m_ConnectionHandle,
                 ComponentCategory = Convert.ToUInt32(componentCategory, CultureInfo.InvariantCulture),
-                Channel = Convert.ToUInt32(channel)
+                Channel = channel
             };
             var response = new CheckComponentPresentResponse();
 
@@ -314,7 +314,7 @@ namespace RALVORA.Driver.Hardware.Socket
             {
                 ConnectionHandle = m_ConnectionHandle,
                 Method = Convert.ToUInt32(5),
-                Channel = Convert.ToUInt32(channel),
+                Channel = channel,
                 ProgramId = Convert.ToUInt32(programId)
             };
             var response = new ServiceStatusResponse();
@@ -384,7 +384,7 @@ namespace RALVORA.Driver.Hardware.Socket
                 var request = new ExecuteCommandRequest
                 {
                     ConnectionHandle = m_ConnectionHandle,
-                    Channel = Convert.ToUInt32(channel),
+                    Channel = channel,
                     CommandId = Convert.ToUInt32(commandId, CultureInfo.InvariantCulture)
                 };
                 var response = new ServiceStatusResponse();
@@ -412,9 +412,9 @@ namespace RALVORA.Driver.Hardware.Socket
             paramsResponse = NetworkHelper.ByteArrayToStructure<ParametersResponse>(dataReceived.GetRange(0, Marshal.SizeOf(typeof (ParametersResponse))).ToArray());
             ServiceStatus.Check(paramsResponse.ServiceStatus, i18n.FailedToReadParameters, AuditMessageResources.FailedToReadParameters);
 
-            // Despite the name, this is the byte size of one parameter record; records follow the
+            // This is the byte size of one parameter record; records follow the
             // header back to back.
-            int numberOfParametersToRead = Marshal.SizeOf(typeof (ParameterReceivedFromInstrument));
+            int recordSize = Marshal.SizeOf(typeof (ParameterReceivedFromInstrument));
             int offset = Marshal.SizeOf(typeof (ParametersResponse));
 
             // The count comes from the instrument's header; if it claims more records than the
@@ -423,9 +423,9 @@ namespace RALVORA.Driver.Hardware.Socket
             {
                 parametersInResponse.Add(
                         NetworkHelper.ByteArrayToStructure<ParameterReceivedFromInstrument>(dataReceived.GetRange(offset,
-                        numberOfParametersToRead).ToArray()));
+                        recordSize).ToArray()));
 
-                offset += numberOfParametersToRead;
+                offset += recordSize;
             }
         }
 
@@ -448,19 +448,19 @@ namespace RALVORA.Driver.Hardware.Socket
 
             ServiceStatus.Check(paramsResponse.ServiceStatus, i18n.FailedToWriteParameter, AuditMessageResources.FailedToWriteParameter);
 
-            // Here the roles are swapped: this variable holds the running offset, starting after
-            // the header, and offset holds the record size.
-            int numberOfParametersToRead = Marshal.SizeOf(typeof (ParametersResponse));
-            int offset = Marshal.SizeOf(typeof (ServiceStatusResponse));
+            // offset holds the running position, starting after the header, and recordSize holds
+            // the record size.
+            int offset = Marshal.SizeOf(typeof (ParametersResponse));
+            int recordSize = Marshal.SizeOf(typeof (ServiceStatusResponse));
 
             for (int count = 0; count < paramsResponse.NumberOfParameters; count++)
             {
                 // Each ServiceStatusResponse is read at the running position, then the position
                 // advances by one record size.
                 parametersResponse.Add(
-                    NetworkHelper.ByteArrayToStructure<ServiceStatusResponse>(dataReceived.GetRange(numberOfParametersToRead,
-                    offset).ToArray()));
-                numberOfParametersToRead += offset;
+                    NetworkHelper.ByteArrayToStructure<ServiceStatusResponse>(dataReceived.GetRange(offset,
+                    recordSize).ToArray()));
+                offset += recordSize;
             }
 
         }
@@ -490,7 +490,7 @@ namespace RALVORA.Driver.Hardware.Socket
             {
                 ConnectionHandle = m_ConnectionHandle,
                 Method = Convert.ToUInt32(5),
-                Channel = Convert.ToUInt32(channel),
+                Channel = channel,
                 ProgramId = Convert.ToUInt32(programId),
                 Step = Convert.ToUInt32(step)
             };
@@ -640,7 +640,7 @@ namespace RALVORA.Driver.Hardware.Socket
             //Increment for every new packet's request.
             m_SequenceNumber++;
             // Fixed frame marker written into every header.
-            header.MagicNumber = 0x30F830F8u;
+            header.MagicNumber = GC430Constants.MagicNumber;
             header.ClientID = clientID;
             header.ServiceID = (uint)serviceID;
             header.SequenceNumber = m_SequenceNumber;
@@ -656,7 +656,7 @@ namespace RALVORA.Driver.Hardware.Socket
         {
             // Fixed client identity fields sent at logon; only the service name and the machine
             // name vary between connections.
-            var packet = new LogOnRequest
+            return new LogOnRequest
             {
                 ConnectionHandle = 0,
                 ConnectionType = 0,
@@ -669,8 +669,6 @@ namespace RALVORA.Driver.Hardware.Socket
                 ClientPassword = "password",
                 ClientDomainName = System.Environment.MachineName
             };
-
-            return packet;
         }
 
         #region IDisposable Members

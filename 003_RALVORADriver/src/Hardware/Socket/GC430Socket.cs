@@ -58,7 +58,7 @@ namespace RALVORA.Driver.Hardware.Socket
             {
                 // Connect to the IP address specified by the configuration
                 // The instrument listens to port 3900 on all its IP addresses configured (ethernet, PCI)
-                m_ClientSocket.Connect(IPAddress.Parse(ipAddress), 3900);
+                m_ClientSocket.Connect(IPAddress.Parse(ipAddress), Constants.GC430Constants.TcpPort);
 
                 // Ensure that our request will be sent immediately, not waiting for Nagle optimization.
                 m_ClientSocket.NoDelay = true;
@@ -273,7 +273,7 @@ namespace RALVORA.Driver.Hardware.Socket
             // The deadline is computed once, so the timeout covers the whole buffer, not each Read
             // call.
             int index = 0;
-            DateTime initialTime = DateTime.Now.AddMilliseconds(timeout);
+            DateTime deadline = DateTime.Now.AddMilliseconds(timeout);
 
             do
             {
@@ -313,18 +313,18 @@ namespace RALVORA.Driver.Hardware.Socket
                     System.Threading.Thread.Sleep(10);
                 }
             }
-            while (index < response.Length && DateTime.Now < initialTime);
+            while (index < response.Length && DateTime.Now < deadline);
 
             // Leaving the loop on deadline with bytes missing is turned into a timeout exception
             // here.
             CheckResponseLength(response, index);
         }
 
-        private static void CheckResponseLength(byte[] response, int readByte)
+        private static void CheckResponseLength(byte[] response, int bytesRead)
         {
             // Fewer bytes than the buffer length means the deadline passed before the full
             // response arrived.
-            if (readByte < response.Length)
+            if (bytesRead < response.Length)
             {
                 throw new HardwareException(i18n.TheResponseFromTheInstrumentWasNotReceivedWithinTheExpectedDelay,
                     AuditMessageResources.TheResponseFromTheInstrumentWasNotReceivedWithinTheExpectedDelay);
@@ -377,7 +377,7 @@ namespace RALVORA.Driver.Hardware.Socket
         {
             // Size is the payload length only, without the header; Convert.ToUInt32 throws on a
             // negative length.
-            Header header = new Header()
+            return new Header()
             {
                 MagicNumber = Constants.GC430Constants.MagicNumber,
                 ClientID = Constants.GC430Constants.ClientId,
@@ -385,7 +385,6 @@ namespace RALVORA.Driver.Hardware.Socket
                 SequenceNumber = m_SequenceNumber++,
                 Size = Convert.ToUInt32(length)
             };
-            return header;
         }
 
         public bool IsConnected
