@@ -33,7 +33,7 @@ namespace RALVORA.Driver
         public DetectorSymbols DetectorSymbols { get; private set; }
 
         /// <summary>
-        /// Get the list of Diagnostic Channel compareBuffer.
+        /// Get the list of Diagnostic Channel buffers.
         /// </summary>
         public List<DiagnosticChannelFilteringBuffer> DiagnosticChannelBuffers { get; private set; }
         #endregion
@@ -122,9 +122,9 @@ namespace RALVORA.Driver
             AutosamplerSymbols.ReadResponse(parameterReceived);
 
             // Diagnostic buffers are refreshed only after all symbols have taken the new values.
-            foreach (DiagnosticChannelFilteringBuffer comparedBuffer in this.DiagnosticChannelBuffers)
+            foreach (DiagnosticChannelFilteringBuffer buffer in this.DiagnosticChannelBuffers)
             {
-                comparedBuffer.UpdateData();
+                buffer.UpdateData();
             }
         }
 

@@ -48,7 +48,7 @@ namespace RALVORA.Driver.Control
         {
             // Dispose assumes SetChannelCommand has already run. Without it, the channel is still
             // null here.
-            m_Channel.OnPreflightBegin -= Device_OnPreflightBegin;
+            m_Channel.OnPreflightBegin -= Channel_OnPreflightBegin;
             m_Channel.OnSequenceEnd -= Channel_OnSequenceEnd;
 
             m_Channel.AcquisitionOnCommand.OnCommand -= AcquisitionCommand_OnCommand;
@@ -66,7 +66,7 @@ namespace RALVORA.Driver.Control
             lock (m_Lock)
             {
                 m_Channel = channel;
-                m_Channel.OnPreflightBegin += Device_OnPreflightBegin;
+                m_Channel.OnPreflightBegin += Channel_OnPreflightBegin;
                 m_Channel.OnSequenceEnd += Channel_OnSequenceEnd;
 
                 m_Channel.AcquisitionOnCommand.OnCommand += AcquisitionCommand_OnCommand;
@@ -98,7 +98,7 @@ namespace RALVORA.Driver.Control
         /// </summary>
         public void ConnectDataAvailableEvents(IHardwareLayer hardwareLayer)
         {
-            hardwareLayer.DataReceived += HardwareLayer_DataAvailable;
+            hardwareLayer.DataReceived += HardwareLayer_DataReceived;
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace RALVORA.Driver.Control
         /// </summary>
         public void DisconnectDataAvailableEvents(IHardwareLayer hardwareLayer)
         {
-            hardwareLayer.DataReceived -= HardwareLayer_DataAvailable;
+            hardwareLayer.DataReceived -= HardwareLayer_DataReceived;
         }
 
 
@@ -189,7 +189,7 @@ namespace RALVORA.Driver.Control
         /// If you reset the buffer during an automatic injection (only by <Sample> execution),
         /// the preflight commands will not work.
         /// </summary>
-        private void Device_OnPreflightBegin(PreflightEventArgs args)
+        private void Channel_OnPreflightBegin(PreflightEventArgs args)
         {
             // Resetting is limited to the sample pre-execution check. A reset in any other
             // preflight would wipe the times that this check just recorded.
@@ -222,7 +222,7 @@ namespace RALVORA.Driver.Control
         /// <summary>
         /// Called when data is received from detector.
         /// </summary>
-        private void HardwareLayer_DataAvailable(object sender, DataReceivedEventArgs e)
+        private void HardwareLayer_DataReceived(object sender, DataReceivedEventArgs e)
         {
             lock (m_Lock)
             {
@@ -272,7 +272,7 @@ namespace RALVORA.Driver.Control
 
             // The query is deferred, and the caller materializes it with ToArray while still
             // holding the lock.
-            return data.Select(x => Convert.ToInt32(x + computedOffset));
+            return data.Select(x => x + computedOffset);
         }
     }
 }

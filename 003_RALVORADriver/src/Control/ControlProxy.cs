@@ -18,7 +18,9 @@ using RALVORA.Driver.Hardware.Helper;
 using RALVORA.Driver.Hardware.Simulation;
 using RALVORA.Driver.Symbols.Wrapper;
 using ComponentId = RALVORA.Driver.Hardware.Constants.ComponentId;
+using ConfigurationParametersId = RALVORA.Driver.Hardware.Constants.ConfigurationParametersId;
 using RunState = RALVORA.Common.Hardware.Constants.RunState;
+using StatusParametersId = RALVORA.Driver.Hardware.Constants.StatusParametersId;
 
 namespace RALVORA.Driver.Control
 {
@@ -195,7 +197,7 @@ namespace RALVORA.Driver.Control
             m_UpdateSymbolsPeriodicRequestResult = m_Dispatcher.InvokePeriodically(
                 new TimeSpan(0, 0, 1),
                 true,
-                PeriodicRequest,
+                UpdateSymbolsRequest,
                 device);
         }
 
@@ -226,8 +228,7 @@ namespace RALVORA.Driver.Control
 
                     // A manual command made of exactly one command step, EndStabilization, must
                     // not activate the method; any other mix does.
-                    bool activateMethod = NeedActivateMethod(isManual, localMethodSteps);
-                    if (activateMethod)
+                    if (NeedActivateMethod(isManual, localMethodSteps))
                     {
                         m_HardwareLayer.ActivateMethod();
                     }
@@ -298,12 +299,12 @@ namespace RALVORA.Driver.Control
         /// Connect the Chromeleon channel to the GC "detector data" events to build the detector data
         /// chart.
         /// </summary>
-        /// <param name="acquisitionCommand">Acquisition command created by Chromeleon</param>
-        public void ConnectDataAvailableEvents(AcquisitionCommandHandler acquisitionCommand)
+        /// <param name="acquisitionCommandHandler">Acquisition command created by Chromeleon</param>
+        public void ConnectDataAvailableEvents(AcquisitionCommandHandler acquisitionCommandHandler)
         {
             m_Dispatcher.Invoke(args =>
             {
-                acquisitionCommand.ConnectDataAvailableEvents(m_HardwareLayer);
+                acquisitionCommandHandler.ConnectDataAvailableEvents(m_HardwareLayer);
                 return null;
             });
         }
@@ -312,12 +313,12 @@ namespace RALVORA.Driver.Control
         /// Disconnect the Chromeleon channel from the GC "detector data" events to build the detector data
         /// chart.
         /// </summary>
-        /// <param name="acquisitionCommand">Acquisition command created by Chromeleon</param>
-        public void DisconnectDataAvailableEvents(AcquisitionCommandHandler acquisitionCommand)
+        /// <param name="acquisitionCommandHandler">Acquisition command created by Chromeleon</param>
+        public void DisconnectDataAvailableEvents(AcquisitionCommandHandler acquisitionCommandHandler)
         {
             m_Dispatcher.Invoke(args =>
             {
-                acquisitionCommand.DisconnectDataAvailableEvents(m_HardwareLayer);
+                acquisitionCommandHandler.DisconnectDataAvailableEvents(m_HardwareLayer);
                 return null;
             });
         }
@@ -474,8 +475,8 @@ namespace RALVORA.Driver.Control
         private void GetConfigurationAsync(Configuration configuration)
         {
             // General
-            configuration.Driver.General.FirmwareVersion = m_HardwareLayer.ReadDouble(79, false);
-            configuration.Driver.General.PressureUnit = ProtocolValueConverter.ConvertToPressureUnit(m_HardwareLayer.ReadInteger(206, false));
+            configuration.Driver.General.FirmwareVersion = m_HardwareLayer.ReadDouble(StatusParametersId.FirmwareVersion, false);
+            configuration.Driver.General.PressureUnit = ProtocolValueConverter.ConvertToPressureUnit(m_HardwareLayer.ReadInteger(ConfigurationParametersId.EFCPressureUnit, false));
 
             // Miscellaneous
             configuration.Driver.Miscellaneous.ExternalEvents = m_HardwareLayer.CheckIfComponentPresent(ComponentId.ExternalEvents);
@@ -490,30 +491,30 @@ namespace RALVORA.Driver.Control
             // parts leave their previous values in configuration.
             if (configuration.Driver.Injector.Type != InjectorType.None)
             {
-                configuration.Driver.Injector.TemperatureLimit = ProtocolValueConverter.ConvertDoubleToInt(m_HardwareLayer.ReadDouble(43, false));
+                configuration.Driver.Injector.TemperatureLimit = ProtocolValueConverter.ConvertDoubleToInt(m_HardwareLayer.ReadDouble(ConfigurationParametersId.InjectorMaximumTemperature, false));
                 configuration.Driver.Injector.EFCType = ProtocolValueConverter.ConvertToInjectorEFCType(m_HardwareLayer.CheckIfComponentPresent(ComponentId.InjectorEFC), m_HardwareLayer.ReadTypeOfComponent(ComponentId.InjectorEFC));
                 if (configuration.Driver.Injector.EFCType != InjectorEFCType.None)
                 {
-                    configuration.Driver.Injector.OutletPressure = ProtocolValueConverter.ConvertToOutletPressure(m_HardwareLayer.ReadInteger(10, false));
+                    configuration.Driver.Injector.OutletPressure = ProtocolValueConverter.ConvertToOutletPressure(m_HardwareLayer.ReadInteger(ConfigurationParametersId.ColumnOutletPressure, false));
                 }
             }
 
             // Column Oven
-            configuration.Driver.ColumnOven.TemperatureLimit = ProtocolValueConverter.ConvertDoubleToInt(m_HardwareLayer.ReadDouble(18, false));
-            configuration.Driver.ColumnOven.CarrierGas = ProtocolValueConverter.ConvertToCarrierGas(m_HardwareLayer.ReadInteger(2, false));
-            configuration.Driver.ColumnOven.Mode = ProtocolValueConverter.ConvertToColumnMode(m_HardwareLayer.ReadInteger(5, false));
+            configuration.Driver.ColumnOven.TemperatureLimit = ProtocolValueConverter.ConvertDoubleToInt(m_HardwareLayer.ReadDouble(ConfigurationParametersId.OvenMaxTemperature, false));
+            configuration.Driver.ColumnOven.CarrierGas = ProtocolValueConverter.ConvertToCarrierGas(m_HardwareLayer.ReadInteger(ConfigurationParametersId.ColumnCarrierGas, false));
+            configuration.Driver.ColumnOven.Mode = ProtocolValueConverter.ConvertToColumnMode(m_HardwareLayer.ReadInteger(ConfigurationParametersId.ColumnMode, false));
             configuration.Driver.ColumnOven.Configured = true;
 
             // Detector
             configuration.Driver.Detector.Type = ProtocolValueConverter.ConvertToDetectorType(m_HardwareLayer.CheckIfComponentPresent(ComponentId.Detector), m_HardwareLayer.ReadTypeOfComponent(ComponentId.Detector));
             if (configuration.Driver.Detector.Type != DetectorType.None)
             {
-                configuration.Driver.Detector.TemperatureLimit = ProtocolValueConverter.ConvertDoubleToInt(m_HardwareLayer.ReadDouble(168, false));
+                configuration.Driver.Detector.TemperatureLimit = ProtocolValueConverter.ConvertDoubleToInt(m_HardwareLayer.ReadDouble(ConfigurationParametersId.DetectorMaximumTemperature, false));
                 configuration.Driver.Detector.AnalogOut = m_HardwareLayer.CheckIfComponentPresent(ComponentId.AnalogOut);
                 configuration.Driver.Detector.EFCType = ProtocolValueConverter.ConvertToDetectorEFCType(m_HardwareLayer.CheckIfComponentPresent(ComponentId.DetectorEFC), m_HardwareLayer.ReadTypeOfComponent(ComponentId.DetectorEFC));
                 if (configuration.Driver.Detector.EFCType != DetectorEFCType.None)
                 {
-                    configuration.Driver.Detector.MakeupGas = ProtocolValueConverter.ConvertToMakeupGas(m_HardwareLayer.ReadInteger(305, false));
+                    configuration.Driver.Detector.MakeupGas = ProtocolValueConverter.ConvertToMakeupGas(m_HardwareLayer.ReadInteger(ConfigurationParametersId.DetectorMakeupGas, false));
                 }
             }
 
@@ -529,26 +530,26 @@ namespace RALVORA.Driver.Control
         private void SendConfigurationAsync(Configuration configuration)
         {
             // General
-            m_HardwareLayer.WriteInteger(206, ProtocolValueConverter.ConvertFromPressureUnit(configuration.Driver.General.PressureUnit), false);
+            m_HardwareLayer.WriteInteger(ConfigurationParametersId.EFCPressureUnit, ProtocolValueConverter.ConvertFromPressureUnit(configuration.Driver.General.PressureUnit), false);
 
             // Injector
             if (configuration.Driver.Injector.Type != InjectorType.None)
             {
-                m_HardwareLayer.WriteDouble(43, configuration.Driver.Injector.TemperatureLimit, false);
+                m_HardwareLayer.WriteDouble(ConfigurationParametersId.InjectorMaximumTemperature, configuration.Driver.Injector.TemperatureLimit, false);
             }
 
             // Column Oven
-            m_HardwareLayer.WriteDouble(18, configuration.Driver.ColumnOven.TemperatureLimit, false);
+            m_HardwareLayer.WriteDouble(ConfigurationParametersId.OvenMaxTemperature, configuration.Driver.ColumnOven.TemperatureLimit, false);
 
             // Detector
            
             if (configuration.Driver.Detector.Type != DetectorType.None)
             {
-                m_HardwareLayer.WriteDouble(168, configuration.Driver.Detector.TemperatureLimit, false);
+                m_HardwareLayer.WriteDouble(ConfigurationParametersId.DetectorMaximumTemperature, configuration.Driver.Detector.TemperatureLimit, false);
             }
         }
 
-        private object PeriodicRequest(params object[] args)
+        private object UpdateSymbolsRequest(params object[] args)
         {
             if(m_HardwareLayer != null)
             {
@@ -564,9 +565,9 @@ namespace RALVORA.Driver.Control
                 //Error management
                 double lastErrorTime;
                 int lastErrorCode;
-                int lastErrorSeverity;
-                m_HardwareLayer.GetError(out lastErrorTime, out lastErrorCode, out lastErrorSeverity);
-                m_ErrorManager.Update(lastErrorTime, lastErrorCode, lastErrorSeverity);
+                int lastNumberOfEventInLog;
+                m_HardwareLayer.GetError(out lastErrorTime, out lastErrorCode, out lastNumberOfEventInLog);
+                m_ErrorManager.Update(lastErrorTime, lastErrorCode, lastNumberOfEventInLog);
 
                 // Notification of the run aborted monitor
                 if (m_RunAbortedMonitor != null)

@@ -114,8 +114,7 @@ namespace RALVORA.Driver.Flight
                 {
                     // A manual run has no scheduled retention time, so recording starts at 0; for
                     // example, an AcquisitionOn at 2.5 min in a sample run passes 2.5.
-                    double injectionTime = args.RunContext.IsManual ? 0.0 : args.RetentionTime.Minutes;
-                    buffer.EnableNotification(injectionTime);
+                    buffer.EnableNotification(args.RunContext.IsManual ? 0.0 : args.RetentionTime.Minutes);
                 }
             }
         }

@@ -58,18 +58,18 @@ namespace MELVIDOR.GC.Serialization
         {
             // The configuration is serialized alone; only its Driver node is kept.
             XmlSerializer xs = new XmlSerializer(typeof(TConfigurationType));
-            string emulatedConfiguration;
+            string serializedXml;
             using (StringWriter sw = new StringWriter(CultureInfo.InvariantCulture))
             {
                 xs.Serialize(sw, configuration);
-                emulatedConfiguration = sw.ToString();
+                serializedXml = sw.ToString();
             }
 
             // insert the fragment into the blank configuration
             XmlDocument config = new XmlDocument();
             config.XmlResolver = null;
             // The resolver is disabled here too, as it is on the main document.
-            config.LoadXml(emulatedConfiguration);
+            config.LoadXml(serializedXml);
             // Only the Driver subtree is replaced; everything else comes from the document built
             // by Init or the last deserialize. If either node is missing, this throws a
             // NullReferenceException.

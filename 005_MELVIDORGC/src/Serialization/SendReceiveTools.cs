@@ -19,8 +19,7 @@ namespace MELVIDOR.GC.Serialization
         {
             // With no arguments the result still ends in ": ". For example, "SET" with "1" and "2"
             // gives "SET: 1,2".
-            string request = requestIdentifier + ": " + string.Join(",", arguments);
-            return request;
+            return requestIdentifier + ": " + string.Join(",", arguments);
         }
 
         /// <summary>

@@ -225,7 +225,7 @@ namespace MELVIDOR.GC.Threading
             }
 
             // The return value shows whether a request was processed, not whether others remain.
-            return req == null ? false : true;
+            return req != null;
         }
 
         /// <summary>
@@ -235,7 +235,6 @@ namespace MELVIDOR.GC.Threading
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The executed request is outside of the scope of this framework, then any kind of exception can be raised")]
         private bool ProcessNextPeriodicRequest()
         {
-            bool hasElement;
             PeriodicRequest periodReq = m_PeriodicRequestQueue.Dequeue();
             if (periodReq != null)
             {
@@ -255,8 +254,7 @@ namespace MELVIDOR.GC.Threading
                 }
             }
 
-            hasElement = periodReq == null ? false : true;
-            return hasElement;
+            return periodReq != null;
         }
 
         /// <summary>

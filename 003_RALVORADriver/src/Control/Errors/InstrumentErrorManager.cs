@@ -96,7 +96,7 @@ namespace RALVORA.Driver.Control.Errors
             {
                 // Codes missing from the table are reported as Unknown severity instead of failing
                 // the lookup, so new firmware codes still reach the caller.
-                var severity = (ErrorSeverity)(m_ErrorSeverityDictionary.ContainsKey((ErrorCode)error.Code) ? m_ErrorSeverityDictionary[(ErrorCode)error.Code] : ErrorSeverity.Unknown);
+                var severity = m_ErrorSeverityDictionary.ContainsKey((ErrorCode)error.Code) ? m_ErrorSeverityDictionary[(ErrorCode)error.Code] : ErrorSeverity.Unknown;
                 // Codes without a resource string fall back to the generic unknown-error text;
                 // NoLogEntries has no entry here and never gets this far.
                 var message = m_ErrorMessageDictionary.ContainsKey((ErrorCode)error.Code) ? m_ErrorMessageDictionary[(ErrorCode)error.Code] : ErrorResources.UnknownError;
