@@ -247,18 +247,18 @@ namespace RALVORA.ConfigUI
                 string request = MELVIDOR.GC.Serialization.SendReceiveTools.BuildRequest("RetrieveConfiguration", instrumentIPAddress, dataPort, simulation.ToString(CultureInfo.InvariantCulture), simulationConfiguration.ToString());
 
                 // Send/Receive
-                string sentResult;
-                m_SendReceiveInterface.SendReceiveEx(request, out sentResult);
+                string response;
+                m_SendReceiveInterface.SendReceiveEx(request, out response);
 
                 // Check response
                 string errorMessage;
-                if (MELVIDOR.GC.Serialization.SendReceiveTools.IsErrorResponse(sentResult, out errorMessage))
+                if (MELVIDOR.GC.Serialization.SendReceiveTools.IsErrorResponse(response, out errorMessage))
                 {
                     MELVIDOR.GC.UI.RightToLeftAwareMessageBox.Show(m_ConfigurationView, errorMessage, RALVORA.Common.i18n.i18n.Configuration, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, 0);
                 }
                 else
                 {
-                    ApplyNewConfiguration(sentResult);
+                    ApplyNewConfiguration(response);
 
                     MELVIDOR.GC.UI.RightToLeftAwareMessageBox.Show(m_ConfigurationView, RALVORA.Common.i18n.i18n.GetConfigurationWasSuccessful, RALVORA.Common.i18n.i18n.Configuration, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, 0);
                     result = true;
@@ -369,12 +369,12 @@ namespace RALVORA.ConfigUI
                 string request = MELVIDOR.GC.Serialization.SendReceiveTools.BuildRequest("SendConfiguration", m_Configuration.SerializeToChromeleonConfiguration());
 
                 // Send/Receive
-                string sentResult;
-                m_SendReceiveInterface.SendReceiveEx(request, out sentResult);
+                string response;
+                m_SendReceiveInterface.SendReceiveEx(request, out response);
 
                 // Check response
                 string errorMessage;
-                result = !MELVIDOR.GC.Serialization.SendReceiveTools.IsErrorResponse(sentResult, out errorMessage);
+                result = !MELVIDOR.GC.Serialization.SendReceiveTools.IsErrorResponse(response, out errorMessage);
                 if (result == false)
                 {
                     MELVIDOR.GC.UI.RightToLeftAwareMessageBox.Show(m_ConfigurationView, RALVORA.Common.i18n.i18n.ConfigurationCannotBeSentToTheGC, RALVORA.Common.i18n.i18n.Configuration, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, 0);

@@ -80,26 +80,26 @@ namespace RALVORA.ConfigUI
             ValidateConfiguration(out errorText);
         }
 
-        public string ValidateDeviceName(string deviceName)
+        public string ValidateModuleName(string moduleName)
         {
             var error = string.Empty;
             // A name matches only if every character is a letter, digit or underscore; Unicode
             // letters count.
             var rx = new Regex(@"^[\d\w]+$");
 
-            if ( !rx.Match(deviceName).Success )
+            if ( !rx.Match(moduleName).Success )
             {
                 error = i18n.ModuleNameIsInvalid;
             }
 
-            if (String.IsNullOrEmpty(deviceName))
+            if (String.IsNullOrEmpty(moduleName))
             {
                 error = i18n.ModuleNameIsRequired;
             }
 
             // Uniqueness is checked against every view's current names, including this one, so a
             // name is unique while it is found at most once.
-            if (!CheckModuleNameIsUnique(deviceName))
+            if (!CheckModuleNameIsUnique(moduleName))
             {
                 error = i18n.ModuleNamesMustBeUnique;
             }
@@ -242,7 +242,7 @@ namespace RALVORA.ConfigUI
 
         private void View_ModuleNameValidationRequested(object sender, ModuleNameValidationRequestEventArgs e)
         {
-            e.ValidationResult = ValidateDeviceName(e.ModuleName);
+            e.ValidationResult = ValidateModuleName(e.ModuleName);
         }
 
         private void OkButton_Click(object sender, EventArgs e)
@@ -274,13 +274,13 @@ namespace RALVORA.ConfigUI
             // Tabs missing from this map open no help.
             var tabHelpIds = new Dictionary<TabPage, string>
                 {
-                      { m_GeneralTab, "1"  }
-                    , { m_AutosamplerTab, "2" }
-                    , { m_InjectorTab, "3" }
-                    , { m_ColumnOvenTab, "4" }
-                    , { m_DetectorTab, "5" }
-                    , { m_MiscellaneousTab,  "6" }
-                    , { m_ChannelsTab, "14" }
+                      { m_GeneralTab, HelpLauncher.GeneralPageHelp  }
+                    , { m_AutosamplerTab, HelpLauncher.AutosamplerPageHelp }
+                    , { m_InjectorTab, HelpLauncher.InjectorsPageHelp }
+                    , { m_ColumnOvenTab, HelpLauncher.ColumnsPageHelp }
+                    , { m_DetectorTab, HelpLauncher.DetectorsPageHelp }
+                    , { m_MiscellaneousTab,  HelpLauncher.MiscellaneousPageHelp }
+                    , { m_ChannelsTab, HelpLauncher.DiagnosticChannelsPageHelp }
                 };
 
             if (tabHelpIds.ContainsKey(m_ConfigTabControl.SelectedTab))

@@ -209,9 +209,9 @@ namespace RALVORA.EditorPlugin
         {
             // External events appear only when a vector named exactly ExternalEvent1 exists under
             // the root symbol. Other event vectors are not checked.
-            var stopWatchSymbol = this.m_PlugIn.Symbol.ChildrenOfType(SymbolType.Vector).Any(d => d.Name == "ExternalEvent1");
+            var hasExternalEvents = this.m_PlugIn.Symbol.ChildrenOfType(SymbolType.Vector).Any(d => d.Name == "ExternalEvent1");
 
-            if (stopWatchSymbol)
+            if (hasExternalEvents)
             {
                 IDeviceModel externalEventsModel = this.m_PlugIn.DeviceModels.Add(this.m_PlugIn.Symbol, Resources.stopwatch);
 

@@ -51,16 +51,16 @@ namespace RALVORA.ConfigUI.ViewComponents
         {
             var errorStrings = new Dictionary<Control, string>();
 
-            var moduleName = string.Empty;
+            var nameValidationError = string.Empty;
 
             // When disabled the text box still gets an entry with an empty message, which clears
             // any earlier error marker on it.
             if (Enabled)
             {
-                moduleName = OnModuleNameValidationRequest(m_AutosamplerNameTextBox.Text);
+                nameValidationError = OnModuleNameValidationRequest(m_AutosamplerNameTextBox.Text);
             }
 
-            errorStrings.Add(m_AutosamplerNameTextBox, moduleName);
+            errorStrings.Add(m_AutosamplerNameTextBox, nameValidationError);
 
             return errorStrings;
         }

@@ -24,8 +24,7 @@ namespace RALVORA.ConfigUI.ViewComponents
         {
             get
             {
-                var outputList = new List<string> { m_ColumnOvenNameTextBox.Text };
-                return outputList;
+                return new List<string> { m_ColumnOvenNameTextBox.Text };
             }
         }
 

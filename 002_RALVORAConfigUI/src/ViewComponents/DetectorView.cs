@@ -38,13 +38,11 @@ namespace RALVORA.ConfigUI.ViewComponents
             {
                 if (this.Enabled)
                 {
-                    var outputList = new List<String> { m_DetectorNameTextBox.Text };
-                    return outputList;
+                    return new List<String> { m_DetectorNameTextBox.Text };
                 }
                 else
                 {
-                    var outputList = new List<String>();
-                    return outputList;
+                    return new List<String>();
                 }
             }
         }
@@ -94,9 +92,9 @@ namespace RALVORA.ConfigUI.ViewComponents
             m_DetectorEFCTypeLabel.Text = detector.EFCType.GetDisplayName(EnumResources.ResourceManager);
             // The makeup gas rows are shown only when the detector has flow control. The text is
             // still set when they are hidden.
-            var bVisible = detector.EFCType != DetectorEFCType.None;
-            m_MakeupLabel.Visible = bVisible;
-            m_DetectorMakeupGasLabel.Visible = bVisible;
+            var showMakeupGas = detector.EFCType != DetectorEFCType.None;
+            m_MakeupLabel.Visible = showMakeupGas;
+            m_DetectorMakeupGasLabel.Visible = showMakeupGas;
             m_DetectorMakeupGasLabel.Text = detector.MakeupGas.GetDisplayName(EnumResources.ResourceManager);
 
             // The signal settings are kept in fields rather than controls because they are edited

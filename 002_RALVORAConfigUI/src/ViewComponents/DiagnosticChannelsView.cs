@@ -42,13 +42,13 @@ namespace RALVORA.ConfigUI.ViewComponents
                     {
                         // Indices are looked up from the column objects, so reordering the columns
                         // does not break the write-back.
-                        Int32 enabledEventArgs = m_DiagnosticChannelsDataGridView.Columns.IndexOf(m_EnabledColumn);
-                        Int32 nameEventArgs = m_DiagnosticChannelsDataGridView.Columns.IndexOf(m_NameColumn);
+                        Int32 enabledColumnIndex = m_DiagnosticChannelsDataGridView.Columns.IndexOf(m_EnabledColumn);
+                        Int32 nameColumnIndex = m_DiagnosticChannelsDataGridView.Columns.IndexOf(m_NameColumn);
 
                         // The cast throws if the cell value is not a Boolean.
-                        diagnosticChannels[i].Enabled = (Boolean)m_DiagnosticChannelsDataGridView.Rows[i].Cells[enabledEventArgs].Value;
+                        diagnosticChannels[i].Enabled = (Boolean)m_DiagnosticChannelsDataGridView.Rows[i].Cells[enabledColumnIndex].Value;
                         // Throws NullReferenceException if a name cell holds null.
-                        diagnosticChannels[i].Name = m_DiagnosticChannelsDataGridView.Rows[i].Cells[nameEventArgs].Value.ToString();
+                        diagnosticChannels[i].Name = m_DiagnosticChannelsDataGridView.Rows[i].Cells[nameColumnIndex].Value.ToString();
                     }
                 }
             }
@@ -73,8 +73,7 @@ namespace RALVORA.ConfigUI.ViewComponents
                 }
                 else
                 {
-                    var outputList = new List<string>();
-                    return outputList;
+                    return new List<string>();
                 }
             }
         }

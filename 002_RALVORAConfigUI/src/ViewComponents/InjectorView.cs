@@ -79,9 +79,9 @@ namespace RALVORA.ConfigUI.ViewComponents
             m_InjectorEFCTypeLabel.Text = injector.EFCType.GetDisplayName(EnumResources.ResourceManager);
 
             // Outlet pressure is shown only with EFC
-            var outletPressure = injector.EFCType != InjectorEFCType.None;
-            m_InjectorOutletPressureLabel.Visible = outletPressure;
-            m_OutletPressureLabel.Visible = outletPressure;
+            var showOutletPressure = injector.EFCType != InjectorEFCType.None;
+            m_InjectorOutletPressureLabel.Visible = showOutletPressure;
+            m_OutletPressureLabel.Visible = showOutletPressure;
             m_InjectorOutletPressureLabel.Text = injector.OutletPressure.GetDisplayName(EnumResources.ResourceManager);
         }
 

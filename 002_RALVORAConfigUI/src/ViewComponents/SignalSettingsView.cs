@@ -75,9 +75,9 @@ namespace RALVORA.ConfigUI.ViewComponents
       // Formatted with the current culture, so the decimal separator can be '.' or ','; splitting
       // on both keeps the check culture-neutral. Example: 1.2345 gives "1", "2345", four digits,
       // so the warning is set.
-      string tString = string.Format(CultureInfo.CurrentCulture, "{0}", (decimal)Factor);
-      string[] s = tString.Split('.', ',');
-      if ((s.Count() > 1 && s.Last().Length > 3))
+      string factorText = string.Format(CultureInfo.CurrentCulture, "{0}", (decimal)Factor);
+      string[] factorParts = factorText.Split('.', ',');
+      if ((factorParts.Count() > 1 && factorParts.Last().Length > 3))
       {
         m_ErrorProvider.SetError(m_FactorNumericUpDown, i18n.NumberOfDigitsExceedLimit);       
       }
@@ -107,8 +107,8 @@ namespace RALVORA.ConfigUI.ViewComponents
       // decimals; the user may still accept the rounding.
       if (!string.IsNullOrEmpty(m_ErrorProvider.GetError(m_FactorNumericUpDown)))
       {
-        var rtamsg = RightToLeftAwareMessageBox.Show(this, i18n.NumberOfDigitsExceedLimit, i18n.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, 0);
-        if (rtamsg == DialogResult.OK)
+        var answer = RightToLeftAwareMessageBox.Show(this, i18n.NumberOfDigitsExceedLimit, i18n.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, 0);
+        if (answer == DialogResult.OK)
         {
           CloseAndRoundFactor();
         }

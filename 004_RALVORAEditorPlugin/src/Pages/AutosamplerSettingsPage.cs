@@ -40,7 +40,7 @@ namespace RALVORA.EditorPlugin.Pages
 
         void Page_ShowHelp(object sender, HandledEventArgs e)
         {
-            HelpLauncher.ShowHelp(this, "7");
+            HelpLauncher.ShowHelp(this, HelpLauncher.AutosamplerMethodPageHelp);
         }
 
         void Component_PageEnterEvent(object sender, PageEnterArgs e)

@@ -38,7 +38,7 @@ namespace RALVORA.EditorPlugin.Pages {
     #region Private Methods
     /// <summary>Shows the help topic of this page.</summary>
     private void Page_ShowHelp(object sender, HandledEventArgs e) {
-      HelpLauncher.ShowHelp(this, "11");
+      HelpLauncher.ShowHelp(this, HelpLauncher.ColumnMethodPageHelp);
     }
 
     /// <summary>This method handles the page enter event. If at least one of the column properties exists in the edit method, the validation is turned on, otherwise it is turned off.</summary>

@@ -158,7 +158,7 @@ namespace RALVORA.EditorPlugin.Pages
         #region Event generators
         void Page_ShowHelp(object sender, HandledEventArgs e)
         {
-            HelpLauncher.ShowHelp(this, "12");
+            HelpLauncher.ShowHelp(this, HelpLauncher.DetectorsMethodPageHelp);
         }
         #endregion
 

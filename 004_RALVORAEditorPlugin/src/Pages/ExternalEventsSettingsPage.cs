@@ -112,7 +112,7 @@ namespace RALVORA.EditorPlugin.Pages
         private void Page_ShowHelp(object sender, HandledEventArgs e)
         {
             // The topic id must match the help topic for this page.
-            Common.HelpLauncher.ShowHelp(this, "13");
+            Common.HelpLauncher.ShowHelp(this, Common.HelpLauncher.ExternalEventsMethodPageHelp);
         }
 
         #region Dispose

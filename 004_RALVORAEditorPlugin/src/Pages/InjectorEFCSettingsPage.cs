@@ -134,7 +134,7 @@ namespace RALVORA.EditorPlugin.Pages
 
         private void Page_ShowHelp(object sender, HandledEventArgs e)
         {
-            HelpLauncher.ShowHelp(this, "9");
+            HelpLauncher.ShowHelp(this, HelpLauncher.InjectorEFCMethodPageHelp);
         }
 
         private void PageEnterEvent(object sender, PageEnterArgs e)

@@ -35,7 +35,7 @@ namespace RALVORA.EditorPlugin.Pages
 
         private void Page_ShowHelp(object sender, HandledEventArgs e)	
         {
-            HelpLauncher.ShowHelp(this, "8");
+            HelpLauncher.ShowHelp(this, HelpLauncher.InjectorMethodPageHelp);
         }
 
         private void EnableTemperaturePropertyStepCheckBox_CheckedChanged(object sender, EventArgs e)

@@ -40,7 +40,7 @@ namespace RALVORA.EditorPlugin.Pages
 
         private void Page_ShowHelp(object sender, HandledEventArgs e)	
         {
-            HelpLauncher.ShowHelp(this, "10");
+            HelpLauncher.ShowHelp(this, HelpLauncher.OvenMethodPageHelp);
         }
 
         private void CoolantEnablePropertyStepCheckBox_CheckedChanged(object sender, EventArgs e)

@@ -120,9 +120,7 @@ namespace RALVORA.Common.Schema.ConfigurationParameters {
             //Compare Devicename, IPAddress, DataTCPPort, FirmwareVersion & Simulation 
             //are done in the driver. So, no need to compare them here.
             //Compare only PressureUnit here.
-            bool isValid = true;
-            isValid &= (generalSavedConfiguration.PressureUnit == generalGCConfiguration.PressureUnit);
-            return isValid;
+            return generalSavedConfiguration.PressureUnit == generalGCConfiguration.PressureUnit;
         }
 
          private static bool CompareAutosampler(ConfigurationDriverAutosampler autosamplerSavedConfiguration, ConfigurationDriverAutosampler autosamplerGCConfiguration)
@@ -170,9 +168,7 @@ namespace RALVORA.Common.Schema.ConfigurationParameters {
 
         private static bool CompareMiscellaneous(ConfigurationDriverMiscellaneous miscellaneousSavedConfiguration, ConfigurationDriverMiscellaneous miscellaneous)
         {
-            bool isValid = true;
-            isValid &= (miscellaneousSavedConfiguration.ExternalEvents == miscellaneous.ExternalEvents);
-            return isValid;
+            return miscellaneousSavedConfiguration.ExternalEvents == miscellaneous.ExternalEvents;
         }
 
         /// <remarks/>
