@@ -170,7 +170,9 @@ namespace RALVORA.Tests
             using (var gc = new SimulatedGC(simulation, true))
             {
                 HostRunContext sample = gc.Sample("0 430GC.Sampler.Inject");
-                Assert.True(WaitFor(() => gc.Text("430GC.Sampler.SyringeVolume") == "100"));
+                // The first poll reads the syringe, then (CP8410 only) the tray orientation.
+                Assert.True(WaitFor(() => gc.Text("430GC.Sampler.SyringeVolume") == "100"
+                    && (gc.DDK.FindSymbol("430GC.Sampler.TrayOrientation") == null || gc.Text("430GC.Sampler.TrayOrientation") != "")));
                 HostPreflightResult result = gc.DDK.BatchPreflight(new[] { new HostSamplePreflight(sample, position, volume, SampleType.Sample) });
                 Assert.Equal(message, result.Messages.Where(x => x.Level == AuditLevel.Error).Select(x => x.Text).FirstOrDefault());
             }
