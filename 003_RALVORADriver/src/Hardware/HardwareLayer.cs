@@ -250,7 +250,7 @@ namespace RALVORA.Driver.Hardware
 			m_ServiceBase.ReadParameter(parameterId, isMethod, out value, out enumInt);
 			// The enum is built from the natural integer; an integer with no matching member still
 			// converts without error.
-			return typeof(T).IsEnum ? (T)Enum.ToObject(typeof(T), enumInt) : (T)Convert.ChangeType(enumInt, typeof(T), CultureInfo.InvariantCulture);
+			return ProtocolValueConverter.ConvertInteger<T>(enumInt);
 		}
 
 		/// <summary>
@@ -278,7 +278,7 @@ namespace RALVORA.Driver.Hardware
 		{
 			int naturalValue;
 			naturalValue = m_ServiceBase.DetermineComponentType(0, componentId);
-			return typeof(T).IsEnum ? (T)Enum.ToObject(typeof(T), naturalValue) : (T)Convert.ChangeType(naturalValue, typeof(T), CultureInfo.InvariantCulture);
+			return ProtocolValueConverter.ConvertInteger<T>(naturalValue);
 		}
 
 		/// <summary>

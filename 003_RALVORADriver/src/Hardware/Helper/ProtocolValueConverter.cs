@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using RALVORA.Common.Schema.ConfigurationParameters;
 
 
@@ -38,6 +39,21 @@ namespace RALVORA.Driver.Hardware.Helper
 
 			return convertedValue;
 		}
+
+        /// <summary>
+        /// Преобразование целого значения к заданному типу.
+        /// </summary>
+        /// <typeparam name="T">целевой тип</typeparam>
+        /// <param name="value">целое значение</param>
+        /// <returns>преобразованное значение</returns>
+        public static T ConvertInteger<T>(int value) where T : struct, IConvertible
+        {
+            // Enum.ToObject accepts values with no named member, so out-of-range integers pass
+            // through unchecked.
+            if (typeof(T).IsEnum)
+            { return (T)Enum.ToObject(typeof(T), value); }
+            return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+        }
 
 	    /// <summary>
 	    /// Convert a remote boolean representation to an int.

@@ -1,4 +1,5 @@
 using RALVORA.Driver.Hardware.Constants;
+using RALVORA.Driver.Hardware.Helper;
 using RALVORA.Driver.Hardware.Socket;
 using System;
 using System.Collections.Generic;
@@ -67,10 +68,10 @@ namespace RALVORA.Driver.Hardware.Simulation
         public T ReadEnum<T>(int parameterId) where T : struct, IConvertible
         {
             if (IntegerParameterDictionary.ContainsKey(parameterId))
-            { return ConvertInteger<T>(IntegerParameterDictionary[parameterId]); }
+            { return ProtocolValueConverter.ConvertInteger<T>(IntegerParameterDictionary[parameterId]); }
             var nominalItem = GetActualNominalParameterManager(parameterId);
             if (nominalItem != null)
-            { return ConvertInteger<T>((int)nominalItem.GetValue(parameterId)); }
+            { return ProtocolValueConverter.ConvertInteger<T>((int)nominalItem.GetValue(parameterId)); }
             // An unknown id gives the enum's zero value, even when that value has no named member.
             return default(T);
         }
@@ -190,21 +191,6 @@ namespace RALVORA.Driver.Hardware.Simulation
             // The first manager in list order wins. Its actual id or any of its nominal ids can
             // match.
             return ActualNominalList.FirstOrDefault(x => x.ActualParameterId == parameterId || x.NominalParameterIds.Any(z => z == parameterId));
-        }
-
-        /// <summary>
-        /// Преобразование целого значения к заданному типу.
-        /// </summary>
-        /// <typeparam name="T">целевой тип</typeparam>
-        /// <param name="value">целое значение</param>
-        /// <returns>преобразованное значение</returns>
-        private static T ConvertInteger<T>(int value) where T : struct, IConvertible
-        {
-            // Enum.ToObject accepts values with no named member, so out-of-range integers pass
-            // through unchecked.
-            if (typeof(T).IsEnum)
-            { return (T)Enum.ToObject(typeof(T), value); }
-            return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
         }
 
         #endregion
