@@ -111,7 +111,7 @@ namespace RALVORA.Driver.Hardware.Socket
                     return;
                 }
 
-                if (OnData != null && rxnum > 0)
+                if (OnData != null)
                     OnData(this, new SocketDataEventArgs(m_SocketRxBuff.Take(rxnum).ToArray()));
 
                 AsyncCallback onSocketData = OnSocketData;

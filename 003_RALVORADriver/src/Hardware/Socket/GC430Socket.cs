@@ -98,45 +98,37 @@ namespace RALVORA.Driver.Hardware.Socket
         public void SendRequest(Constants.ServiceId serviceId, byte[] data, out byte[] response, out int responseLength)
         {
             // A null client or stream means Connect was never called or failed; the request is refused
-            // instead of returning an empty response below.
+            // instead of sending nothing.
             if (m_ClientSocket == null || m_SocketStream == null)
             {
                 throw new HardwareException(i18n.NotConnectedToTheInstrumentPleaseConnectBeforeSendingRequests,
                     AuditMessageResources.NotConnectedToTheInstrumentPleaseConnectBeforeSendingRequests);
             }
 
-            // Outputs are reset first so a caller sees null and zero if the stream is missing and
-            // nothing is sent.
-            responseLength = 0;
-            response = null;
+            // Building the header consumes the next sequence number, so every call, even one
+            // that later fails, advances the counter.
+            Header header = BuildHeader((uint)serviceId, data.Length);
 
-            if (m_SocketStream != null)
-            {
-                // Building the header consumes the next sequence number, so every call, even one
-                // that later fails, advances the counter.
-                Header header = BuildHeader((uint)serviceId, data.Length);
+            // Microsoft Service Pack 3 for VS 2010 is mandatory to have the right behaviour of the Marshal.SizeOf method.
+            int headerSize = System.Runtime.InteropServices.Marshal.SizeOf(header);
 
-                // Microsoft Service Pack 3 for VS 2010 is mandatory to have the right behaviour of the Marshal.SizeOf method.
-                int headerSize = System.Runtime.InteropServices.Marshal.SizeOf(header);
+            // The request is the marshalled header immediately followed by the payload; for a
+            // 20-byte header and 8 bytes of data the buffer is 28 bytes.
+            byte[] request = new byte[headerSize + data.Length];
+            // The header is written in network byte order, fields reversed by NetworkHelper,
+            // into the first headerSize bytes.
+            NetworkHelper.StructureToByteArray(ref header, request);
+            Array.Copy(data, 0, request, headerSize, data.Length);
 
-                // The request is the marshalled header immediately followed by the payload; for a
-                // 20-byte header and 8 bytes of data the buffer is 28 bytes.
-                byte[] request = new byte[headerSize + data.Length];
-                // The header is written in network byte order, fields reversed by NetworkHelper,
-                // into the first headerSize bytes.
-                NetworkHelper.StructureToByteArray(ref header, request);
-                Array.Copy(data, 0, request, headerSize, data.Length);
+            // Ensure that no data is ready to be written
+            Flush();
+            // Stale bytes were drained just before, so the next bytes read should belong to
+            // this request's reply.
+            m_SocketStream.Write(request, 0, request.Length);
 
-                // Ensure that no data is ready to be written
-                Flush();
-                // Stale bytes were drained just before, so the next bytes read should belong to
-                // this request's reply.
-                m_SocketStream.Write(request, 0, request.Length);
-
-                // The reply is matched against the sequence number just sent, not the counter,
-                // which has already moved on.
-                Read(header.SequenceNumber, out response, out responseLength);
-            }
+            // The reply is matched against the sequence number just sent, not the counter,
+            // which has already moved on.
+            Read(header.SequenceNumber, out response, out responseLength);
         }
 
         /// <summary>
