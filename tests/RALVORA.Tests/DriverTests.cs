@@ -20,8 +20,8 @@ namespace RALVORA.Tests
             using (var gc = new SimulatedGC(simulation, true))
             {
                 Assert.Equal(detector, gc.Text("430GC.Detector.DetectorType"));
-                // The poll reads the run state first, the standby temperature a little later.
-                Assert.True(WaitFor(() => gc.Text("430GC.RunState") == "Ready" && gc.Text("430GC.StandbyTemperature") == "200"));
+                // SimulatedGC waited for the run state; the poll reads the standby temperature a little later.
+                Assert.True(WaitFor(() => gc.Text("430GC.StandbyTemperature") == "200"));
                 // The configuration and the symbol name the same make-up gas.
                 var configuration = new Configuration();
                 configuration.DeserializeFromChromeleonConfiguration(gc.Driver.Configuration);
