@@ -226,7 +226,8 @@ namespace RALVORA.ConfigUI
             if (m_ConfigurationView.CheckViewFields())
             {
                 m_ConfigurationView.UpdateParameters();
-                DoRetrieveConfiguration(e.IPAddress, e.DataPort, e.Simulation, e.SimulationConfiguration);
+                // The stored port goes out, not the text: in simulation the text is not checked.
+                DoRetrieveConfiguration(e.IPAddress, m_Configuration.Driver.General.DataTCPPort.ToString(CultureInfo.InvariantCulture), e.Simulation, e.SimulationConfiguration);
             }
         }
 

@@ -51,6 +51,8 @@ namespace RALVORA.Tests
                     {
                         // Clicks are posted: a timer does not tick again while its handler runs.
                         step = 1;
+                        // A port cleared before simulation is ticked is no longer checked.
+                        Find(view, "m_DataTCPPortTextBox").Text = string.Empty;
                         ((CheckBox)Find(view, "m_SimulationCheckBox")).Checked = true;
                         ((ComboBox)Find(view, "m_ConfigurationComboBox")).SelectedIndex = (int)SimulationConfiguration.OnColumnTCD;
                         view.BeginInvoke((Action)(() =>
@@ -78,6 +80,7 @@ namespace RALVORA.Tests
             var configuration = new Configuration();
             configuration.DeserializeFromChromeleonConfiguration(driver.Configuration);
             Assert.True(configuration.Driver.General.Simulation);
+            Assert.Equal(3900, configuration.Driver.General.DataTCPPort);
             Assert.Equal(InjectorType.OnColumn, configuration.Driver.Injector.Type);
             Assert.Equal(DetectorType.TCD, configuration.Driver.Detector.Type);
 

@@ -43,9 +43,13 @@ namespace RALVORA.ConfigUI.ViewComponents
         {
             general.DeviceName = m_DeviceNameTextBox.Text;
             general.IPAddress = m_IPAddressTextBox.Text;
-            // Throws FormatException on non-numeric text, so ValidateModule must pass first; the
-            // port is parsed even in simulation.
-            general.DataTCPPort = int.Parse(m_DataTCPPortTextBox.Text, CultureInfo.CurrentCulture);
+            // ValidateModule checks the port only out of simulation; in simulation, text that is no
+            // number keeps the stored port.
+            int dataTCPPort;
+            if (int.TryParse(m_DataTCPPortTextBox.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out dataTCPPort))
+            {
+                general.DataTCPPort = dataTCPPort;
+            }
             general.Simulation = m_SimulationCheckBox.Checked;
             general.PressureUnit = ComboBoxHelper.ComboBoxToEnum<PressureUnit>(m_PressureUnitComboBox);
             general.SimulationConfiguration = ComboBoxHelper.ComboBoxToEnum<SimulationConfiguration>(m_ConfigurationComboBox);
