@@ -78,8 +78,11 @@ namespace RALVORA.Tests
             Assert.Contains("vial", missingVial);
         }
 
-        [Fact]
-        public void RunDataArrivesOnTheDataPort()
+        [Theory]
+        [InlineData("10", 15, 45)]
+        // At 1.25 points/s the run's last packet holds no point.
+        [InlineData("1.25", 3, 3)]
+        public void RunDataArrivesOnTheDataPort(string rate, int minimum, int maximum)
         {
             StartInstrument();
             Connect(RetrieveConfiguration());
@@ -92,7 +95,7 @@ namespace RALVORA.Tests
             var oven = (HostProperty)m_DDK.FindSymbol("430GC.Temperature.Nominal");
             var steps = new List<IProgramStep>
             {
-                m_DDK.CreatePropertyStep(0, "430GC.Detector.DataCollectionRate", "10"),
+                m_DDK.CreatePropertyStep(0, "430GC.Detector.DataCollectionRate", rate),
                 m_DDK.CreateCommandStep(0, "430GC.Detector.AcqOn", new Dictionary<string, string>()),
                 m_DDK.CreateCommandStep(0, "430GC.Sampler.Inject", new Dictionary<string, string> { { "Volume", "1" }, { "Position", "1" } }),
                 new HostBroadcastStep(0, Broadcast.RunStart),
@@ -110,7 +113,7 @@ namespace RALVORA.Tests
             }
             m_DDK.RaiseBroadcast(Broadcast.Stop);
             WaitFor(() => complete);
-            Assert.InRange(points, 15, 45);
+            Assert.InRange(points, minimum, maximum);
         }
 
         [Fact]

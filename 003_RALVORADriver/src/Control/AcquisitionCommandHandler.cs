@@ -231,17 +231,17 @@ namespace RALVORA.Driver.Control
                 m_ChannelFilteringBuffer.Push(e.DetectorData, e.LastRunPacket); //filtering
                 bool endOfData;
                 var data = m_ChannelFilteringBuffer.Pop(out endOfData);
-                // The end of data is reported only together with a non-empty batch. If the last
-                // packet brings no point inside the window, NoMoreData is not sent.
+                // The end of data is reported also when the last packet brings no point inside the
+                // window.
                 if (data.Any())
                 {
                     var dataValues = GetDataValues(data); //calcul offset
                     m_Channel.UpdateData(0, dataValues.ToArray()); //add data to the channel
-                    if (endOfData)
-                    {
-                        Logger.Driver.Debug("AcquisitionCommandHandler: No more data on channel.");
-                        m_Channel.NoMoreData(); //noMoreData
-                    }
+                }
+                if (endOfData)
+                {
+                    Logger.Driver.Debug("AcquisitionCommandHandler: No more data on channel.");
+                    m_Channel.NoMoreData(); //noMoreData
                 }
             }
         }

@@ -145,9 +145,12 @@ namespace RALVORA.Driver.Control
             {
                 data.AddRange(m_DataBuffer);
 
+                // The end is reported once: notification stays off until the next acquisition
+                // enables it.
                 if (m_EndOfData)
                 {
                     endOfData = true;
+                    m_NotificationEnabled = false;
                 }
                 // The buffer is cleared only when its contents were handed out, so no point is
                 // returned twice.
@@ -192,6 +195,11 @@ namespace RALVORA.Driver.Control
                 // End of data is flagged at the first point at or past the stop index, or on the
                 // last run packet. Once set, it stays set until Reset.
                 CheckEndOfData(currentIndex, isLastRunPacket);
+            }
+            // A last run packet that holds no point ends the data as well.
+            if (isLastRunPacket)
+            {
+                m_EndOfData = true;
             }
             // The running count includes points that were dropped by the window, so indexes stay
             // tied to the run time and not to the number of points kept.
