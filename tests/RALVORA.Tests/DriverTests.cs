@@ -69,6 +69,17 @@ namespace RALVORA.Tests
         }
 
         [Fact]
+        public void PressureInBarKeepsItsDecimals()
+        {
+            using (var gc = new SimulatedGC("SSLFID", false, x => x.Driver.General.PressureUnit = PressureUnit.bar))
+            {
+                // The default set point, 10 psi, and the smallest ramp rate, 0.0007 bar/min.
+                Assert.Equal("0.689", gc.Text("430GC.Injector.Pressure.Nominal"));
+                Assert.Equal((short?)4, ((HostSymbol)gc.DDK.FindSymbol("430GC.Injector.Pressure")).RampAttributes.RateDigits);
+            }
+        }
+
+        [Fact]
         public void ConnectThrowsWhenTheStoredConfigurationDiffersFromTheInstrument()
         {
             Run("SSLFID", configuration => configuration.Driver.Injector.TemperatureLimit = 400, ddk => { });

@@ -376,7 +376,7 @@ namespace RALVORA.Driver.Symbols
                 IsoTimeStep = 0.01f,
                 MaxRampNo = 7,
                 RateConversionFactor = null,
-                RateDigits = m_PressureUnit == PressureUnit.psi ? (short?)4 : (short?)2,
+                RateDigits = m_PressureUnit == PressureUnit.bar ? (short?)4 : (short?)2,
                 RateEpsilon = null,
                 RateMaxEnforced = false,
                 RateMaximum = (float)maxRate[m_PressureUnit],

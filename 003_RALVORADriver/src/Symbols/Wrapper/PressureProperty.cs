@@ -22,9 +22,9 @@ namespace RALVORA.Driver.Symbols.Wrapper
             m_PressureUnit = unit;
 
             // Limits are looked up for the configured unit, so both dictionaries must contain an
-            // entry for it or construction throws. kPa gets three decimals, every other unit one.
+            // entry for it or construction throws. bar gets three decimals, every other unit one.
             Dionex.Chromeleon.Symbols.ITypeDouble type = ddk.CreateDouble(minPressure[m_PressureUnit], maxPressure[m_PressureUnit],
-                                                                          m_PressureUnit == Common.Schema.ConfigurationParameters.PressureUnit.kPa ? 3 : 1);
+                                                                          m_PressureUnit == Common.Schema.ConfigurationParameters.PressureUnit.bar ? 3 : 1);
 
             // The base constructor receives null, so the symbol only exists after the factory runs
             // here with the unit-specific type.
