@@ -64,15 +64,19 @@ namespace RALVORA.Tests
         [Fact]
         public void FrontPanelChangesAndErrorsReachTheDriver()
         {
-            StartInstrument();
+            StartInstrument("OnColumnTCD");
             Connect(RetrieveConfiguration());
             string missingVial = null;
             m_DDK.MissingVial += (handler, message) => missingVial = message;
             // What the instrument shows at the first poll is the driver's baseline; changes come after.
             Thread.Sleep(1500);
             Panel("set 17 95");
+            // The range the detector works at moves, as a range program moves it; its set point stays.
+            Panel("set 288 2");
             Panel("error 56");
-            WaitFor(() => Audit("has changed on the GC") && Audit("Code: 56, Message: FID flame out"));
+            WaitFor(() => Audit("has changed on the GC") && Audit("Code: 56, Message: FID flame out") && Value("430GC.Detector.DetectorRange") == "5.00");
+            Thread.Sleep(1100);
+            Assert.False(Audit("DetectorRange"));
             Panel("error 26");
             WaitFor(() => missingVial != null);
             Assert.Contains("vial", missingVial);
@@ -199,9 +203,9 @@ namespace RALVORA.Tests
         }
 
         /// <summary>
-        /// Starts stubs/Instrument (built with the solution) and waits until it listens.
+        /// Starts stubs/Instrument (built with the solution) in the given configuration and waits until it listens.
         /// </summary>
-        private void StartInstrument()
+        private void StartInstrument(string configuration = "SSLFID")
         {
             var output = new DirectoryInfo(Path.GetDirectoryName(typeof(LinkTests).Assembly.Location));
             string root = output.Parent.Parent.Parent.Parent.Parent.FullName;
@@ -209,7 +213,7 @@ namespace RALVORA.Tests
             Assert.True(File.Exists(exe), exe + " is not built");
             m_Instrument = new Process
             {
-                StartInfo = new ProcessStartInfo("mono", "\"" + exe + "\" --config SSLFID")
+                StartInfo = new ProcessStartInfo("mono", "\"" + exe + "\" --config " + configuration)
                 {
                     UseShellExecute = false,
                     RedirectStandardInput = true,

@@ -49,8 +49,6 @@ namespace RALVORA.Driver.Symbols.Wrapper
          {
             var actualValue = m_ValueDictionary.Where(x => x.Value == actualParameter.NaturalValue).First().Key;
             ChromeleonSymbol.Update(actualValue);
-            // The actual value also feeds the monitor, so each poll can advance the counter twice.
-            m_ChangeMonitor.AfterValueReceivedFromHardware(actualValue);
          }
 
          if (m_ValueDictionary.ContainsValue(setpointParameter.NaturalValue))
