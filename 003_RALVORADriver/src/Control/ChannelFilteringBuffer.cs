@@ -192,11 +192,11 @@ namespace RALVORA.Driver.Control
                     m_DataBuffer.Add(data.ElementAt(i));
                 }
 
-                // End of data is flagged at the first point at or past the stop index, or on the
-                // last run packet. Once set, it stays set until Reset.
-                CheckEndOfData(currentIndex, isLastRunPacket);
+                // End of data is flagged at the first point at or past the stop index. Once set, it
+                // stays set until Reset.
+                CheckEndOfData(currentIndex);
             }
-            // A last run packet that holds no point ends the data as well.
+            // The last run packet ends the data too, also when it holds no point.
             if (isLastRunPacket)
             {
                 m_EndOfData = true;
@@ -210,10 +210,9 @@ namespace RALVORA.Driver.Control
         /// Calculate end of channel's data.
         /// </summary>
         /// <param name="currentIndex">Index out of the current data.</param>
-        /// <param name="isLastRunPacket">IsLastRunPacket received from driver.</param>
-        private void CheckEndOfData(int currentIndex, bool isLastRunPacket)
+        private void CheckEndOfData(int currentIndex)
         {
-            if (currentIndex >= m_AcquisitionStopIndex || isLastRunPacket)
+            if (currentIndex >= m_AcquisitionStopIndex)
             {
                 m_EndOfData = true;
             }
